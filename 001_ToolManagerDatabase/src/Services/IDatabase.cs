@@ -1,0 +1,23 @@
+using System.Data.Objects;
+using ToolManager.Common.Infrastructure.Events;
+using ToolManager.Database.ToolDatabase;
+using ToolManager.Database.Models;
+using ToolManager.Database.ViewModels;
+using ToolManager.Database.Resources;
+using System.Windows;
+using ToolManager.Database.Services.DatabaseConnectionManagement;
+using ToolManager.Common;
+
+namespace ToolManager.Database.Services
+{
+    /// <summary>
+    /// Base contract shared by the tool and search databases; IsOpen has a public setter, so
+    /// callers can change it without calling Open or Close.
+    /// </summary>
+    public interface IDatabase
+    {
+        bool IsOpen { get; set; }
+        void Open();
+        void Close();
+    }
+}

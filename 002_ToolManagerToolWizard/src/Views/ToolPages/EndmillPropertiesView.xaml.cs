@@ -1,0 +1,21 @@
+using System.Windows.Controls;
+using ToolManager.ToolWizard.ViewModels;
+using ToolManager.ToolWizard.ViewModels.ToolPages;
+using ToolManager.ToolWizard.Views.ToolPages.Base;
+
+namespace ToolManager.ToolWizard.Views.ToolPages
+{
+    /// <summary>
+    /// Interaction logic for EndmillPropertiesView.xaml
+    /// </summary>
+    public partial class EndmillPropertiesView : UserControl
+    {
+        /// <summary>
+        /// This screen has no code-behind logic; all behaviour comes from its XAML and bindings.
+        /// </summary>
+        public EndmillPropertiesView()
+        {
+            InitializeComponent();
+        }
+    }
+}
