@@ -3,7 +3,6 @@ using System.Text;
 using System.Linq;
 using System.Windows;
 using System.Windows.Markup;
-using Microsoft.Practices.Unity;
 using MastercamExtensions.Infrastructure.Commands;
 using System.Activities.Presentation.PropertyEditing;
 using System.Activities.Presentation;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Markup;
-using Microsoft.Practices.Unity;
 using MastercamExtensions.Infrastructure.Commands;
 using System.Activities.Presentation.PropertyEditing;
 using System.Activities.Presentation;

@@ -1,4 +1,6 @@
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Injection;
+using Unity.Resolution;
 using ToolManager.Database.Resources;
 using ToolManager.Database.ToolDatabase;
 using ToolManager.Database.ViewModels;

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Data.SQLite;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using ToolManager.Database.ToolDatabase;
 
 namespace ToolManager.Database.Services

@@ -10,7 +10,7 @@ namespace ToolManager.Database.Services
     using global::ToolManager.Errors;
     using MastercamExtensions.Infrastructure.Services;
     using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Prism.Events;
     using Prism.Logging;
     using System;

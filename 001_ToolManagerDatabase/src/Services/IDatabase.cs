@@ -1,12 +1,10 @@
-using System.Data.Objects;
-using ToolManager.Common.Infrastructure.Events;
+using System.Data.Entity.Core.Objects;
 using ToolManager.Database.ToolDatabase;
 using ToolManager.Database.Models;
 using ToolManager.Database.ViewModels;
 using ToolManager.Database.Resources;
 using System.Windows;
 using ToolManager.Database.Services.DatabaseConnectionManagement;
-using ToolManager.Common;
 
 namespace ToolManager.Database.Services
 {

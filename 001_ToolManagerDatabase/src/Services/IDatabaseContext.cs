@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using ToolManager.Database.ToolDatabase;
 
 namespace ToolManager.Database.Services
@@ -14,51 +14,51 @@ namespace ToolManager.Database.Services
         /// Each set exposes one entity table through Entity Framework's IObjectSet, so
         /// implementations can be swapped for tests.
         /// </summary>
-        System.Data.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlAssembly> TlAssemblies { get; }
+        System.Data.Entity.Core.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlAssembly> TlAssemblies { get; }
 
-        System.Data.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlAssemblyItem> TlAssemblyItems { get; }
+        System.Data.Entity.Core.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlAssemblyItem> TlAssemblyItems { get; }
 
-        System.Data.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlCutParam> TlCutParams { get; }
+        System.Data.Entity.Core.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlCutParam> TlCutParams { get; }
 
-        System.Data.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlManufacturer> TlManufacturers { get; }
+        System.Data.Entity.Core.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlManufacturer> TlManufacturers { get; }
 
-        System.Data.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlMaterial> TlMaterials { get; }
+        System.Data.Entity.Core.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlMaterial> TlMaterials { get; }
 
-        System.Data.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlOpGroup> TlOpGroups { get; }
+        System.Data.Entity.Core.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlOpGroup> TlOpGroups { get; }
 
-        System.Data.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlOpType> TlOpTypes { get; }
+        System.Data.Entity.Core.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlOpType> TlOpTypes { get; }
 
-        System.Data.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlToolGrade> TlToolGrades { get; }
+        System.Data.Entity.Core.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlToolGrade> TlToolGrades { get; }
 
-        System.Data.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlToolGroup> TlToolGroups { get; }
+        System.Data.Entity.Core.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlToolGroup> TlToolGroups { get; }
 
-        System.Data.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlProfileData> TlProfileDatas { get; }
+        System.Data.Entity.Core.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlProfileData> TlProfileDatas { get; }
 
-        System.Data.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlAssemblyComponent> TlAssemblyComponents { get; }
+        System.Data.Entity.Core.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlAssemblyComponent> TlAssemblyComponents { get; }
 
-        System.Data.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlMatrix4x4> TlMatrix4x4s { get; }
+        System.Data.Entity.Core.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlMatrix4x4> TlMatrix4x4s { get; }
 
-        System.Data.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlCoolant> TlCoolants { get; }
+        System.Data.Entity.Core.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlCoolant> TlCoolants { get; }
 
-        System.Data.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlOpParams> TlOpParams { get; }
+        System.Data.Entity.Core.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlOpParams> TlOpParams { get; }
 
-        System.Data.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlConnection> TlConnections { get; }
+        System.Data.Entity.Core.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlConnection> TlConnections { get; }
 
-        System.Data.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlConnectionMap> TlConnectionMaps { get; }
+        System.Data.Entity.Core.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlConnectionMap> TlConnectionMaps { get; }
 
-        System.Data.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlLocator> TlLocators { get; }
+        System.Data.Entity.Core.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlLocator> TlLocators { get; }
 
-        System.Data.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlGraphicsFile> TlGraphicsFiles { get; }
+        System.Data.Entity.Core.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlGraphicsFile> TlGraphicsFiles { get; }
 
-        System.Data.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlGraphicsFileCollection> TlGraphicsFileCollections { get; }
+        System.Data.Entity.Core.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlGraphicsFileCollection> TlGraphicsFileCollections { get; }
 
-        System.Data.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlAccessoryCollection> TlAccessoryCollections { get; }
+        System.Data.Entity.Core.Objects.IObjectSet<ToolManager.Database.ToolDatabase.TlAccessoryCollection> TlAccessoryCollections { get; }
 
         /// <summary>
         /// Exposes change tracking, so callers can inspect added, modified or deleted entities
         /// before SaveChanges.
         /// </summary>
-        System.Data.Objects.ObjectStateManager ObjectStateManager { get; }
+        System.Data.Entity.Core.Objects.ObjectStateManager ObjectStateManager { get; }
 
         System.Data.ConnectionState ConnectionState { get; }
 
@@ -84,6 +84,6 @@ namespace ToolManager.Database.Services
         /// Runs raw SQL and materializes TEntity rows into the named entity set; the MergeOption
         /// decides whether tracked objects are overwritten by the query results.
         /// </summary>
-        System.Data.Objects.ObjectResult<TEntity> ExecuteStoreQuery<TEntity>(string sql, string entitySetName, System.Data.Objects.MergeOption option) where TEntity : class;
+        System.Data.Entity.Core.Objects.ObjectResult<TEntity> ExecuteStoreQuery<TEntity>(string sql, string entitySetName, System.Data.Entity.Core.Objects.MergeOption option) where TEntity : class;
     }
 }

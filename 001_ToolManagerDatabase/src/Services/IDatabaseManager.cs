@@ -1,6 +1,5 @@
 using ToolManager.Database.ToolDatabase;
 using System.Collections.ObjectModel;
-using ToolManager.Common;
 using ToolManager.Database.ViewModels;
 using ToolManager.Database.Resources;
 using System.Windows;

@@ -6,12 +6,8 @@ using System.Windows;
 using ToolManager.Database.ViewModels;
 using ToolManager.Database.ToolDatabase;
 using ToolManager.Database.Resources;
-using ToolManager.Common.Constants;
-using ToolManager.Common.Infrastructure.Events;
-using ToolManager.Common;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using IDReferenceManager = ToolManager.Database.Services.ActiveDatabaseCatalogDataManager.IActiveDatabaseCatalogDataManager;
-using MastercamExtensions.Infrastructure.Interfaces;
 using ToolManager.Database.Services.DatabaseConnectionManagement;
 using ToolManager.Errors;
 

@@ -5,9 +5,8 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data;
 using System.Linq;
-using System.Linq.Dynamic;
+using System.Linq.Dynamic.Core;
 
-using MastercamExtensions.ImportExport.IO.Json;
 using MastercamExtensions.Infrastructure;
 using MastercamExtensions.Infrastructure.Services;
 using MastercamExtensions.Infrastructure.Services.ApplicationOptions;

@@ -7,7 +7,9 @@ namespace ToolManager.Database.Services
     using System.Configuration;
     using System.Data;
     using System.Data.Common;
-    using System.Data.Objects;
+    using System.Data.Entity;
+    using System.Data.Entity.Core;
+    using System.Data.Entity.Core.Objects;
     using System.Data.SQLite;
     using System.Dynamic;
     using System.Globalization;

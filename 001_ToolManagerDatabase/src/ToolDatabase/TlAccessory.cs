@@ -1,7 +1,7 @@
 namespace ToolManager.Database.ToolDatabase
 {
 	using System;
-	using System.Data.Objects.DataClasses;
+	using System.Data.Entity.Core.Objects.DataClasses;
 	using System.Data.SqlClient;
 	using System.Linq;
 	using System.Runtime.Serialization;

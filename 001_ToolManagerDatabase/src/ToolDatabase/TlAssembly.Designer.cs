@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
@@ -428,7 +428,7 @@ namespace ToolManager.Database.ToolDatabase
         }
         [BrowsableAttribute(false)]
         [DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::ToolManager.Database.ToolDatabase.TlTool> TlToolReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::ToolManager.Database.ToolDatabase.TlTool> TlToolReference
         {
             get
             {
@@ -459,7 +459,7 @@ namespace ToolManager.Database.ToolDatabase
         }
         [BrowsableAttribute(false)]
         [DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::ToolManager.Database.ToolDatabase.TlHolder> TlHolderReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::ToolManager.Database.ToolDatabase.TlHolder> TlHolderReference
         {
             get
             {
@@ -477,7 +477,7 @@ namespace ToolManager.Database.ToolDatabase
         [SoapIgnoreAttribute()]
         [DataMemberAttribute()]
         [EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlAssemblyComponent_5_0", "TlAssemblyComponent")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<global::ToolManager.Database.ToolDatabase.TlAssemblyComponent> TlAssemblyComponents
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<global::ToolManager.Database.ToolDatabase.TlAssemblyComponent> TlAssemblyComponents
         {
             get
             {
@@ -495,7 +495,7 @@ namespace ToolManager.Database.ToolDatabase
         [SoapIgnoreAttribute()]
         [DataMemberAttribute()]
         [EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlAccessoryCollection_1_0", "TlAccessoryCollection")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<global::ToolManager.Database.ToolDatabase.TlAccessoryCollection> TlAccessoryCollection
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<global::ToolManager.Database.ToolDatabase.TlAccessoryCollection> TlAccessoryCollection
         {
             get
             {
@@ -513,7 +513,7 @@ namespace ToolManager.Database.ToolDatabase
         [SoapIgnoreAttribute()]
         [DataMemberAttribute()]
         [EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlGraphicsFileCollection_2_0", "TlGraphicsFileCollection")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<global::ToolManager.Database.ToolDatabase.TlGraphicsFileCollection> TlGraphicsFileCollection
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<global::ToolManager.Database.ToolDatabase.TlGraphicsFileCollection> TlGraphicsFileCollection
         {
             get
             {

@@ -2,9 +2,8 @@ using System.ComponentModel;
 using System.Linq;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System;
-using MachineBuilder.Models.LatheModels;
 
 namespace ToolManager.Database.ToolDatabase
 {

@@ -1,5 +1,5 @@
 using System;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
@@ -575,18 +575,18 @@ namespace ToolManager.Database.ToolDatabase
         [SoapIgnore]
         [DataMember]
         [EdmRelationshipNavigationPropertyAttribute ( "ToolDatabaseModel", "FK_TlOpParams_0_0", "TlOpParams" )]
-        public System.Data.Objects.DataClasses.EntityCollection<TlOpParams> TlOpParams
+        public System.Data.Entity.Core.Objects.DataClasses.EntityCollection<TlOpParams> TlOpParams
         {
             // Each read asks the RelationshipManager, which hands back the collection it tracks
             // for this relationship rather than a field of this class.
-            get => ((System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<TlOpParams>( "ToolDatabaseModel.FK_TlOpParams_0_0", "TlOpParams" );
+            get => ((System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<TlOpParams>( "ToolDatabaseModel.FK_TlOpParams_0_0", "TlOpParams" );
             set
             {
                 // A null assignment is ignored and leaves the current collection in place; only a
                 // non-null collection is handed to InitializeRelatedCollection.
                 if (value != null)
                 {
-                    ( (System.Data.Objects.DataClasses.IEntityWithRelationships)this ).RelationshipManager.InitializeRelatedCollection<TlOpParams>( "ToolDatabaseModel.FK_TlOpParams_0_0", "TlOpParams", value );
+                    ( (System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this ).RelationshipManager.InitializeRelatedCollection<TlOpParams>( "ToolDatabaseModel.FK_TlOpParams_0_0", "TlOpParams", value );
                 }
             }
         }

@@ -4,7 +4,7 @@ using ToolManager.Database.Resources;
 namespace ToolManager.Database.ToolDatabase
 {
     [Serializable]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName = "ToolDatabaseModel", Name = "TlHolderLatheLiveCenter")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName = "ToolDatabaseModel", Name = "TlHolderLatheLiveCenter")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference = true)]
     public class TlHolderLatheLiveCenter : TlHolderLathe
     {
@@ -107,7 +107,7 @@ namespace ToolManager.Database.ToolDatabase
 
         #region Properties
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<int> PointStyle
         {
@@ -122,13 +122,13 @@ namespace ToolManager.Database.ToolDatabase
                 // raises both events even when the value is unchanged.
                 this.ReportPropertyChanging("PointStyle");
                 // The column is nullable, so null is accepted and stored as-is.
-                _PointStyle = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "PointStyle");
+                _PointStyle = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "PointStyle");
                 this.ReportPropertyChanged("PointStyle");
             }
         }
         private Nullable<int> _PointStyle;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<double> CompressionLength
         {
@@ -139,13 +139,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("CompressionLength");
-                _CompressionLength = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "CompressionLength");
+                _CompressionLength = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "CompressionLength");
                 this.ReportPropertyChanged("CompressionLength");
             }
         }
         private Nullable<double> _CompressionLength;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<double> MaxWorkpieceWeight
         {
@@ -156,13 +156,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("MaxWorkpieceWeight");
-                _MaxWorkpieceWeight = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "MaxWorkpieceWeight");
+                _MaxWorkpieceWeight = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "MaxWorkpieceWeight");
                 this.ReportPropertyChanged("MaxWorkpieceWeight");
             }
         }
         private Nullable<double> _MaxWorkpieceWeight;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<int> MaxRPM
         {
@@ -173,13 +173,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("MaxRPM");
-                _MaxRPM = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "MaxRPM");
+                _MaxRPM = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "MaxRPM");
                 this.ReportPropertyChanged("MaxRPM");
             }
         }
         private Nullable<int> _MaxRPM;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<int> TaperStyle
         {
@@ -190,13 +190,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("TaperStyle");
-                _TaperStyle = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "TaperStyle");
+                _TaperStyle = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "TaperStyle");
                 this.ReportPropertyChanged("TaperStyle");
             }
         }
         private Nullable<int> _TaperStyle;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public Nullable<double> TaperSize
         {
@@ -207,7 +207,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("TaperSize");
-                _TaperSize = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "TaperSize");
+                _TaperSize = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "TaperSize");
                 this.ReportPropertyChanged("TaperSize");
             }
         }

@@ -3,7 +3,7 @@ using ToolManager.Database.Resources;
 namespace ToolManager.Database.ToolDatabase
 {
     [global::System.Serializable]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName = "ToolDatabaseModel", Name = "TlHolemakingOpParams")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName = "ToolDatabaseModel", Name = "TlHolemakingOpParams")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference = true)]
     public class TlHolemakingOpParams : TlOpParams
     {
@@ -106,7 +106,7 @@ namespace ToolManager.Database.ToolDatabase
 
         #region Properties
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Int32> CannedCycleType
         {
@@ -119,13 +119,13 @@ namespace ToolManager.Database.ToolDatabase
                 // As in every setter here, Changing fires before the write and Changed after it,
                 // even if the value is the same.
                 this.ReportPropertyChanging("CannedCycleType");
-                this._CannedCycleType = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "CannedCycleType");
+                this._CannedCycleType = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "CannedCycleType");
                 this.ReportPropertyChanged("CannedCycleType");
             }
         }
         private global::System.Nullable<global::System.Int32> _CannedCycleType;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> Peck1
         {
@@ -136,13 +136,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("Peck1");
-                this._Peck1 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "Peck1");
+                this._Peck1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "Peck1");
                 this.ReportPropertyChanged("Peck1");
             }
         }
         private global::System.Nullable<global::System.Double> _Peck1;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> Peck2
         {
@@ -153,13 +153,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("Peck2");
-                this._Peck2 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "Peck2");
+                this._Peck2 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "Peck2");
                 this.ReportPropertyChanged("Peck2");
             }
         }
         private global::System.Nullable<global::System.Double> _Peck2;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> PeckClear
         {
@@ -170,13 +170,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("PeckClear");
-                this._PeckClear = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "PeckClear");
+                this._PeckClear = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "PeckClear");
                 this.ReportPropertyChanged("PeckClear");
             }
         }
         private global::System.Nullable<global::System.Double> _PeckClear;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> ChipBreak
         {
@@ -187,13 +187,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("ChipBreak");
-                this._ChipBreak = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "ChipBreak");
+                this._ChipBreak = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "ChipBreak");
                 this.ReportPropertyChanged("ChipBreak");
             }
         }
         private global::System.Nullable<global::System.Double> _ChipBreak;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> Dwell
         {
@@ -204,7 +204,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("Dwell");
-                this._Dwell = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "Dwell");
+                this._Dwell = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "Dwell");
                 this.ReportPropertyChanged("Dwell");
             }
         }

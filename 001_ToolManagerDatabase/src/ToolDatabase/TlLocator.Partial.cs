@@ -8,9 +8,9 @@ namespace ToolManager.Database.ToolDatabase
     /// through FK_TlConnection_0_0.
     /// </summary>
     [Serializable]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName = "ToolDatabaseModel", Name = "TlLocator")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName = "ToolDatabaseModel", Name = "TlLocator")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference = true)]
-    public class TlLocator : global::System.Data.Objects.DataClasses.EntityObject
+    public class TlLocator : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         /// <summary>
         /// A fresh locator gets a new Guid, is marked as not metric, and its r values form the
@@ -111,7 +111,7 @@ namespace ToolManager.Database.ToolDatabase
             return tlLocator;
         }
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = true, IsNullable = false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = true, IsNullable = false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Guid ID
         {
@@ -128,14 +128,14 @@ namespace ToolManager.Database.ToolDatabase
                     this.ReportPropertyChanging("ID");
                     // Guid is a value type, so Entity Framework has no null to reject here.
                     // Guid.Empty is accepted like any other value.
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "ID");
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "ID");
                     this.ReportPropertyChanged("ID");
                 }
             }
         }
         private global::System.Guid _ID;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Boolean> IsMetric
         {
@@ -148,13 +148,13 @@ namespace ToolManager.Database.ToolDatabase
                 // Nullable, so null means the unit system is not recorded. The constructors never
                 // leave it null unless the source locator's value is null.
                 this.ReportPropertyChanging("IsMetric");
-                _IsMetric = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "IsMetric");
+                _IsMetric = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "IsMetric");
                 this.ReportPropertyChanged("IsMetric");
             }
         }
         private global::System.Nullable<global::System.Boolean> _IsMetric;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> r00
         {
@@ -167,13 +167,13 @@ namespace ToolManager.Database.ToolDatabase
                 // Every r and t setter raises Changing and Changed even when the value is
                 // unchanged.
                 this.ReportPropertyChanging("r00");
-                _r00 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "r00");
+                _r00 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "r00");
                 this.ReportPropertyChanged("r00");
             }
         }
         private global::System.Nullable<global::System.Double> _r00;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> r01
         {
@@ -184,13 +184,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("r01");
-                _r01 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "r01");
+                _r01 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "r01");
                 this.ReportPropertyChanged("r01");
             }
         }
         private global::System.Nullable<global::System.Double> _r01;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> r02
         {
@@ -201,13 +201,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("r02");
-                _r02 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "r02");
+                _r02 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "r02");
                 this.ReportPropertyChanged("r02");
             }
         }
         private global::System.Nullable<global::System.Double> _r02;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> r10
         {
@@ -218,13 +218,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("r10");
-                _r10 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "r10");
+                _r10 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "r10");
                 this.ReportPropertyChanged("r10");
             }
         }
         private global::System.Nullable<global::System.Double> _r10;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> r11
         {
@@ -235,13 +235,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("r11");
-                _r11 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "r11");
+                _r11 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "r11");
                 this.ReportPropertyChanged("r11");
             }
         }
         private global::System.Nullable<global::System.Double> _r11;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> r12
         {
@@ -252,13 +252,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("r12");
-                _r12 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "r12");
+                _r12 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "r12");
                 this.ReportPropertyChanged("r12");
             }
         }
         private global::System.Nullable<global::System.Double> _r12;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> r20
         {
@@ -269,13 +269,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("r20");
-                _r20 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "r20");
+                _r20 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "r20");
                 this.ReportPropertyChanged("r20");
             }
         }
         private global::System.Nullable<global::System.Double> _r20;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> r21
         {
@@ -286,13 +286,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("r21");
-                _r21 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "r21");
+                _r21 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "r21");
                 this.ReportPropertyChanged("r21");
             }
         }
         private global::System.Nullable<global::System.Double> _r21;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> r22
         {
@@ -303,13 +303,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("r22");
-                _r22 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "r22");
+                _r22 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "r22");
                 this.ReportPropertyChanged("r22");
             }
         }
         private global::System.Nullable<global::System.Double> _r22;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> t0
         {
@@ -320,13 +320,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("t0");
-                _t0 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "t0");
+                _t0 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "t0");
                 this.ReportPropertyChanged("t0");
             }
         }
         private global::System.Nullable<global::System.Double> _t0;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> t1
         {
@@ -337,13 +337,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("t1");
-                _t1 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "t1");
+                _t1 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "t1");
                 this.ReportPropertyChanged("t1");
             }
         }
         private global::System.Nullable<global::System.Double> _t1;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> t2
         {
@@ -354,7 +354,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("t2");
-                _t2 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "t2");
+                _t2 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "t2");
                 this.ReportPropertyChanged("t2");
             }
         }
@@ -363,14 +363,14 @@ namespace ToolManager.Database.ToolDatabase
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlConnection_0_0", "TlConnection")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<TlConnection> TlConnection
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlConnection_0_0", "TlConnection")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<TlConnection> TlConnection
         {
             get
             {
                 // The collection comes from the RelationshipManager, so it is tied to this
                 // entity's relationship state rather than stored in a field.
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<TlConnection>("ToolDatabaseModel.FK_TlConnection_0_0", "TlConnection");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<TlConnection>("ToolDatabaseModel.FK_TlConnection_0_0", "TlConnection");
             }
             set
             {
@@ -378,7 +378,7 @@ namespace ToolManager.Database.ToolDatabase
                 // also lets deserialisation pass over an absent collection.
                 if (value != null)
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<TlConnection>("ToolDatabaseModel.FK_TlConnection_0_0", "TlConnection", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<TlConnection>("ToolDatabaseModel.FK_TlConnection_0_0", "TlConnection", value);
                 }
             }
         }

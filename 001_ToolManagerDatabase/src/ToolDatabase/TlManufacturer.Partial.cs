@@ -8,9 +8,9 @@ namespace ToolManager.Database.ToolDatabase
     /// through their own relationship.
     /// </summary>
     [Serializable]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName = "ToolDatabaseModel", Name = "TlManufacturer")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName = "ToolDatabaseModel", Name = "TlManufacturer")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference = true)]
-    public class TlManufacturer : global::System.Data.Objects.DataClasses.EntityObject
+    public class TlManufacturer : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         /// <summary>
         /// Name and Description start as empty strings rather than null, so callers can read them
@@ -54,7 +54,7 @@ namespace ToolManager.Database.ToolDatabase
             return tlManufacturer;
         }
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = true, IsNullable = false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = true, IsNullable = false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Guid ID
         {
@@ -69,14 +69,14 @@ namespace ToolManager.Database.ToolDatabase
                 if (_ID != value)
                 {
                     this.ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "ID");
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "ID");
                     this.ReportPropertyChanged("ID");
                 }
             }
         }
         private global::System.Guid _ID;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Name
         {
@@ -89,13 +89,13 @@ namespace ToolManager.Database.ToolDatabase
                 this.ReportPropertyChanging("Name");
                 // The true argument allows null, so a null Name is stored instead of rejected. The
                 // constructor's empty string is only a starting value.
-                _Name = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true, "Name");
+                _Name = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true, "Name");
                 this.ReportPropertyChanged("Name");
             }
         }
         private global::System.String _Name;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.String Description
         {
@@ -106,7 +106,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("Description");
-                _Description = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true, "Description");
+                _Description = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true, "Description");
                 this.ReportPropertyChanged("Description");
             }
         }
@@ -115,15 +115,15 @@ namespace ToolManager.Database.ToolDatabase
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlAssemblyItem_1_0", "TlAssemblyItem")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<TlAssemblyItem> TlAssemblyItems
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlAssemblyItem_1_0", "TlAssemblyItem")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<TlAssemblyItem> TlAssemblyItems
         {
             get
             {
                 // All three collections come from the RelationshipManager, each under its own
                 // relationship name. Changing a name here must match the model's relationship
                 // name.
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<TlAssemblyItem>("ToolDatabaseModel.FK_TlAssemblyItem_1_0", "TlAssemblyItem");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<TlAssemblyItem>("ToolDatabaseModel.FK_TlAssemblyItem_1_0", "TlAssemblyItem");
             }
             set
             {
@@ -131,7 +131,7 @@ namespace ToolManager.Database.ToolDatabase
                 // applies to the cut param and tool grade collections below.
                 if (value != null)
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<TlAssemblyItem>("ToolDatabaseModel.FK_TlAssemblyItem_1_0", "TlAssemblyItem", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<TlAssemblyItem>("ToolDatabaseModel.FK_TlAssemblyItem_1_0", "TlAssemblyItem", value);
                 }
             }
         }
@@ -139,18 +139,18 @@ namespace ToolManager.Database.ToolDatabase
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlCutParam_1_0", "TlCutParam")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<TlCutParam> TlCutParams
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlCutParam_1_0", "TlCutParam")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<TlCutParam> TlCutParams
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<TlCutParam>("ToolDatabaseModel.FK_TlCutParam_1_0", "TlCutParam");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<TlCutParam>("ToolDatabaseModel.FK_TlCutParam_1_0", "TlCutParam");
             }
             set
             {
                 if (value != null)
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<TlCutParam>("ToolDatabaseModel.FK_TlCutParam_1_0", "TlCutParam", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<TlCutParam>("ToolDatabaseModel.FK_TlCutParam_1_0", "TlCutParam", value);
                 }
             }
         }
@@ -158,18 +158,18 @@ namespace ToolManager.Database.ToolDatabase
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlToolGrade_0_0", "TlToolGrade")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<TlToolGrade> TlToolGrades
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlToolGrade_0_0", "TlToolGrade")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<TlToolGrade> TlToolGrades
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<TlToolGrade>("ToolDatabaseModel.FK_TlToolGrade_0_0", "TlToolGrade");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<TlToolGrade>("ToolDatabaseModel.FK_TlToolGrade_0_0", "TlToolGrade");
             }
             set
             {
                 if (value != null)
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<TlToolGrade>("ToolDatabaseModel.FK_TlToolGrade_0_0", "TlToolGrade", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<TlToolGrade>("ToolDatabaseModel.FK_TlToolGrade_0_0", "TlToolGrade", value);
                 }
             }
         }

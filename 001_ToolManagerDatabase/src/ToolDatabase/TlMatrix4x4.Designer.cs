@@ -7,10 +7,10 @@ namespace ToolManager.Database.ToolDatabase
     /// <summary>
     /// No Metadata Documentation available.
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ToolDatabaseModel", Name="TlMatrix4x4")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ToolDatabaseModel", Name="TlMatrix4x4")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public class TlMatrix4x4 : global::System.Data.Objects.DataClasses.EntityObject
+    public class TlMatrix4x4 : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Private Fields
     
@@ -54,7 +54,7 @@ namespace ToolManager.Database.ToolDatabase
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Guid ID
         {
@@ -67,7 +67,7 @@ namespace ToolManager.Database.ToolDatabase
                 if (_ID != value)
                 {
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "ID");
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "ID");
                     ReportPropertyChanged("ID");
                 }
             }
@@ -77,7 +77,7 @@ namespace ToolManager.Database.ToolDatabase
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> m00
         {
@@ -88,7 +88,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 ReportPropertyChanging("m00");
-                _m00 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "m00");
+                _m00 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "m00");
                 ReportPropertyChanged("m00");
             }
         }
@@ -97,7 +97,7 @@ namespace ToolManager.Database.ToolDatabase
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> m01
         {
@@ -108,7 +108,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 ReportPropertyChanging("m01");
-                _m01 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "m01");
+                _m01 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "m01");
                 ReportPropertyChanged("m01");
             }
         }
@@ -117,7 +117,7 @@ namespace ToolManager.Database.ToolDatabase
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> m02
         {
@@ -128,7 +128,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 ReportPropertyChanging("m02");
-                _m02 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "m02");
+                _m02 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "m02");
                 ReportPropertyChanged("m02");
             }
         }
@@ -137,7 +137,7 @@ namespace ToolManager.Database.ToolDatabase
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> m03
         {
@@ -148,7 +148,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 ReportPropertyChanging("m03");
-                _m03 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "m03");
+                _m03 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "m03");
                 ReportPropertyChanged("m03");
             }
         }
@@ -157,7 +157,7 @@ namespace ToolManager.Database.ToolDatabase
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> m10
         {
@@ -168,7 +168,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 ReportPropertyChanging("m10");
-                _m10 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "m10");
+                _m10 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "m10");
                 ReportPropertyChanged("m10");
             }
         }
@@ -177,7 +177,7 @@ namespace ToolManager.Database.ToolDatabase
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> m11
         {
@@ -188,7 +188,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 ReportPropertyChanging("m11");
-                _m11 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "m11");
+                _m11 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "m11");
                 ReportPropertyChanged("m11");
             }
         }
@@ -197,7 +197,7 @@ namespace ToolManager.Database.ToolDatabase
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> m12
         {
@@ -208,7 +208,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 ReportPropertyChanging("m12");
-                _m12 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "m12");
+                _m12 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "m12");
                 ReportPropertyChanged("m12");
             }
         }
@@ -217,7 +217,7 @@ namespace ToolManager.Database.ToolDatabase
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> m13
         {
@@ -228,7 +228,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 ReportPropertyChanging("m13");
-                _m13 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "m13");
+                _m13 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "m13");
                 ReportPropertyChanged("m13");
             }
         }
@@ -237,7 +237,7 @@ namespace ToolManager.Database.ToolDatabase
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> m20
         {
@@ -248,7 +248,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 ReportPropertyChanging("m20");
-                _m20 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "m20");
+                _m20 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "m20");
                 ReportPropertyChanged("m20");
             }
         }
@@ -257,7 +257,7 @@ namespace ToolManager.Database.ToolDatabase
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> m21
         {
@@ -268,7 +268,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 ReportPropertyChanging("m21");
-                _m21 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "m21");
+                _m21 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "m21");
                 ReportPropertyChanged("m21");
             }
         }
@@ -277,7 +277,7 @@ namespace ToolManager.Database.ToolDatabase
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> m22
         {
@@ -288,7 +288,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 ReportPropertyChanging("m22");
-                _m22 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "m22");
+                _m22 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "m22");
                 ReportPropertyChanged("m22");
             }
         }
@@ -297,7 +297,7 @@ namespace ToolManager.Database.ToolDatabase
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> m23
         {
@@ -308,7 +308,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 ReportPropertyChanging("m23");
-                _m23 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "m23");
+                _m23 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "m23");
                 ReportPropertyChanged("m23");
             }
         }
@@ -317,7 +317,7 @@ namespace ToolManager.Database.ToolDatabase
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> m30
         {
@@ -328,7 +328,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 ReportPropertyChanging("m30");
-                _m30 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "m30");
+                _m30 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "m30");
                 ReportPropertyChanged("m30");
             }
         }
@@ -337,7 +337,7 @@ namespace ToolManager.Database.ToolDatabase
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> m31
         {
@@ -348,7 +348,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 ReportPropertyChanging("m31");
-                _m31 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "m31");
+                _m31 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "m31");
                 ReportPropertyChanged("m31");
             }
         }
@@ -357,7 +357,7 @@ namespace ToolManager.Database.ToolDatabase
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> m32
         {
@@ -368,7 +368,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 ReportPropertyChanging("m32");
-                _m32 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "m32");
+                _m32 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "m32");
                 ReportPropertyChanged("m32");
             }
         }
@@ -377,7 +377,7 @@ namespace ToolManager.Database.ToolDatabase
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Double> m33
         {
@@ -388,7 +388,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 ReportPropertyChanging("m33");
-                _m33 = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "m33");
+                _m33 = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "m33");
                 ReportPropertyChanged("m33");
             }
         }
@@ -402,20 +402,20 @@ namespace ToolManager.Database.ToolDatabase
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnore]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlAssemblyComponent_0_0", "TlAssemblyComponent")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlAssemblyComponent_0_0", "TlAssemblyComponent")]
         [global::System.Xml.Serialization.SoapIgnore]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<global::ToolManager.Database.ToolDatabase.TlAssemblyComponent> TlAssemblyComponents
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<global::ToolManager.Database.ToolDatabase.TlAssemblyComponent> TlAssemblyComponents
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::ToolManager.Database.ToolDatabase.TlAssemblyComponent>("ToolDatabaseModel.FK_TlAssemblyComponent_0_0", "TlAssemblyComponent");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::ToolManager.Database.ToolDatabase.TlAssemblyComponent>("ToolDatabaseModel.FK_TlAssemblyComponent_0_0", "TlAssemblyComponent");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::ToolManager.Database.ToolDatabase.TlAssemblyComponent>("ToolDatabaseModel.FK_TlAssemblyComponent_0_0", "TlAssemblyComponent", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::ToolManager.Database.ToolDatabase.TlAssemblyComponent>("ToolDatabaseModel.FK_TlAssemblyComponent_0_0", "TlAssemblyComponent", value);
                 }
             }
         }
@@ -424,20 +424,20 @@ namespace ToolManager.Database.ToolDatabase
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnore]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlAssemblyComponent_1_0", "TlAssemblyComponent")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlAssemblyComponent_1_0", "TlAssemblyComponent")]
         [global::System.Xml.Serialization.SoapIgnore]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<global::ToolManager.Database.ToolDatabase.TlAssemblyComponent> TlAssemblyComponents1
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<global::ToolManager.Database.ToolDatabase.TlAssemblyComponent> TlAssemblyComponents1
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::ToolManager.Database.ToolDatabase.TlAssemblyComponent>("ToolDatabaseModel.FK_TlAssemblyComponent_1_0", "TlAssemblyComponent");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::ToolManager.Database.ToolDatabase.TlAssemblyComponent>("ToolDatabaseModel.FK_TlAssemblyComponent_1_0", "TlAssemblyComponent");
             }
             set 
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::ToolManager.Database.ToolDatabase.TlAssemblyComponent>("ToolDatabaseModel.FK_TlAssemblyComponent_1_0", "TlAssemblyComponent", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::ToolManager.Database.ToolDatabase.TlAssemblyComponent>("ToolDatabaseModel.FK_TlAssemblyComponent_1_0", "TlAssemblyComponent", value);
                 }
             }
         }
@@ -446,20 +446,20 @@ namespace ToolManager.Database.ToolDatabase
         /// No Metadata Documentation available.
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnore]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlAssemblyComponent_2_0", "TlAssemblyComponent")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlAssemblyComponent_2_0", "TlAssemblyComponent")]
         [global::System.Xml.Serialization.SoapIgnore]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityCollection<global::ToolManager.Database.ToolDatabase.TlAssemblyComponent> TlAssemblyComponents2
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<global::ToolManager.Database.ToolDatabase.TlAssemblyComponent> TlAssemblyComponents2
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::ToolManager.Database.ToolDatabase.TlAssemblyComponent>("ToolDatabaseModel.FK_TlAssemblyComponent_2_0", "TlAssemblyComponent");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedCollection<global::ToolManager.Database.ToolDatabase.TlAssemblyComponent>("ToolDatabaseModel.FK_TlAssemblyComponent_2_0", "TlAssemblyComponent");
             }
             set 
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::ToolManager.Database.ToolDatabase.TlAssemblyComponent>("ToolDatabaseModel.FK_TlAssemblyComponent_2_0", "TlAssemblyComponent", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedCollection<global::ToolManager.Database.ToolDatabase.TlAssemblyComponent>("ToolDatabaseModel.FK_TlAssemblyComponent_2_0", "TlAssemblyComponent", value);
                 }
             }
         }

@@ -1,12 +1,12 @@
 #region Using Directions
 
 using System;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Xml.Serialization;
 using System.Runtime.Serialization;
 
-using System.Data.Objects;
-using System.Data.EntityClient;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Core.EntityClient;
 using ToolManager.Database.ProfileUtilities;
 using ToolManager.Database.Resources;
 

@@ -12,7 +12,7 @@ namespace ToolManager.Database.ToolDatabase
     /// nullable, so every reader must handle a missing value.
     /// </summary>
     [Serializable()]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName = "ToolDatabaseModel", Name = "TlToolReamer")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName = "ToolDatabaseModel", Name = "TlToolReamer")]
     [DataContract(IsReference = true)]
     public class TlToolReamer : TlToolMill
     {
@@ -126,7 +126,7 @@ namespace ToolManager.Database.ToolDatabase
 
         #region Primitive Properties
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [DataMember()]
         public global::System.Nullable<double> TipAngle
         {
@@ -140,13 +140,13 @@ namespace ToolManager.Database.ToolDatabase
                 // The property-changing and property-changed reports bracket the assignment so
                 // that change tracking sees both the old and the new value. Moving the assignment
                 // outside them would hide the edit.
-                _TipAngle = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "TipAngle");
+                _TipAngle = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "TipAngle");
                 this.ReportPropertyChanged("TipAngle");
             }
         }
         private global::System.Nullable<double> _TipAngle;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [DataMember()]
         public global::System.Nullable<double> ChamferLength
         {
@@ -157,7 +157,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("ChamferLength");
-                _ChamferLength = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "ChamferLength");
+                _ChamferLength = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "ChamferLength");
                 this.ReportPropertyChanged("ChamferLength");
             }
         }

@@ -12,7 +12,7 @@ namespace ToolManager.Database.ToolDatabase
     /// passed to the constructor chooses the defaults and the kind of operation parameters.
     /// </summary>
     [Serializable()]
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName = "ToolDatabaseModel", Name = "TlToolThreading")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName = "ToolDatabaseModel", Name = "TlToolThreading")]
     [DataContract(IsReference = true)]
     public class TlToolThreading : TlToolMill
     {
@@ -197,7 +197,7 @@ namespace ToolManager.Database.ToolDatabase
         }
         #region Primitive Properties
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<double> TipDiameter
         {
@@ -210,13 +210,13 @@ namespace ToolManager.Database.ToolDatabase
                 this.ReportPropertyChanging("TipDiameter");
                 // The property-changing and property-changed reports wrap the assignment so that
                 // change tracking records the edit.
-                this._TipDiameter = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "TipDiameter");
+                this._TipDiameter = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "TipDiameter");
                 this.ReportPropertyChanged("TipDiameter");
             }
         }
         private global::System.Nullable<double> _TipDiameter;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<double> TipAngle
         {
@@ -227,13 +227,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("TipAngle");
-                this._TipAngle = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "TipAngle");
+                this._TipAngle = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "TipAngle");
                 this.ReportPropertyChanged("TipAngle");
             }
         }
         private global::System.Nullable<double> _TipAngle;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<int> TlRadiusType
         {
@@ -244,13 +244,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("TlRadiusType");
-                this._TlRadiusType = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "TlRadiusType");
+                this._TlRadiusType = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "TlRadiusType");
                 this.ReportPropertyChanged("TlRadiusType");
             }
         }
         private global::System.Nullable<int> _TlRadiusType;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<double> CornerRadius
         {
@@ -261,13 +261,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("CornerRadius");
-                this._CornerRadius = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "CornerRadius");
+                this._CornerRadius = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "CornerRadius");
                 this.ReportPropertyChanged("CornerRadius");
             }
         }
         private global::System.Nullable<double> _CornerRadius;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<double> ThreadPitch
         {
@@ -278,13 +278,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("ThreadPitch");
-                this._ThreadPitch = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "ThreadPitch");
+                this._ThreadPitch = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "ThreadPitch");
                 this.ReportPropertyChanged("ThreadPitch");
             }
         }
         private global::System.Nullable<double> _ThreadPitch;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<int> TlThreadShape
         {
@@ -295,13 +295,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("TlThreadShape");
-                this._TlThreadShape = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "TlThreadShape");
+                this._TlThreadShape = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "TlThreadShape");
                 this.ReportPropertyChanged("TlThreadShape");
             }
         }
         private global::System.Nullable<int> _TlThreadShape;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<double> RootDiameter
         {
@@ -312,13 +312,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("RootDiameter");
-                this._RootDiameter = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "RootDiameter");
+                this._RootDiameter = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "RootDiameter");
                 this.ReportPropertyChanged("RootDiameter");
             }
         }
         private global::System.Nullable<double> _RootDiameter;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<double> ThreadAngle
         {
@@ -329,13 +329,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("ThreadAngle");
-                this._ThreadAngle = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "ThreadAngle");
+                this._ThreadAngle = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "ThreadAngle");
                 this.ReportPropertyChanged("ThreadAngle");
             }
         }
         private global::System.Nullable<double> _ThreadAngle;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<int> NStarts
         {
@@ -346,7 +346,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("NStarts");
-                this._NStarts = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "NStarts");
+                this._NStarts = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "NStarts");
                 this.ReportPropertyChanged("NStarts");
             }
         }

@@ -3,7 +3,7 @@ namespace ToolManager.Database.ToolDatabase
     using System;
     using ToolManager.Database.Resources;
 
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ToolDatabaseModel", Name="TlTool")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ToolDatabaseModel", Name="TlTool")]
     [global::System.Runtime.Serialization.KnownTypeAttribute(typeof(global::ToolManager.Database.ToolDatabase.TlToolMill))]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
@@ -135,24 +135,24 @@ namespace ToolManager.Database.ToolDatabase
             return tlTool;
         }
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public byte[] OpToolInfo
         {
             get
             {
-                return global::System.Data.Objects.DataClasses.StructuralObject.GetValidValue(this._OpToolInfo);
+                return global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.GetValidValue(this._OpToolInfo);
             }
             set
             {
                 this.ReportPropertyChanging("OpToolInfo");
-                this._OpToolInfo = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, true, "OpToolInfo");
+                this._OpToolInfo = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, true, "OpToolInfo");
                 this.ReportPropertyChanged("OpToolInfo");
             }
         }
         private byte[] _OpToolInfo;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<int> ToolNumber
         {
@@ -163,13 +163,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("ToolNumber");
-                this._ToolNumber = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "ToolNumber");
+                this._ToolNumber = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "ToolNumber");
                 this.ReportPropertyChanged("ToolNumber");
             }
         }
         private global::System.Nullable<int> _ToolNumber;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<int> ToolStation
         {
@@ -180,13 +180,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("ToolStation");
-                this._ToolStation = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "ToolStation");
+                this._ToolStation = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "ToolStation");
                 this.ReportPropertyChanged("ToolStation");
             }
         }
         private global::System.Nullable<int> _ToolStation;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<bool> IsCustom
         {
@@ -197,13 +197,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("IsCustom");
-                this._IsCustom = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "IsCustom");
+                this._IsCustom = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "IsCustom");
                 this.ReportPropertyChanged("IsCustom");
             }
         }
         private global::System.Nullable<bool> _IsCustom;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<int> CustomDisplayType
         {
@@ -214,13 +214,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("CustomDisplayType");
-                this._CustomDisplayType = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "CustomDisplayType");
+                this._CustomDisplayType = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "CustomDisplayType");
                 this.ReportPropertyChanged("CustomDisplayType");
             }
         }
         private global::System.Nullable<int> _CustomDisplayType;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Guid TlAccessoryCollectionID
         {
@@ -231,7 +231,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("TlAccessoryCollectionID");
-                this._TlAccessoryCollectionID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "TlAccessoryCollectionID");
+                this._TlAccessoryCollectionID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "TlAccessoryCollectionID");
                 this.ReportPropertyChanged("TlAccessoryCollectionID");
             }
         }
@@ -240,18 +240,18 @@ namespace ToolManager.Database.ToolDatabase
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlAssembly_0_0", "TlAssembly")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<global::ToolManager.Database.ToolDatabase.TlAssembly> TlAssemblies
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlAssembly_0_0", "TlAssembly")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<global::ToolManager.Database.ToolDatabase.TlAssembly> TlAssemblies
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedCollection<global::ToolManager.Database.ToolDatabase.TlAssembly>("ToolDatabaseModel.FK_TlAssembly_0_0", "TlAssembly");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedCollection<global::ToolManager.Database.ToolDatabase.TlAssembly>("ToolDatabaseModel.FK_TlAssembly_0_0", "TlAssembly");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedCollection<global::ToolManager.Database.ToolDatabase.TlAssembly>("ToolDatabaseModel.FK_TlAssembly_0_0", "TlAssembly", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedCollection<global::ToolManager.Database.ToolDatabase.TlAssembly>("ToolDatabaseModel.FK_TlAssembly_0_0", "TlAssembly", value);
                 }
             }
         }
@@ -259,32 +259,32 @@ namespace ToolManager.Database.ToolDatabase
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlToolMill_2_0", "TlToolMill")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlToolMill_2_0", "TlToolMill")]
         public global::ToolManager.Database.ToolDatabase.TlToolMill TlToolMill
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolMill>("ToolDatabaseModel.FK_TlToolMill_2_0", "TlToolMill").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolMill>("ToolDatabaseModel.FK_TlToolMill_2_0", "TlToolMill").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolMill>("ToolDatabaseModel.FK_TlToolMill_2_0", "TlToolMill").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolMill>("ToolDatabaseModel.FK_TlToolMill_2_0", "TlToolMill").Value = value;
             }
         }
 
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::ToolManager.Database.ToolDatabase.TlToolMill> TlToolMillReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::ToolManager.Database.ToolDatabase.TlToolMill> TlToolMillReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolMill>("ToolDatabaseModel.FK_TlToolMill_2_0", "TlToolMill");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolMill>("ToolDatabaseModel.FK_TlToolMill_2_0", "TlToolMill");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolMill>("ToolDatabaseModel.FK_TlToolMill_2_0", "TlToolMill", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolMill>("ToolDatabaseModel.FK_TlToolMill_2_0", "TlToolMill", value);
                 }
             }
         }
@@ -292,24 +292,24 @@ namespace ToolManager.Database.ToolDatabase
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlAccessoryCollection_3_0", "TlAccessoryCollection")]
-        public global::System.Data.Objects.DataClasses.EntityCollection<global::ToolManager.Database.ToolDatabase.TlAccessoryCollection> TlAccessoryCollection
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlAccessoryCollection_3_0", "TlAccessoryCollection")]
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityCollection<global::ToolManager.Database.ToolDatabase.TlAccessoryCollection> TlAccessoryCollection
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedCollection<global::ToolManager.Database.ToolDatabase.TlAccessoryCollection>("ToolDatabaseModel.FK_TlAccessoryCollection_3_0", "TlAccessoryCollection");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedCollection<global::ToolManager.Database.ToolDatabase.TlAccessoryCollection>("ToolDatabaseModel.FK_TlAccessoryCollection_3_0", "TlAccessoryCollection");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedCollection<global::ToolManager.Database.ToolDatabase.TlAccessoryCollection>("ToolDatabaseModel.FK_TlAccessoryCollection_3_0", "TlAccessoryCollection", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedCollection<global::ToolManager.Database.ToolDatabase.TlAccessoryCollection>("ToolDatabaseModel.FK_TlAccessoryCollection_3_0", "TlAccessoryCollection", value);
                 }
             }
         }
     }
 
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ToolDatabaseModel", Name="TlToolBoring")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ToolDatabaseModel", Name="TlToolBoring")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
     public class TlToolBoring : global::ToolManager.Database.ToolDatabase.TlToolDrill
@@ -401,7 +401,7 @@ namespace ToolManager.Database.ToolDatabase
             return tlToolBoring;
         }
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<int> TlRadiusType
         {
@@ -412,13 +412,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("TlRadiusType");
-                this._TlRadiusType = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "TlRadiusType");
+                this._TlRadiusType = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "TlRadiusType");
                 this.ReportPropertyChanged("TlRadiusType");
             }
         }
         private global::System.Nullable<int> _TlRadiusType;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<double> TaperAngle
         {
@@ -429,13 +429,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("TaperAngle");
-                this._TaperAngle = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "TaperAngle");
+                this._TaperAngle = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "TaperAngle");
                 this.ReportPropertyChanged("TaperAngle");
             }
         }
         private global::System.Nullable<double> _TaperAngle;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<double> Shift
         {
@@ -446,14 +446,14 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("Shift");
-                this._Shift = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "Shift");
+                this._Shift = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "Shift");
                 this.ReportPropertyChanged("Shift");
             }
         }
         private global::System.Nullable<double> _Shift;
     }
 
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ToolDatabaseModel", Name="TlToolDrill")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ToolDatabaseModel", Name="TlToolDrill")]
     [global::System.Runtime.Serialization.KnownTypeAttribute(typeof(global::ToolManager.Database.ToolDatabase.TlToolBoring))]
     [global::System.Runtime.Serialization.KnownTypeAttribute(typeof(global::ToolManager.Database.ToolDatabase.TlToolCenterDrill))]
     [global::System.Runtime.Serialization.KnownTypeAttribute(typeof(global::ToolManager.Database.ToolDatabase.TlToolCounterBore))]
@@ -588,7 +588,7 @@ namespace ToolManager.Database.ToolDatabase
             return tlToolDrill;
         }
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<double> TipAngle
         {
@@ -599,13 +599,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("TipAngle");
-                this._TipAngle = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "TipAngle");
+                this._TipAngle = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "TipAngle");
                 this.ReportPropertyChanged("TipAngle");
             }
         }
         private global::System.Nullable<double> _TipAngle;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<double> ShoulderAngle
         {
@@ -616,13 +616,13 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("ShoulderAngle");
-                this._ShoulderAngle = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "ShoulderAngle");
+                this._ShoulderAngle = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "ShoulderAngle");
                 this.ReportPropertyChanged("ShoulderAngle");
             }
         }
         private global::System.Nullable<double> _ShoulderAngle;
 
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<double> CornerRadius
         {
@@ -633,7 +633,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 this.ReportPropertyChanging("CornerRadius");
-                this._CornerRadius = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "CornerRadius");
+                this._CornerRadius = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "CornerRadius");
                 this.ReportPropertyChanged("CornerRadius");
             }
         }
@@ -642,32 +642,32 @@ namespace ToolManager.Database.ToolDatabase
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlToolBoring_0_0", "TlToolBoring")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlToolBoring_0_0", "TlToolBoring")]
         public global::ToolManager.Database.ToolDatabase.TlToolBoring TlToolBoring
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolBoring>("ToolDatabaseModel.FK_TlToolBoring_0_0", "TlToolBoring").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolBoring>("ToolDatabaseModel.FK_TlToolBoring_0_0", "TlToolBoring").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolBoring>("ToolDatabaseModel.FK_TlToolBoring_0_0", "TlToolBoring").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolBoring>("ToolDatabaseModel.FK_TlToolBoring_0_0", "TlToolBoring").Value = value;
             }
         }
 
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::ToolManager.Database.ToolDatabase.TlToolBoring> TlToolBoringReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::ToolManager.Database.ToolDatabase.TlToolBoring> TlToolBoringReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolBoring>("ToolDatabaseModel.FK_TlToolBoring_0_0", "TlToolBoring");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolBoring>("ToolDatabaseModel.FK_TlToolBoring_0_0", "TlToolBoring");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolBoring>("ToolDatabaseModel.FK_TlToolBoring_0_0", "TlToolBoring", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolBoring>("ToolDatabaseModel.FK_TlToolBoring_0_0", "TlToolBoring", value);
                 }
             }
         }
@@ -675,32 +675,32 @@ namespace ToolManager.Database.ToolDatabase
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlToolCenterDrill_0_0", "TlToolCenterDrill")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlToolCenterDrill_0_0", "TlToolCenterDrill")]
         public global::ToolManager.Database.ToolDatabase.TlToolCenterDrill TlToolCenterDrill
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolCenterDrill>("ToolDatabaseModel.FK_TlToolCenterDrill_0_0", "TlToolCenterDrill").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolCenterDrill>("ToolDatabaseModel.FK_TlToolCenterDrill_0_0", "TlToolCenterDrill").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolCenterDrill>("ToolDatabaseModel.FK_TlToolCenterDrill_0_0", "TlToolCenterDrill").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolCenterDrill>("ToolDatabaseModel.FK_TlToolCenterDrill_0_0", "TlToolCenterDrill").Value = value;
             }
         }
 
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::ToolManager.Database.ToolDatabase.TlToolCenterDrill> TlToolCenterDrillReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::ToolManager.Database.ToolDatabase.TlToolCenterDrill> TlToolCenterDrillReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolCenterDrill>("ToolDatabaseModel.FK_TlToolCenterDrill_0_0", "TlToolCenterDrill");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolCenterDrill>("ToolDatabaseModel.FK_TlToolCenterDrill_0_0", "TlToolCenterDrill");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolCenterDrill>("ToolDatabaseModel.FK_TlToolCenterDrill_0_0", "TlToolCenterDrill", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolCenterDrill>("ToolDatabaseModel.FK_TlToolCenterDrill_0_0", "TlToolCenterDrill", value);
                 }
             }
         }
@@ -708,32 +708,32 @@ namespace ToolManager.Database.ToolDatabase
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlToolCounterBore_0_0", "TlToolCounterBore")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlToolCounterBore_0_0", "TlToolCounterBore")]
         public global::ToolManager.Database.ToolDatabase.TlToolCounterBore TlToolCounterBore
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolCounterBore>("ToolDatabaseModel.FK_TlToolCounterBore_0_0", "TlToolCounterBore").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolCounterBore>("ToolDatabaseModel.FK_TlToolCounterBore_0_0", "TlToolCounterBore").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolCounterBore>("ToolDatabaseModel.FK_TlToolCounterBore_0_0", "TlToolCounterBore").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolCounterBore>("ToolDatabaseModel.FK_TlToolCounterBore_0_0", "TlToolCounterBore").Value = value;
             }
         }
 
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<global::ToolManager.Database.ToolDatabase.TlToolCounterBore> TlToolCounterBoreReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<global::ToolManager.Database.ToolDatabase.TlToolCounterBore> TlToolCounterBoreReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolCounterBore>("ToolDatabaseModel.FK_TlToolCounterBore_0_0", "TlToolCounterBore");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.GetRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolCounterBore>("ToolDatabaseModel.FK_TlToolCounterBore_0_0", "TlToolCounterBore");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolCounterBore>("ToolDatabaseModel.FK_TlToolCounterBore_0_0", "TlToolCounterBore", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)(this)).RelationshipManager.InitializeRelatedReference<global::ToolManager.Database.ToolDatabase.TlToolCounterBore>("ToolDatabaseModel.FK_TlToolCounterBore_0_0", "TlToolCounterBore", value);
                 }
             }
         }

@@ -5,10 +5,10 @@ namespace ToolManager.Database.ToolDatabase
     /// <summary>
     /// No Metadata Documentation available.
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ToolDatabaseModel", Name="TlAssemblyComponent")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ToolDatabaseModel", Name="TlAssemblyComponent")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public class TlAssemblyComponent : global::System.Data.Objects.DataClasses.EntityObject
+    public class TlAssemblyComponent : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
     
@@ -31,7 +31,7 @@ namespace ToolManager.Database.ToolDatabase
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Guid TlAssemblyID
         {
@@ -44,7 +44,7 @@ namespace ToolManager.Database.ToolDatabase
                 if (_TlAssemblyID != value)
                 {
                     ReportPropertyChanging("TlAssemblyID");
-                    _TlAssemblyID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "TlAssemblyID");
+                    _TlAssemblyID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "TlAssemblyID");
                     ReportPropertyChanged("TlAssemblyID");
                 }
             }
@@ -59,7 +59,7 @@ namespace ToolManager.Database.ToolDatabase
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Guid TlAssemblyItemID
         {
@@ -72,7 +72,7 @@ namespace ToolManager.Database.ToolDatabase
                 if (_TlAssemblyItemID != value)
                 {
                     ReportPropertyChanging("TlAssemblyItemID");
-                    _TlAssemblyItemID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "TlAssemblyItemID");
+                    _TlAssemblyItemID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "TlAssemblyItemID");
                     ReportPropertyChanged("TlAssemblyItemID");
                 }
             }
@@ -81,7 +81,7 @@ namespace ToolManager.Database.ToolDatabase
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Guid> ParentID
         {
@@ -92,7 +92,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 ReportPropertyChanging("ParentID");
-                _ParentID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "ParentID");
+                _ParentID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "ParentID");
                 ReportPropertyChanged("ParentID");
             }
         }
@@ -100,7 +100,7 @@ namespace ToolManager.Database.ToolDatabase
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Guid> MTransformID
         {
@@ -111,7 +111,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 ReportPropertyChanging("MTransformID");
-                _MTransformID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "MTransformID");
+                _MTransformID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "MTransformID");
                 ReportPropertyChanged("MTransformID");
             }
         }
@@ -119,7 +119,7 @@ namespace ToolManager.Database.ToolDatabase
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Guid> UTransformID
         {
@@ -130,7 +130,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 ReportPropertyChanging("UTransformID");
-                _UTransformID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "UTransformID");
+                _UTransformID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "UTransformID");
                 ReportPropertyChanged("UTransformID");
             }
         }
@@ -138,7 +138,7 @@ namespace ToolManager.Database.ToolDatabase
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<global::System.Guid> CTransformID
         {
@@ -149,7 +149,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 ReportPropertyChanging("CTransformID");
-                _CTransformID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "CTransformID");
+                _CTransformID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "CTransformID");
                 ReportPropertyChanged("CTransformID");
             }
         }
@@ -157,7 +157,7 @@ namespace ToolManager.Database.ToolDatabase
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=false, IsNullable=true)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Nullable<double> CScalar
         {
@@ -168,7 +168,7 @@ namespace ToolManager.Database.ToolDatabase
             set
             {
                 ReportPropertyChanging("CScalar");
-                _CScalar = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "CScalar");
+                _CScalar = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "CScalar");
                 ReportPropertyChanged("CScalar");
             }
         }
@@ -181,17 +181,17 @@ namespace ToolManager.Database.ToolDatabase
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlAssemblyComponent_5_0", "TlAssembly")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlAssemblyComponent_5_0", "TlAssembly")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public TlAssembly TlAssembly
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlAssembly>("ToolDatabaseModel.FK_TlAssemblyComponent_5_0", "TlAssembly").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlAssembly>("ToolDatabaseModel.FK_TlAssemblyComponent_5_0", "TlAssembly").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlAssembly>("ToolDatabaseModel.FK_TlAssemblyComponent_5_0", "TlAssembly").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlAssembly>("ToolDatabaseModel.FK_TlAssemblyComponent_5_0", "TlAssembly").Value = value;
             }
         }
         /// <summary>
@@ -199,17 +199,17 @@ namespace ToolManager.Database.ToolDatabase
         /// </summary>
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<TlAssembly> TlAssemblyReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<TlAssembly> TlAssemblyReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlAssembly>("ToolDatabaseModel.FK_TlAssemblyComponent_5_0", "TlAssembly");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlAssembly>("ToolDatabaseModel.FK_TlAssemblyComponent_5_0", "TlAssembly");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<TlAssembly>("ToolDatabaseModel.FK_TlAssemblyComponent_5_0", "TlAssembly", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<TlAssembly>("ToolDatabaseModel.FK_TlAssemblyComponent_5_0", "TlAssembly", value);
                 }
             }
         }
@@ -219,17 +219,17 @@ namespace ToolManager.Database.ToolDatabase
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlAssemblyComponent_0_0", "TlMatrix4x4")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlAssemblyComponent_0_0", "TlMatrix4x4")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public TlMatrix4x4 TlMatrix4x4
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlMatrix4x4>("ToolDatabaseModel.FK_TlAssemblyComponent_0_0", "TlMatrix4x4").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlMatrix4x4>("ToolDatabaseModel.FK_TlAssemblyComponent_0_0", "TlMatrix4x4").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlMatrix4x4>("ToolDatabaseModel.FK_TlAssemblyComponent_0_0", "TlMatrix4x4").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlMatrix4x4>("ToolDatabaseModel.FK_TlAssemblyComponent_0_0", "TlMatrix4x4").Value = value;
             }
         }
         /// <summary>
@@ -237,17 +237,17 @@ namespace ToolManager.Database.ToolDatabase
         /// </summary>
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<TlMatrix4x4> TlMatrix4x4Reference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<TlMatrix4x4> TlMatrix4x4Reference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlMatrix4x4>("ToolDatabaseModel.FK_TlAssemblyComponent_0_0", "TlMatrix4x4");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlMatrix4x4>("ToolDatabaseModel.FK_TlAssemblyComponent_0_0", "TlMatrix4x4");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<TlMatrix4x4>("ToolDatabaseModel.FK_TlAssemblyComponent_0_0", "TlMatrix4x4", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<TlMatrix4x4>("ToolDatabaseModel.FK_TlAssemblyComponent_0_0", "TlMatrix4x4", value);
                 }
             }
         }
@@ -257,17 +257,17 @@ namespace ToolManager.Database.ToolDatabase
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlAssemblyComponent_1_0", "TlMatrix4x4")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlAssemblyComponent_1_0", "TlMatrix4x4")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public TlMatrix4x4 TlMatrix4x41
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlMatrix4x4>("ToolDatabaseModel.FK_TlAssemblyComponent_1_0", "TlMatrix4x4").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlMatrix4x4>("ToolDatabaseModel.FK_TlAssemblyComponent_1_0", "TlMatrix4x4").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlMatrix4x4>("ToolDatabaseModel.FK_TlAssemblyComponent_1_0", "TlMatrix4x4").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlMatrix4x4>("ToolDatabaseModel.FK_TlAssemblyComponent_1_0", "TlMatrix4x4").Value = value;
             }
         }
         /// <summary>
@@ -275,17 +275,17 @@ namespace ToolManager.Database.ToolDatabase
         /// </summary>
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<TlMatrix4x4> TlMatrix4x41Reference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<TlMatrix4x4> TlMatrix4x41Reference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlMatrix4x4>("ToolDatabaseModel.FK_TlAssemblyComponent_1_0", "TlMatrix4x4");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlMatrix4x4>("ToolDatabaseModel.FK_TlAssemblyComponent_1_0", "TlMatrix4x4");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<TlMatrix4x4>("ToolDatabaseModel.FK_TlAssemblyComponent_1_0", "TlMatrix4x4", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<TlMatrix4x4>("ToolDatabaseModel.FK_TlAssemblyComponent_1_0", "TlMatrix4x4", value);
                 }
             }
         }
@@ -295,17 +295,17 @@ namespace ToolManager.Database.ToolDatabase
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlAssemblyComponent_2_0", "TlMatrix4x4")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlAssemblyComponent_2_0", "TlMatrix4x4")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public TlMatrix4x4 TlMatrix4x42
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlMatrix4x4>("ToolDatabaseModel.FK_TlAssemblyComponent_2_0", "TlMatrix4x4").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlMatrix4x4>("ToolDatabaseModel.FK_TlAssemblyComponent_2_0", "TlMatrix4x4").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlMatrix4x4>("ToolDatabaseModel.FK_TlAssemblyComponent_2_0", "TlMatrix4x4").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlMatrix4x4>("ToolDatabaseModel.FK_TlAssemblyComponent_2_0", "TlMatrix4x4").Value = value;
             }
         }
         /// <summary>
@@ -313,17 +313,17 @@ namespace ToolManager.Database.ToolDatabase
         /// </summary>
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<TlMatrix4x4> TlMatrix4x42Reference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<TlMatrix4x4> TlMatrix4x42Reference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlMatrix4x4>("ToolDatabaseModel.FK_TlAssemblyComponent_2_0", "TlMatrix4x4");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlMatrix4x4>("ToolDatabaseModel.FK_TlAssemblyComponent_2_0", "TlMatrix4x4");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<TlMatrix4x4>("ToolDatabaseModel.FK_TlAssemblyComponent_2_0", "TlMatrix4x4", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<TlMatrix4x4>("ToolDatabaseModel.FK_TlAssemblyComponent_2_0", "TlMatrix4x4", value);
                 }
             }
         }
@@ -333,17 +333,17 @@ namespace ToolManager.Database.ToolDatabase
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlAssemblyComponent_3_0", "TlAssemblyItem")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlAssemblyComponent_3_0", "TlAssemblyItem")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public TlAssemblyItem TlAssemblyItem
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlAssemblyItem>("ToolDatabaseModel.FK_TlAssemblyComponent_3_0", "TlAssemblyItem").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlAssemblyItem>("ToolDatabaseModel.FK_TlAssemblyComponent_3_0", "TlAssemblyItem").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlAssemblyItem>("ToolDatabaseModel.FK_TlAssemblyComponent_3_0", "TlAssemblyItem").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlAssemblyItem>("ToolDatabaseModel.FK_TlAssemblyComponent_3_0", "TlAssemblyItem").Value = value;
             }
         }
         /// <summary>
@@ -351,17 +351,17 @@ namespace ToolManager.Database.ToolDatabase
         /// </summary>
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<TlAssemblyItem> TlAssemblyItemReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<TlAssemblyItem> TlAssemblyItemReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlAssemblyItem>("ToolDatabaseModel.FK_TlAssemblyComponent_3_0", "TlAssemblyItem");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlAssemblyItem>("ToolDatabaseModel.FK_TlAssemblyComponent_3_0", "TlAssemblyItem");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<TlAssemblyItem>("ToolDatabaseModel.FK_TlAssemblyComponent_3_0", "TlAssemblyItem", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<TlAssemblyItem>("ToolDatabaseModel.FK_TlAssemblyComponent_3_0", "TlAssemblyItem", value);
                 }
             }
         }
@@ -371,17 +371,17 @@ namespace ToolManager.Database.ToolDatabase
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlAssemblyComponent_4_0", "TlAssemblyItem")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlAssemblyComponent_4_0", "TlAssemblyItem")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public TlAssemblyItem ParentItem
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlAssemblyItem>("ToolDatabaseModel.FK_TlAssemblyComponent_4_0", "TlAssemblyItem").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlAssemblyItem>("ToolDatabaseModel.FK_TlAssemblyComponent_4_0", "TlAssemblyItem").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlAssemblyItem>("ToolDatabaseModel.FK_TlAssemblyComponent_4_0", "TlAssemblyItem").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlAssemblyItem>("ToolDatabaseModel.FK_TlAssemblyComponent_4_0", "TlAssemblyItem").Value = value;
             }
         }
         /// <summary>
@@ -389,17 +389,17 @@ namespace ToolManager.Database.ToolDatabase
         /// </summary>
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<TlAssemblyItem> ParentItemReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<TlAssemblyItem> ParentItemReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlAssemblyItem>("ToolDatabaseModel.FK_TlAssemblyComponent_4_0", "TlAssemblyItem");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlAssemblyItem>("ToolDatabaseModel.FK_TlAssemblyComponent_4_0", "TlAssemblyItem");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<TlAssemblyItem>("ToolDatabaseModel.FK_TlAssemblyComponent_4_0", "TlAssemblyItem", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<TlAssemblyItem>("ToolDatabaseModel.FK_TlAssemblyComponent_4_0", "TlAssemblyItem", value);
                 }
             }
         }
@@ -410,10 +410,10 @@ namespace ToolManager.Database.ToolDatabase
     /// <summary>
     /// No Metadata Documentation available.
     /// </summary>
-    [global::System.Data.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ToolDatabaseModel", Name="TlConnectionMap")]
+    [global::System.Data.Entity.Core.Objects.DataClasses.EdmEntityTypeAttribute(NamespaceName="ToolDatabaseModel", Name="TlConnectionMap")]
     [global::System.Runtime.Serialization.DataContractAttribute(IsReference=true)]
     [global::System.Serializable()]
-    public class TlConnectionMap : global::System.Data.Objects.DataClasses.EntityObject
+    public class TlConnectionMap : global::System.Data.Entity.Core.Objects.DataClasses.EntityObject
     {
         #region Factory Method
     
@@ -436,7 +436,7 @@ namespace ToolManager.Database.ToolDatabase
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Guid ID
         {
@@ -449,7 +449,7 @@ namespace ToolManager.Database.ToolDatabase
                 if (_ID != value)
                 {
                     ReportPropertyChanging("ID");
-                    _ID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "ID");
+                    _ID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "ID");
                     ReportPropertyChanged("ID");
                 }
             }
@@ -459,7 +459,7 @@ namespace ToolManager.Database.ToolDatabase
         /// <summary>
         /// No Metadata Documentation available.
         /// </summary>
-        [global::System.Data.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty=true, IsNullable=false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public global::System.Guid TlConnectionID
         {
@@ -472,7 +472,7 @@ namespace ToolManager.Database.ToolDatabase
                 if (_TlConnectionID != value)
                 {
                     ReportPropertyChanging("TlConnectionID");
-                    _TlConnectionID = global::System.Data.Objects.DataClasses.StructuralObject.SetValidValue(value, "TlConnectionID");
+                    _TlConnectionID = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "TlConnectionID");
                     ReportPropertyChanged("TlConnectionID");
                 }
             }
@@ -487,17 +487,17 @@ namespace ToolManager.Database.ToolDatabase
         /// </summary>
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlConnectionMap_0_0", "TlConnection")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("ToolDatabaseModel", "FK_TlConnectionMap_0_0", "TlConnection")]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
         public TlConnection TlConnection
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlConnection>("ToolDatabaseModel.FK_TlConnectionMap_0_0", "TlConnection").Value;
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlConnection>("ToolDatabaseModel.FK_TlConnectionMap_0_0", "TlConnection").Value;
             }
             set
             {
-                ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlConnection>("ToolDatabaseModel.FK_TlConnectionMap_0_0", "TlConnection").Value = value;
+                ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlConnection>("ToolDatabaseModel.FK_TlConnectionMap_0_0", "TlConnection").Value = value;
             }
         }
         /// <summary>
@@ -505,17 +505,17 @@ namespace ToolManager.Database.ToolDatabase
         /// </summary>
         [global::System.ComponentModel.Browsable(false)]
         [global::System.Runtime.Serialization.DataMemberAttribute()]
-        public global::System.Data.Objects.DataClasses.EntityReference<TlConnection> TlConnectionReference
+        public global::System.Data.Entity.Core.Objects.DataClasses.EntityReference<TlConnection> TlConnectionReference
         {
             get
             {
-                return ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlConnection>("ToolDatabaseModel.FK_TlConnectionMap_0_0", "TlConnection");
+                return ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.GetRelatedReference<TlConnection>("ToolDatabaseModel.FK_TlConnectionMap_0_0", "TlConnection");
             }
             set
             {
                 if ((value != null))
                 {
-                    ((global::System.Data.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<TlConnection>("ToolDatabaseModel.FK_TlConnectionMap_0_0", "TlConnection", value);
+                    ((global::System.Data.Entity.Core.Objects.DataClasses.IEntityWithRelationships)this).RelationshipManager.InitializeRelatedReference<TlConnection>("ToolDatabaseModel.FK_TlConnectionMap_0_0", "TlConnection", value);
                 }
             }
         }

@@ -1,6 +1,6 @@
 using System.Data.Common;
 using System.Data.SQLite;
-using System.Data.Objects;
+using System.Data.Entity.Core.Objects;
 using System.Linq;
 
 namespace ToolManager.Database.Utilities

@@ -1,7 +1,7 @@
 using MastercamExtensions.Infrastructure.ViewModels;
 using System;
 using System.ComponentModel;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 
 namespace ToolManager.Database.ViewModels
 {

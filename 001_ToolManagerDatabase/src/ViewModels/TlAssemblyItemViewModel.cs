@@ -4,7 +4,7 @@ using MastercamExtensions.Localization;
 using System;
 using System.Activities.Presentation.PropertyEditing;
 using System.ComponentModel;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.Linq;
 using ToolManager.Database.Converters;
 using ToolManager.Database.Options;

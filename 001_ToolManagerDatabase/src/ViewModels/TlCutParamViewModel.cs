@@ -4,7 +4,7 @@ namespace ToolManager.Database.ViewModels
 	using System;
 	using System.Activities.Presentation.PropertyEditing;
 	using System.ComponentModel;
-	using System.Data.Objects.DataClasses;
+	using System.Data.Entity.Core.Objects.DataClasses;
 	using ToolManager.Database;
 	using ToolManager.Database.Converters;
 	using ToolManager.Database.Resources;

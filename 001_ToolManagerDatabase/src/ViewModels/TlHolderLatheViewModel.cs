@@ -1,5 +1,4 @@
 using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
-using MM = ToolManager.Database.ModelManager;
 using T = ToolManager.Database.ToolDatabase;
 using VM = ToolManager.Database.ViewModels;
 using ToolManager.Database.Services.CatalogDataEditor;

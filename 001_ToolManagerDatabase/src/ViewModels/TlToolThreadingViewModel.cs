@@ -3,7 +3,6 @@ using MastercamExtensions.Localization;
 using Prism.Events;
 using System.ComponentModel;
 using ToolManager.Database.Converters;
-using ToolManager.Database.ReferenceText;
 using ToolManager.Database.ToolDatabase;
 using ToolManager.Database.Services.CatalogDataEditor;
 using ToolManager.Database.Resources;

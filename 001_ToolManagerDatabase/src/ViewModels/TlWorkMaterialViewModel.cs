@@ -2,7 +2,6 @@ using MastercamExtensions.Localization;
 using System.ComponentModel;
 using System.Data.Entity;
 using ToolManager.Database.Converters;
-using ToolManager.Database.ReferenceText;
 using ToolManager.Database.ToolDatabase;
 using ToolManager.Database.Resources;
 

@@ -1,4 +1,5 @@
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Resolution;
 using ToolManager.Database.Resources;
 using ToolManager.Database.ViewModels;
 using ToolManager.ToolWizard.ViewModels.HolderPages;

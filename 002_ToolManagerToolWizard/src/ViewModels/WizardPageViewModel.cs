@@ -1,5 +1,4 @@
 using ActiproSoftware.Windows.Controls.Editors;
-using ActiproSoftware.Windows.Controls.Editors.Primitives;
 using MastercamExtensions.Infrastructure.ViewModels;
 using System.Windows;
 using System.Windows.Controls;

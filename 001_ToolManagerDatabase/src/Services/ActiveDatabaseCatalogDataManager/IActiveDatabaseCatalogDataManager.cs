@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ToolManager.Database.ToolDatabase;
-using ToolManager.Database.Infrastructure.Events;
 using ToolManager.Database.Services.CatalogDataManager;
 
 namespace ToolManager.Database.Services.ActiveDatabaseCatalogDataManager

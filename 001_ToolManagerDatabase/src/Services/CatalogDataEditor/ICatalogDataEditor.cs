@@ -1,7 +1,6 @@
 using System.Windows;
 using MastercamExtensions.Localization;
 using Resources = ToolManager.Database.Resources.DatabaseServicesStrings;
-using ToolManager.Common;
 
 namespace ToolManager.Database.Services.CatalogDataEditor
 {

@@ -1,11 +1,10 @@
-using Prism;
 using Prism.Logging;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
 using System.Data.Common;
-using System.Data.EntityClient;
+using System.Data.Entity.Core.EntityClient;
 using System.Data.SqlClient;
 using System.Data.SQLite;
 using System.Diagnostics;

@@ -7,7 +7,6 @@ using ToolManager.Database.ProfileUtilities;
 using ToolManager.Database.Resources;
 using ToolManager.ToolWizard.Views.ToolPages;
 using ToolManager.ToolWizard.Views;
-using ToolManager.Database.ViewModels.ToolPages;
 
 namespace ToolManager.ToolWizard.ViewModels.ToolPages
 {

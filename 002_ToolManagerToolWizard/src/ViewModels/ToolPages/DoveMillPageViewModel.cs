@@ -2,12 +2,11 @@ using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
 using Prism.Events;
 using ToolManager.Database.ProfileUtilities;
 using ToolManager.Database.ViewModels;
-using ToolManager.ToolWizard.Helpers;
+using ToolManager.ToolWizard.Views;
 using ToolManager.ToolWizard.Views.ToolPages;
 
 using ToolManager.Database.Services;
 
-using ToolManagerResx = ToolManager.Database.Resources.Resources;
 using ToolManager.Database.Resources;
 using ToolManager.Database.ToolDatabase;
 

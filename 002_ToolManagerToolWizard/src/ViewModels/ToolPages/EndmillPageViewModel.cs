@@ -6,14 +6,12 @@ using Prism.Events;
 using ToolManager.Database.ProfileUtilities;
 using ToolManager.Database.ValidityChecking;
 using ToolManager.Database.ViewModels;
-using ToolManager.ToolWizard.Helpers;
 using ToolManager.ToolWizard.Views;
 using ToolManager.ToolWizard.Views.ToolPages;
 using ToolManager.Database.Services;
 using ToolManager.Database.ToolDatabase;
 using ToolManager.Database.Resources;
 
-using ToolManagerResx = ToolManager.Database.Resources.Resources;
 using System;
 
 namespace ToolManager.ToolWizard.ViewModels.ToolPages

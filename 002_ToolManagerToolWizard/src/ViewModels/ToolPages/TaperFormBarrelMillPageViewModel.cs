@@ -5,7 +5,6 @@ using ToolManager.Database.ViewModels;
 using ToolManager.Database.ProfileUtilities;
 using ToolManager.ToolWizard.Views.ToolPages;
 using ToolManager.ToolWizard.Views;
-using ToolManager.Database.ViewModels.ToolPages;
 
 namespace ToolManager.ToolWizard.ViewModels.ToolPages
 {

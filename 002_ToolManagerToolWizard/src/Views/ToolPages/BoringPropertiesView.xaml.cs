@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using Microsoft.Practices.Unity;
 
 namespace ToolManager.ToolWizard.Views.ToolPages
 {

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
-using Microsoft.Practices.Unity;
 using ToolManager.ToolWizard.ViewModels;
 using ToolManager.ToolWizard.ViewModels.ToolPages;
 

@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using ToolManager.Shared.Controls;
-using ToolManager.ToolWizard.Properties;
 using ToolManager.ToolWizard.ViewModels;
 using ToolManager.ToolWizard.ViewModels.ToolPages;
 
