@@ -68,11 +68,8 @@ namespace ToolManager.Database.Services
             return unityContainer.Resolve<TlAssemblyItem>(type.ToString(),
                 new ResolverOverride[]
                 {
-                    new ParameterOverrides
-                    {
-                        {"metric",  metric},
-                        {"type",  type},
-                    }
+                    new ParameterOverride("metric",  metric),
+                    new ParameterOverride("type",  type),
                 }
             );
         }
