@@ -7,7 +7,6 @@ using MachineBuilder.Models;
 using MastercamExtensions.Infrastructure;
 using ToolManager.Database.Errors;
 using ToolManager.Database.Resources;
-using ToolManager.Shared.Resources;
 using MastercamExtensions.Infrastructure.Constants;
 using System.Linq.Expressions;
 using ToolManager.Database.ProfileUtilities;

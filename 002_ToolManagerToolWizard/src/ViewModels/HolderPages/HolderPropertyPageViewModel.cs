@@ -4,7 +4,7 @@ using MastercamExtensions.Infrastructure.Services.Help;
 using ToolManager.Database.Services.CatalogDataEditor;
 using ToolManager.Database.Services.CatalogDataManager;
 using ToolManager.Database.ViewModels;
-using ToolManager.Shared.Resources;
+using ToolManager.Database.Resources;
 using ToolManager.ToolWizard.Views;
 
 namespace ToolManager.ToolWizard.ViewModels.HolderPages

@@ -10,7 +10,6 @@ using ToolManager.Database.ToolDatabase;
 using ToolManager.Database.Services;
 using ToolManager.Database.ValidityChecking;
 using ToolManager.Database.ProfileUtilities;
-using ToolManager.Shared.Filters;
 using ToolManager.Database.Resources;
 using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
 

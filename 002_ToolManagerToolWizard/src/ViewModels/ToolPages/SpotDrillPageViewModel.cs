@@ -11,7 +11,6 @@ using ToolManager.Database.ToolDatabase;
 using ToolManager.Database.Services;
 using ToolManager.Database.ProfileUtilities;
 using ToolManager.Database.Services.ToolManagerWarning;
-using ToolManager.Shared.Filters;
 using ToolManager.Database.Resources;
 using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
 

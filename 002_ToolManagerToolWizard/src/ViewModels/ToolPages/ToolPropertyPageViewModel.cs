@@ -16,7 +16,6 @@ using ToolManager.Database.Services.CatalogDataManager;
 using ToolManager.Database.ToolDatabase;
 using ToolManager.Database.ViewModels;
 using ToolManager.Shared.Models;
-using ToolManager.Shared.Resources;
 using ToolManager.Shared.Services;
 using ToolManager.ToolWizard.Views;
 
