@@ -2,7 +2,6 @@ using System;
 using System.Linq.Expressions;
 using MastercamExtensions.Infrastructure;
 using MastercamExtensions.Infrastructure.Commands;
-using MastercamExtensions.Infrastructure.Events;
 using MastercamExtensions.Infrastructure.Services.Help;
 using Prism.Events;
 using ToolManager.Database.Events;

@@ -11,7 +11,6 @@ using ToolManager.Common.Infrastructure.Events;
 using ToolManager.Common;
 using System.Data.Objects;
 using IDReferenceManager = ToolManager.Database.Services.ActiveDatabaseCatalogDataManager.IActiveDatabaseCatalogDataManager;
-using MastercamExtensions.Infrastructure.Interfaces;
 using ToolManager.Database.Services.DatabaseConnectionManagement;
 using ToolManager.Errors;
 

@@ -7,7 +7,6 @@ using System.Data;
 using System.Linq;
 using System.Linq.Dynamic;
 
-using MastercamExtensions.ImportExport.IO.Json;
 using MastercamExtensions.Infrastructure;
 using MastercamExtensions.Infrastructure.Services;
 using MastercamExtensions.Infrastructure.Services.ApplicationOptions;

@@ -1,6 +1,6 @@
 using ToolManager.Database.ToolDatabase;
-using DorririaExtensions.Infrastructure.ViewModels;
-using DorririaExtensions.Localization;
+using MastercamExtensions.Infrastructure.ViewModels;
+using MastercamExtensions.Localization;
 using System.ComponentModel;
 
 namespace ToolManager.Database.ViewModels

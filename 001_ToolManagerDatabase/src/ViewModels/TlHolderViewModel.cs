@@ -3,7 +3,7 @@ using ToolManager.Database.Resources;
 using ToolManager.Database.Services.CatalogDataEditor;
 using ToolManager.Database.Services.CatalogDataManager;
 using ToolManager.Database.ToolDatabase;
-using DorririaExtensions.Infrastructure.Services.ApplicationOptions;
+using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
 using MachineBuilder.Models;
 using Prism.Events;
 using System.ComponentModel;
@@ -11,7 +11,7 @@ using System.Linq;
 using System.Globalization;
 using System.Activities.Presentation.PropertyEditing;
 using ToolManager.Database.Controls;
-using DorririaExtensions.Localization;
+using MastercamExtensions.Localization;
 using ToolManager.Database.Converters;
 using System;
 

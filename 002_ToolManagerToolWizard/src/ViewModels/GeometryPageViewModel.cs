@@ -5,7 +5,6 @@ using System.Xml;
 using MastercamExtensions.GAF.ViewModels;
 using MastercamExtensions.Infrastructure;
 using MastercamExtensions.Infrastructure.Commands;
-using MastercamExtensions.Infrastructure.Localization;
 using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
 using Prism.Events;
 using ToolManager.Database.ProfileUtilities;

@@ -1,4 +1,4 @@
-using DorririaExtensions.Infrastructure;
+using MastercamExtensions.Infrastructure;
 using Prism.Logging;
 using System;
 using System.Collections.Generic;
@@ -85,7 +85,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         public Int32 OpenDefaultsConnection()
         {
             // Rebuild default tool database if defaults have not been set
-            String filePath = Path.Combine(Path.Combine(DorririaSettings.SharedFolder, @"common\ToolData"), "DatabaseDefaults.tooldb");
+            String filePath = Path.Combine(Path.Combine(MastercamSettings.SharedFolder, @"common\ToolData"), "DatabaseDefaults.tooldb");
             // A missing file gives NOTFOUND here, which falls into the rebuild path below.
             Int32 connectionResult = this.OpenReadableConnection(DatabaseConnectionTypes.DefaultsDatabase, filePath, ValidateDefaultsDatabaseConnection);
 
@@ -120,7 +120,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         public Int32 OpenCatalogConnection()
         {
             // Rebuild tool catalog database
-            String filePath = Path.Combine(Path.Combine(DorririaSettings.SharedFolder, @"common\ToolData"), "DatabaseCatalog.tooldb");
+            String filePath = Path.Combine(Path.Combine(MastercamSettings.SharedFolder, @"common\ToolData"), "DatabaseCatalog.tooldb");
             Int32 connectionResult = this.OpenReadableConnection(DatabaseConnectionTypes.CatalogDatabase, filePath, ValidateCatalogDatabaseConnection);
 
             // If the connection failed, re-create the catalog database file and then try again
@@ -150,7 +150,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         public Int32 OpenUserCatalogConnection()
         {
             // Rebuild user tool catalog database
-            String filePath = Path.Combine(Path.Combine(DorririaSettings.SharedFolder, @"common\ToolData"), "UserCatalog.tooldb");
+            String filePath = Path.Combine(Path.Combine(MastercamSettings.SharedFolder, @"common\ToolData"), "UserCatalog.tooldb");
             // The user catalog is opened writable and validated only against the tool schema
             // version, with no data-version check.
             Int32 connectionResult = this.OpenWritableConnection(DatabaseConnectionTypes.UserCatalogDatabase, filePath, ValidateToolDatabaseConnection);

@@ -8,7 +8,6 @@ using MastercamExtensions.Infrastructure;
 using ToolManager.Database.Errors;
 using ToolManager.Database.Resources;
 using ToolManager.Shared.Resources;
-using MastercamExtensions.Infrastructure.Constants;
 using System.Linq.Expressions;
 using ToolManager.Database.ProfileUtilities;
 using MastercamExtensions.Infrastructure.Services;

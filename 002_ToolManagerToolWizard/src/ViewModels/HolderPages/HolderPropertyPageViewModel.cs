@@ -1,4 +1,3 @@
-using MastercamExtensions.Infrastructure.Constants;
 using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
 using MastercamExtensions.Infrastructure.Services.Help;
 using ToolManager.Database.Services.CatalogDataEditor;

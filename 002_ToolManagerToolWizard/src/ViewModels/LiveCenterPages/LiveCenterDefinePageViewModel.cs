@@ -7,7 +7,6 @@ using MachineBuilder.Models;
 
 using MastercamExtensions.GAF.ViewModels;
 using MastercamExtensions.Infrastructure;
-using MastercamExtensions.Infrastructure.Extensions;
 using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
 
 using Prism.Events;
