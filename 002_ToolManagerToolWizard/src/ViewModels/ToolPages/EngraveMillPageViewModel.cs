@@ -5,6 +5,7 @@ using ToolManager.Database.ProfileUtilities;
 using ToolManager.Database.ViewModels;
 using ToolManager.ToolWizard.Helpers;
 using ToolManager.ToolWizard.Views.ToolPages;
+using ToolManager.ToolWizard.Views;
 
 using ToolManager.Database.Services;
 
