@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
 using ToolManager.Shared.Controls;
+using ToolManager.ToolWizard.Properties;
 using ToolManager.ToolWizard.ViewModels;
 using ToolManager.ToolWizard.ViewModels.ToolPages;
 
