@@ -67,6 +67,7 @@ namespace ToolManager.Database.Services
 
             // Holders have no tool kind and are found only by class name.
             Container.RegisterType<TlAssemblyItemViewModel, TlHolderViewModel>(nameof(TlHolder), new InjectionMember[] { });
+            Container.RegisterType<TlAssemblyItemViewModel, TlHolderLatheLiveCenterViewModel>(nameof(TlHolderLatheLiveCenter), new InjectionMember[] { });
         }
 
         protected IUnityContainer Container { get; private set; }

@@ -15,7 +15,7 @@ namespace ToolManager.ToolWizard.Models
     {
         public CreateToolWizardParameters()
         {
-            DefaultToolType = ToolTypeList.tltoolEndMill;
+            DefaultToolType = ToolTypeList.FlatEndmill;
             // Zero means no default tool number was supplied.
             ToolNumberDefault = 0;
 

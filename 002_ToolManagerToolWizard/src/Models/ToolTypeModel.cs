@@ -11,7 +11,7 @@ namespace ToolManager.ToolWizard.Models
         public ToolTypeModel()
         {
             // Defaults to unknown with empty text until filled in.
-            ToolType = ToolTypeList.tltoolUnknown;
+            ToolType = ToolTypeList.CustomTool;
             Label = string.Empty;
             Group = string.Empty;
         }	

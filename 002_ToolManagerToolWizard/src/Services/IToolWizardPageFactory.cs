@@ -1,12 +1,13 @@
 using ToolManager.Database.Resources;
 using ToolManager.Database.ViewModels;
 using ToolManager.ToolWizard.ViewModels.HolderPages;
+using ToolManager.ToolWizard.ViewModels.LiveCenterPages;
 using ToolManager.ToolWizard.ViewModels.ToolPages;
 
 namespace ToolManager.ToolWizard.Services
 {
     /// <summary>
-    ///     Generates the view models for the pages of the tool and holder wizards.
+    ///     Generates the view models for the pages of the tool, holder and live-centre wizards.
     /// </summary>
     public interface IToolWizardPageFactory
     {
@@ -16,5 +17,7 @@ namespace ToolManager.ToolWizard.Services
         ToolWizardPageViewModel GenerateToolWizardPageViewModel(ToolTypeList type, TlToolViewModel toolViewModel);
 
         HolderDefinePageViewModel GenerateHolderWizardPageViewModel(TlHolderViewModel holderViewModel);
+
+        LiveCenterDefinePageViewModel GenerateLiveCenterWizardPageViewModel(TlHolderLatheLiveCenterViewModel liveCenterViewModel);
     }
 }

@@ -2,6 +2,7 @@ using Microsoft.Practices.Unity;
 using ToolManager.Database.Resources;
 using ToolManager.Database.ViewModels;
 using ToolManager.ToolWizard.ViewModels.HolderPages;
+using ToolManager.ToolWizard.ViewModels.LiveCenterPages;
 using ToolManager.ToolWizard.ViewModels.ToolPages;
 
 namespace ToolManager.ToolWizard.Services
@@ -18,44 +19,44 @@ namespace ToolManager.ToolWizard.Services
             this.unityContainer = container;
 
             //Register the page view model for each tool type.
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, CenterDrillPageViewModel>(ToolTypeList.tltoolCenterDrill.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, CenterDrillPageViewModel>(ToolTypeList.CenterDrill.ToString());
             // Several tool types share one page view model; the registration name, not the class,
             // tells them apart.
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, SpotDrillPageViewModel>(ToolTypeList.tltoolSpotDrill.ToString());
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, SpotDrillPageViewModel>(ToolTypeList.tltoolNCSpot.ToString());
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, TapDrillPageViewModel>(ToolTypeList.tltoolTapDrill.ToString());
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, TapDrillPageViewModel>(ToolTypeList.tltoolNPTtap.ToString());
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, ReamerPageViewModel>(ToolTypeList.tltoolReamer.ToString());
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, BoringPageViewModel>(ToolTypeList.tltoolBoring.ToString());
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, CounterborePageViewModel>(ToolTypeList.tltoolCounterbore.ToString());
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, CounterSinkPageViewModel>(ToolTypeList.tltoolCounterSink.ToString());
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, EndmillPageViewModel>(ToolTypeList.tltoolEndMill.ToString());
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, EndmillPageViewModel>(ToolTypeList.tltoolEndMillBallNose.ToString());
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, EndmillPageViewModel>(ToolTypeList.tltoolCustom.ToString());
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, ChamferMillPageViewModel>(ToolTypeList.tltoolChamferMill.ToString());
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, FacemillPageViewModel>(ToolTypeList.tltoolFaceMill.ToString());
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, SlotMillPageViewModel>(ToolTypeList.tltoolSlotMill.ToString());
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, RadiusMillPageViewModel>(ToolTypeList.tltoolRadiusMill.ToString());
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, DoveMillPageViewModel>(ToolTypeList.tltoolDoveMill.ToString());
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, TaperMillPageViewModel>(ToolTypeList.tltoolTaperMill.ToString());
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, LollipopMillPageViewModel>(ToolTypeList.tltoolLollipopMill.ToString());
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, EngraveMillPageViewModel>(ToolTypeList.tltoolEngrave.ToString());
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, BradPointDrillPageViewModel>(ToolTypeList.tltoolBradPoint.ToString());
-            // Unknown tool types get the generic custom page, while tltoolCustom itself uses the
-            // end mill page.
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, CustomToolPageViewModel>(ToolTypeList.tltoolUnknown.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, SpotDrillPageViewModel>(ToolTypeList.Standarddrill.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, SpotDrillPageViewModel>(ToolTypeList.SpotDrill.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, TapDrillPageViewModel>(ToolTypeList.RightHandedTap.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, TapDrillPageViewModel>(ToolTypeList.LeftHandedTap.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, ReamerPageViewModel>(ToolTypeList.Reamer.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, BoringPageViewModel>(ToolTypeList.FineBoringTool.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, CounterborePageViewModel>(ToolTypeList.CounterBore.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, CounterSinkPageViewModel>(ToolTypeList.CounterSink.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, EndmillPageViewModel>(ToolTypeList.FlatEndmill.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, EndmillPageViewModel>(ToolTypeList.SphericalBallNosedEndmill.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, EndmillPageViewModel>(ToolTypeList.BullNosedEndmill.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, ChamferMillPageViewModel>(ToolTypeList.EndmillChamfer.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, FacemillPageViewModel>(ToolTypeList.FaceMill.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, SlotMillPageViewModel>(ToolTypeList.SlottingToolSaw.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, RadiusMillPageViewModel>(ToolTypeList.RoundoverTool.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, DoveMillPageViewModel>(ToolTypeList.DovetailCutter.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, TaperMillPageViewModel>(ToolTypeList.TaperedEndmill.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, LollipopMillPageViewModel>(ToolTypeList.LollipopCutter.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, EngraveMillPageViewModel>(ToolTypeList.EngravingBit.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, BradPointDrillPageViewModel>(ToolTypeList.BradPointDrill.ToString());
+            // The custom tool gets the generic custom page, while the bull-nosed end mill uses
+            // the end mill page like the flat and ball-nosed ones.
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, CustomToolPageViewModel>(ToolTypeList.CustomTool.ToString());
 
             // A type with no registration here makes Resolve fail when the wizard asks for its
             // page, so every selectable type needs a line.
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, ThreadMillPageViewModel>(ToolTypeList.tltoolThreadMill.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, ThreadMillPageViewModel>(ToolTypeList.ThreadMill.ToString());
             
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, BarrelMillPageViewModel>(ToolTypeList.tltoolBarrelMill.ToString());
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, TaperFormBarrelMillPageViewModel>(ToolTypeList.tltoolTaperFormBarrelMill.ToString());
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, LensFormBarrelMillPageViewModel>(ToolTypeList.tltoolLensFormBarrelMill.ToString());
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, LensBarrelHybridPageViewModel>(ToolTypeList.tltoolLensBarrelHybridTaperedMill.ToString());
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, BarrelMillPageViewModel>(ToolTypeList.tltoolTrueHelicalBarrelMill.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, BarrelMillPageViewModel>(ToolTypeList.BarrelMill.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, TaperFormBarrelMillPageViewModel>(ToolTypeList.TaperFormBarrelMill.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, LensFormBarrelMillPageViewModel>(ToolTypeList.LensFormBarrelMill.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, LensBarrelHybridPageViewModel>(ToolTypeList.LensBarrelMill.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, BarrelMillPageViewModel>(ToolTypeList.OvalFormBarrelMill.ToString());
 
-            this.unityContainer.RegisterType<ToolWizardPageViewModel, FeedMillPageViewModel>(ToolTypeList.tltoolFeedMill.ToString());
+            this.unityContainer.RegisterType<ToolWizardPageViewModel, FeedMillPageViewModel>(ToolTypeList.HighFeedMill.ToString());
 
 
         }
@@ -73,6 +74,12 @@ namespace ToolManager.ToolWizard.Services
             // Holders have a single page type, so it is resolved unnamed with the same "viewModel"
             // override.
             return this.unityContainer.Resolve<HolderDefinePageViewModel>(new ParameterOverride("viewModel", viewModel));
+        }
+
+        public LiveCenterDefinePageViewModel GenerateLiveCenterWizardPageViewModel(TlHolderLatheLiveCenterViewModel viewModel)
+        {
+            // Like the holder page: one page type, resolved unnamed with the "viewModel" override.
+            return this.unityContainer.Resolve<LiveCenterDefinePageViewModel>(new ParameterOverride("viewModel", viewModel));
         }
     }
 }

@@ -9,6 +9,7 @@ namespace ToolManager.Database.Services.ToolManagerWarning
         StdSizeOverwritingToolGeometry,
         StdSizeOverwritingHolderGeometry,
         OverwritingHolderGeometry,
+        RemoveAllSegments,
         BreakToolProfileLink,
         ImportingProfileOverwritingToolParametricData,
         DeletingManufacturerUsedInTools,

@@ -179,6 +179,16 @@ namespace ToolManager.ToolWizard.ViewModels.HolderPages
             HolderSegmentGrid.RemoveAllSegmentsCommand.Execute(true);
         }
 
+        protected override void OnCustomFileClick()
+        {
+            ImportCustomProfile(MastercamHolderProfileLoader.LoadCustomProfileFromFileIntoHolder);
+        }
+
+        protected override void OnCustomLayerClick()
+        {
+            ImportCustomProfile(MastercamHolderProfileLoader.LoadCustomProfileFromLayerIntoHolder);
+        }
+
         protected override void OnSaveToLayerClick()
         {
             try
@@ -290,7 +300,7 @@ namespace ToolManager.ToolWizard.ViewModels.HolderPages
                     OldUpperConnectionSize != HolderSelected.UpperConnectionSize)
                 {
                     // Closing the dialog without an answer counts as declining.
-                    replace = ToolWizardWarning.ShowDialog(WarningType.PotentialSegmentListDataLoss) ?? false;
+                    replace = ToolWizardWarning.ShowDialog(WarningType.StdSizeOverwritingHolderGeometry) ?? false;
                 }
 
                 if (OldUpperConnectionSize != HolderSelected.UpperConnectionSize)

@@ -243,6 +243,16 @@ namespace ToolManager.ToolWizard.ViewModels.LiveCenterPages
             this.HolderSegmentGrid.RemoveAllSegmentsCommand.Execute(true);
         }
 
+        protected override void OnCustomFileClick()
+        {
+            this.ImportCustomProfile(this.MastercamHolderProfileLoader.LoadCustomProfileFromFileIntoLiveCenter);
+        }
+
+        protected override void OnCustomLayerClick()
+        {
+            this.ImportCustomProfile(this.MastercamHolderProfileLoader.LoadCustomProfileFromLayerIntoLiveCenter);
+        }
+
         protected override void OnSaveToLayerClick()
         {
             try

@@ -7,7 +7,6 @@ using MastercamExtensions.Infrastructure.Services.Help;
 using ToolManager.Database.Services;
 using ToolManager.Database.Services.CatalogDataManager;
 using ToolManager.Database.ViewModels;
-using ToolManager.ToolWizard.ViewModels.Validator;
 using ToolManager.ToolWizard.Views;
 
 namespace ToolManager.ToolWizard.ViewModels.LiveCenterPages

@@ -7,7 +7,7 @@ using ToolManager.Database.ProfileUtilities;
 using ToolManager.Database.Resources;
 using ToolManager.ToolWizard.Views.ToolPages;
 using ToolManager.ToolWizard.Views;
-using ToolManager.Database.ViewModels.ToolPages;
+using ToolManager.ToolWizard.Helpers;
 
 namespace ToolManager.ToolWizard.ViewModels.ToolPages
 {
@@ -27,7 +27,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             )
             : base(eventAggregator, optionsManager, toolProfileGenerator, mastercamToolProfileLoader, defaultDatabaseManager, viewModel)
         {
-            string toolType = viewModel.MCToolType == ToolTypeList.BarrelCutter_36 ? 
+            string toolType = viewModel.MCToolType == ToolTypeList.OvalFormBarrelMill ? 
                                                         ToolTypePageViewXaml.WizardPageToolTypeGroupMillingOvalFormBarrelMill_Label :
                                                         ToolTypePageViewXaml.WizardPageToolTypeGroupMillingBarrelMill_Label;
 
@@ -61,7 +61,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
 
             // For this type, the cut depth is recomputed from the radii only while creating, so an
             // edited tool keeps its stored depth.
-            if (BarrelMillViewModel.MCToolType == ToolTypeList.BarrelCutter_36)
+            if (BarrelMillViewModel.MCToolType == ToolTypeList.OvalFormBarrelMill)
             {
                 if (fieldName == nameof(BarrelMillViewModel.CuttingDiameter) || 
                     fieldName == nameof(BarrelMillViewModel.ProfileRadius) || 
@@ -106,7 +106,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             }
 
             // This type recomputes the depth whether creating or editing.
-            if (BarrelMillViewModel.MCToolType == ToolTypeList.Barrel_Mill__25)
+            if (BarrelMillViewModel.MCToolType == ToolTypeList.BarrelMill)
             {
                 if (fieldName == nameof(BarrelMillViewModel.CuttingDiameter) ||
                     fieldName == nameof(BarrelMillViewModel.ProfileRadius) ||

@@ -11,8 +11,6 @@ using ToolManager.ToolWizard.Views.ToolPages;
 using ToolManager.Database.Services;
 using ToolManager.Database.ToolDatabase;
 
-using ToolManagerResx = ToolManager.Database.Resources.Resources;
-
 namespace ToolManager.ToolWizard.ViewModels.ToolPages
 {
     /// <summary>
@@ -50,9 +48,9 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             {
                 switch (BoringObject.TlRadiusType)
                 {
-                    case Database.Resources.CornerTypeList.Flat:
+                    case Database.Resources.CornerTypeList.NoCornerRadius:
                         return 0; // "Square"
-                    case Database.Resources.CornerTypeList.Radius:
+                    case Database.Resources.CornerTypeList.CornerRadius:
                         return 1; // "Radius"
                     default: // Assume Flat
                         return 0; // "Square"
@@ -64,11 +62,11 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                 // Flat.
                 if (value == 1) // Radius
                 {
-                    BoringObject.TlRadiusType = Database.Resources.CornerTypeList.Radius;
+                    BoringObject.TlRadiusType = Database.Resources.CornerTypeList.CornerRadius;
                 }
                 else // assume Square
                 {
-                    BoringObject.TlRadiusType = Database.Resources.CornerTypeList.Flat;
+                    BoringObject.TlRadiusType = Database.Resources.CornerTypeList.NoCornerRadius;
                 }
             }
         }

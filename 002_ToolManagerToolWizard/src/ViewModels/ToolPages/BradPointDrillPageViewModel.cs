@@ -4,13 +4,13 @@ using Prism.Events;
 using ToolManager.Database.ProfileUtilities;
 using ToolManager.Database.ViewModels;
 using ToolManager.ToolWizard.Helpers;
+using ToolManager.ToolWizard.Views;
 using ToolManager.ToolWizard.Views.ToolPages;
 using System.Xml;
 
 using ToolManager.Database.Services;
 using ToolManager.Database.Services.ToolManagerWarning;
 
-using ToolManagerResx = ToolManager.Database.Resources.Resources;
 using System;
 using ToolManager.Database.ToolDatabase;
 using Www.Schema.ArborHead.Arborfile31;

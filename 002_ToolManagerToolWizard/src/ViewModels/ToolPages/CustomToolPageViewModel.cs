@@ -3,10 +3,9 @@ using Prism.Events;
 using ToolManager.Database.ProfileUtilities;
 using ToolManager.Database.ViewModels;
 using ToolManager.ToolWizard.Helpers;
+using ToolManager.ToolWizard.Views;
 using ToolManager.ToolWizard.Views.ToolPages;
 using ToolManager.Database.Services;
-
-using ToolManagerResx = ToolManager.Database.Resources.Resources;
 
 namespace ToolManager.ToolWizard.ViewModels.ToolPages
 {

@@ -3,11 +3,11 @@ using Prism.Events;
 using ToolManager.Database.ProfileUtilities;
 using ToolManager.Database.ViewModels;
 using ToolManager.ToolWizard.Helpers;
+using ToolManager.ToolWizard.Views;
 using ToolManager.ToolWizard.Views.ToolPages;
 
 using ToolManager.Database.Services;
 
-using ToolManagerResx = ToolManager.Database.Resources.Resources;
 using ToolManager.Database.Resources;
 using ToolManager.Database.ToolDatabase;
 
@@ -40,9 +40,9 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             {
                 switch (DovetailObject.TlRadiusType)
                 {
-                    case Database.Resources.CornerTypeList.Flat:
+                    case Database.Resources.CornerTypeList.NoCornerRadius:
                         return 0; // "Square"
-                    case Database.Resources.CornerTypeList.Radius:
+                    case Database.Resources.CornerTypeList.CornerRadius:
                         return 1; // "Radius"
                     default: // Assume Flat
                         return 0; // "Square"
@@ -53,11 +53,11 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                 // Only 1 maps to Radius; every other value stores Flat.
                 if (value == 1) // Radius
                 {
-                    DovetailObject.TlRadiusType = Database.Resources.CornerTypeList.Radius;
+                    DovetailObject.TlRadiusType = Database.Resources.CornerTypeList.CornerRadius;
                 }
                 else // assume Square
                 {
-                    DovetailObject.TlRadiusType = Database.Resources.CornerTypeList.Flat;
+                    DovetailObject.TlRadiusType = Database.Resources.CornerTypeList.NoCornerRadius;
                 }
             }
         }

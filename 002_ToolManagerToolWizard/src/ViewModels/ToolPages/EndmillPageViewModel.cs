@@ -13,7 +13,6 @@ using ToolManager.Database.Services;
 using ToolManager.Database.ToolDatabase;
 using ToolManager.Database.Resources;
 
-using ToolManagerResx = ToolManager.Database.Resources.Resources;
 using System;
 
 namespace ToolManager.ToolWizard.ViewModels.ToolPages
@@ -80,7 +79,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                     }
                     // A full-radius corner is always half the cutting diameter, e.g. diameter 10
                     // gives radius 5, whether creating or editing.
-                    if (EndmillObject.TlRadiusType == CornerTypeList.Full)
+                    if (EndmillObject.TlRadiusType == CornerTypeList.FullRadius)
                     {
                         EndmillObject.CornerRadius = EndmillObject.OverallDiameter / 2;
                     }

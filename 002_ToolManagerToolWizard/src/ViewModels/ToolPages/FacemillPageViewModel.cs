@@ -50,11 +50,11 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             {
                 switch (FaceMillObject.TlRadiusType)
                 {
-                    case CornerTypeList.Chamfer:
+                    case CornerTypeList.CornerChamfer:
                         return 0;
-                    case CornerTypeList.Flat:
+                    case CornerTypeList.NoCornerRadius:
                         return 1;
-                    case CornerTypeList.Radiused:
+                    case CornerTypeList.CornerRadius:
                         return 2;
                     default:
                         return 0;
@@ -71,13 +71,13 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             switch (combobox.SelectedIndex)
             {
                 case 0:
-                    FaceMillObject.TlRadiusType = CornerTypeList.Chamfer;
+                    FaceMillObject.TlRadiusType = CornerTypeList.CornerChamfer;
                     break;
                 case 1:
-                    FaceMillObject.TlRadiusType = CornerTypeList.Flat;
+                    FaceMillObject.TlRadiusType = CornerTypeList.NoCornerRadius;
                     break;
                 case 2:
-                    FaceMillObject.TlRadiusType = CornerTypeList.Radiused;
+                    FaceMillObject.TlRadiusType = CornerTypeList.CornerRadius;
                     break;
             }
         }
@@ -89,7 +89,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
 
             if (fieldName == "TipDiameter" || fieldName == "FacemillRadius")
             {
-                if (FaceMillObject.TlRadiusType == CornerTypeList.Radiused)
+                if (FaceMillObject.TlRadiusType == CornerTypeList.CornerRadius)
                 {
                     // Radiused corners only: the diameter shrinks by one corner radius per side,
                     // e.g. a tip diameter of 50 with a corner radius of 5 gives 50 - 5 * 2 = 40.

@@ -10,7 +10,6 @@ using ToolManager.Database.ToolDatabase;
 using ToolManager.Database.Services;
 using ToolManager.Database.ValidityChecking;
 using ToolManager.Database.ProfileUtilities;
-using ToolManager.Shared.Filters;
 using ToolManager.Database.Resources;
 using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
 
@@ -195,13 +194,13 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             var checksOut = true;
             switch (this.SlotMillObject.TlRadiusType)
             {
-                case CornerTypeList.Chamfered:
+                case CornerTypeList.CornerChamfer:
                     // Note that this intentionally checks unwrapped (no decimal rounding) chamfer lengths for equality.
                     // Otherwise, create then edit-in-place with dialog open does not cause lower corner to update.
                     checksOut = Math.Abs(this.SlotMillObject.ChamferLength - this.SlotMillObject.SecondaryChamferDistance) < 0.00005;
                     break;
 
-                case CornerTypeList.Radius:
+                case CornerTypeList.CornerRadius:
                     // Note that this intentionally checks unwrapped (no decimal rounding) corner radii for equality.
                     // Otherwise, create then edit-in-place with dialog open does not cause lower corner to update.
                     checksOut = Math.Abs(this.SlotMillObject.CornerRadius - this.SlotMillObject.SecondaryCornerRadius) < 0.00005;

@@ -11,7 +11,6 @@ using ToolManager.Database.ToolDatabase;
 using ToolManager.Database.Services;
 using ToolManager.Database.ProfileUtilities;
 using ToolManager.Database.Services.ToolManagerWarning;
-using ToolManager.Shared.Filters;
 using ToolManager.Database.Resources;
 using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
 
@@ -19,7 +18,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
 {
     /// <summary>
     /// Wizard page for spot drills and drills; the title uses the spot drill label only when the
-    /// tool type is Spotdrill.
+    /// tool type is SpotDrill.
     /// </summary>
     public class SpotDrillPageViewModel : ToolWizardPageViewModel
     {
@@ -37,7 +36,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
         {
             this.ToolWizardWarning = toolWizardWarning;
 
-            var toolTypeLabel = viewModel.MCToolType == ToolTypeList.Spotdrill
+            var toolTypeLabel = viewModel.MCToolType == ToolTypeList.SpotDrill
                 ? ToolTypePageViewXaml.WizardPageToolTypeGroupHolemakingSpotDrill_Label
                 : ToolTypePageViewXaml.WizardPageToolTypeGroupHolemakingDrill_Label;
             this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, toolTypeLabel);

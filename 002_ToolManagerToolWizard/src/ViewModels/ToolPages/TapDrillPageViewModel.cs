@@ -11,7 +11,6 @@ using ToolManager.Database.ToolDatabase;
 using ToolManager.Database.Services;
 using ToolManager.Database.ProfileUtilities;
 using ToolManager.Database.Services.ToolManagerWarning;
-using ToolManager.Shared.Filters;
 using ToolManager.Database.Resources;
 using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
 
@@ -92,17 +91,17 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
         {
             // Left hand is defined by the tool type alone; setting it also sets the spindle
             // direction to match.
-            get { return this.TapDrillObject.MCToolType == ToolTypeList.TapLeft; }
+            get { return this.TapDrillObject.MCToolType == ToolTypeList.LeftHandedTap; }
             set
             {
                 if (!value)
                 {
-                    this.TapDrillObject.MCToolType = ToolTypeList.TapRight;
+                    this.TapDrillObject.MCToolType = ToolTypeList.RightHandedTap;
                     this.TapDrillObject.SpindleDir = SpindleDirectionList.Clockwise;
                 }
                 else
                 {
-                    this.TapDrillObject.MCToolType = ToolTypeList.TapLeft;
+                    this.TapDrillObject.MCToolType = ToolTypeList.LeftHandedTap;
                     this.TapDrillObject.SpindleDir = SpindleDirectionList.CounterClockwise;
                 }
 

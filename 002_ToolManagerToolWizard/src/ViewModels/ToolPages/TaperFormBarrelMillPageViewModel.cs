@@ -5,7 +5,7 @@ using ToolManager.Database.ViewModels;
 using ToolManager.Database.ProfileUtilities;
 using ToolManager.ToolWizard.Views.ToolPages;
 using ToolManager.ToolWizard.Views;
-using ToolManager.Database.ViewModels.ToolPages;
+using ToolManager.ToolWizard.Helpers;
 
 namespace ToolManager.ToolWizard.ViewModels.ToolPages
 {

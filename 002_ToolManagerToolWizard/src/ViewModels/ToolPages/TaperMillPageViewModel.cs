@@ -10,7 +10,6 @@ using ToolManager.Database.ToolDatabase;
 using ToolManager.Database.ValidityChecking;
 using ToolManager.Database.Services;
 using ToolManager.Database.ProfileUtilities;
-using ToolManager.Shared.Filters;
 using ToolManager.Database.Resources;
 using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
 
@@ -53,9 +52,9 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             {
                 switch (this.TaperMillObject.TlRadiusType)
                 {
-                    case CornerTypeList.Sharp:
+                    case CornerTypeList.NoCornerRadius:
                         return 0;
-                    case CornerTypeList.Radius:
+                    case CornerTypeList.CornerRadius:
                         return 1;
                     case CornerTypeList.FullRadius:
                         return 2;
@@ -71,10 +70,10 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             switch (((ComboBox)sender).SelectedIndex)
             {
                 case 0://Sharp
-                    this.TaperMillObject.TlRadiusType = CornerTypeList.Sharp;
+                    this.TaperMillObject.TlRadiusType = CornerTypeList.NoCornerRadius;
                     break;
                 case 1://Radius
-                    this.TaperMillObject.TlRadiusType = CornerTypeList.Radius;
+                    this.TaperMillObject.TlRadiusType = CornerTypeList.CornerRadius;
                     break;
                 case 2://Full radius
                     this.TaperMillObject.TlRadiusType = CornerTypeList.FullRadius;

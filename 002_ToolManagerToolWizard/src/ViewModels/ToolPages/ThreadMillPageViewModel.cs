@@ -5,6 +5,7 @@ using Prism.Events;
 using ToolManager.Database.ProfileUtilities;
 using ToolManager.Database.Services;
 using ToolManager.Database.ViewModels;
+using ToolManager.ToolWizard.Helpers;
 using ToolManager.ToolWizard.Views;
 using ToolManager.ToolWizard.Views.ToolPages;
 

@@ -189,7 +189,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                 {
                     // For these two types the tip diameter replaces the overall diameter, but only
                     // when the tool is an endmill view model.
-                    if (type == ToolTypeList.ballend || type == ToolTypeList.ballnosetapered)
+                    if (type == ToolTypeList.SphericalBallNosedEndmill || type == ToolTypeList.TaperedEndmill)
                     {
                         diameter = (wizTool as TlToolEndmillViewModel).TipDiameter;
                     }

@@ -15,7 +15,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             WizardPageTitle = WizardStrings.ToolWizardTitle_Generic_Text;
             // Flat endmill is the starting choice. The setter raises a change even here, because
             // the backing field starts at the enum's default value.
-            SelectedType = ToolTypeList.endmillflat;
+            SelectedType = ToolTypeList.FlatEndmill;
         }
 
         public ToolTypeList SelectedType

@@ -84,7 +84,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                 TlToolMill millTool = this.EntitySelected.Entity as TlToolMill;
                 if (millTool != null)
                 {
-                    isStored = millTool.TlProfileDatas.Count > 0 || (millTool.IsCustom.GetValueOrDefault(false) || millTool.MCToolType == (int)ToolTypeList.EndMill);
+                    isStored = millTool.TlProfileDatas.Count > 0 || (millTool.IsCustom.GetValueOrDefault(false) || millTool.MCToolType == (int)ToolTypeList.FlatEndmill);
                 }
                 return isStored;
             }
@@ -470,8 +470,8 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                         double xPosition = 0, yPosition = yOffset, dimRadAngle = 315, radialDist = 0;
                         if (barrelTool != null)
                         {
-                            if (barrelTool.MCToolType.GetValueOrDefault() == (int) ToolTypeList.Barrel ||
-                                barrelTool.MCToolType.GetValueOrDefault() == (int) ToolTypeList.BarrelWithNeck)
+                            if (barrelTool.MCToolType.GetValueOrDefault() == (int) ToolTypeList.BarrelMill ||
+                                barrelTool.MCToolType.GetValueOrDefault() == (int) ToolTypeList.OvalFormBarrelMill)
                             {
                                 BarrelFormGeoParams barrelGeo = new BarrelFormGeoParams(barrelTool);
                                 radialDist = barrelGeo.LowerArc.Radius;
@@ -481,7 +481,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                                 // takes degrees while the geometry classes use radians.
                                 dimRadAngle = barrelGeo.LowerArc.HalfwayAngle * 57.29577951308232; // (RadToDeg)
                             }
-                            else if (barrelTool.MCToolType.GetValueOrDefault() == (int) ToolTypeList.TaperForm)
+                            else if (barrelTool.MCToolType.GetValueOrDefault() == (int) ToolTypeList.TaperFormBarrelMill)
                             {
                                 TaperFormGeoParams taperGeo = new TaperFormGeoParams(barrelTool);
                                 radialDist = taperGeo.LowerArc.Radius;
@@ -489,7 +489,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                                 yPosition = yOffset + taperGeo.LowerArc.CenterY;
                                 dimRadAngle = taperGeo.LowerArc.HalfwayAngle * 57.29577951308232; // (RadToDeg)
                             }
-                            else if (barrelTool.MCToolType.GetValueOrDefault() == (int) ToolTypeList.LensForm)
+                            else if (barrelTool.MCToolType.GetValueOrDefault() == (int) ToolTypeList.LensFormBarrelMill)
                             {
                                 LensFormGeoParams lensGeo = new LensFormGeoParams(barrelTool);
                                 radialDist = lensGeo.LowerArc.Radius;
@@ -497,7 +497,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                                 yPosition = yOffset + lensGeo.LowerArc.CenterY;
                                 dimRadAngle = lensGeo.LowerArc.HalfwayAngle * 57.29577951308232; // (RadToDeg)
                             }
-                            else if (barrelTool.MCToolType.GetValueOrDefault() == (int) ToolTypeList.LensBarrel)
+                            else if (barrelTool.MCToolType.GetValueOrDefault() == (int) ToolTypeList.LensBarrelMill)
                             {
                                 LensBarrelFormGeoParams lensBarrelGeo = new LensBarrelFormGeoParams(barrelTool);
                                 radialDist = lensBarrelGeo.LowerArc.Radius;
@@ -526,7 +526,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                         double radDist = (millTool.OverallDiameter.GetValueOrDefault(0.0) / 2);
                         if (barrelTool != null)
                         {
-                            if (barrelTool.MCToolType.GetValueOrDefault() == (int) ToolTypeList.Barrel)
+                            if (barrelTool.MCToolType.GetValueOrDefault() == (int) ToolTypeList.BarrelMill)
                             {
                                 radialDist = barrelTool.ProfileRadius.GetValueOrDefault(0.0);
                                 double barrelWidth = barrelTool.CuttingDepth.GetValueOrDefault(0.0);
@@ -538,7 +538,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                                 // than the radius.
                                 yPosition = barrelWidth - System.Math.Sqrt(System.Math.Abs((radialDist * radialDist) - (b * b)));
                             } 
-                            else if (barrelTool.MCToolType.GetValueOrDefault() == (int) ToolTypeList.TaperForm)
+                            else if (barrelTool.MCToolType.GetValueOrDefault() == (int) ToolTypeList.TaperFormBarrelMill)
                             {
                                 TaperFormGeoParams taperGeo = new TaperFormGeoParams(barrelTool);
                                 radialDist = taperGeo.UpperArc.Radius;
@@ -546,7 +546,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                                 yPosition = yOffset + taperGeo.UpperArc.CenterY;
                                 dimRadAngle = taperGeo.UpperArc.HalfwayAngle * 57.29577951308232; // (RadToDeg)
                             }
-                            else if (barrelTool.MCToolType.GetValueOrDefault() == (int) ToolTypeList.LensForm)
+                            else if (barrelTool.MCToolType.GetValueOrDefault() == (int) ToolTypeList.LensFormBarrelMill)
                             {
                                 LensFormGeoParams lensGeo = new LensFormGeoParams(barrelTool);
                                 radialDist = lensGeo.CornerArc.Radius;
@@ -554,7 +554,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                                 yPosition = yOffset + lensGeo.CornerArc.CenterY;
                                 dimRadAngle = lensGeo.CornerArc.HalfwayAngle * 57.29577951308232; // (RadToDeg)
                             } 
-                            else if (barrelTool.MCToolType.GetValueOrDefault() == (int) ToolTypeList.LensBarrel)
+                            else if (barrelTool.MCToolType.GetValueOrDefault() == (int) ToolTypeList.LensBarrelMill)
                             {
                                 LensBarrelFormGeoParams lensBarrelGeo = new LensBarrelFormGeoParams(barrelTool);
                                 radialDist = lensBarrelGeo.UpperArc.Radius;
@@ -562,7 +562,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                                 yPosition = yOffset + lensBarrelGeo.UpperArc.CenterY;
                                 dimRadAngle = lensBarrelGeo.UpperArc.EndAngle * 57.29577951308232; // (RadToDeg)
                             }
-                            else if (barrelTool.MCToolType.GetValueOrDefault() == (int) ToolTypeList.BarrelWithNeck)
+                            else if (barrelTool.MCToolType.GetValueOrDefault() == (int) ToolTypeList.OvalFormBarrelMill)
                             {
                                 radialDist = barrelTool.ProfileRadius.GetValueOrDefault(0.0);
                                 double barrelWidth = barrelTool.CuttingDepth.GetValueOrDefault(0.0);
@@ -609,7 +609,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                         double radialDist = 0, xPosition = 0, yPosition = 0, dimRadAngle = 0;
                         if (barrelTool != null )
                         {
-                            if (barrelTool.MCToolType.GetValueOrDefault() == (int)ToolTypeList.TaperForm)
+                            if (barrelTool.MCToolType.GetValueOrDefault() == (int)ToolTypeList.TaperFormBarrelMill)
                             {
                                 TaperFormGeoParams taperGeo = new TaperFormGeoParams(barrelTool);
                                 radialDist = taperGeo.TaperArc.Radius;
@@ -617,7 +617,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                                 yPosition = yOffset + taperGeo.TaperArc.CenterY;
                                 dimRadAngle = taperGeo.TaperArc.HalfwayAngle * 57.29577951308232; // (RadToDeg)
                             }
-                            else if(barrelTool.MCToolType.GetValueOrDefault() == (int) ToolTypeList.LensBarrel)
+                            else if(barrelTool.MCToolType.GetValueOrDefault() == (int) ToolTypeList.LensBarrelMill)
                             {
                                 LensBarrelFormGeoParams lensBarrelGeo = new LensBarrelFormGeoParams(barrelTool);
                                 radialDist = lensBarrelGeo.MiddleArc.Radius;
@@ -734,19 +734,19 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             // Save Source For Profile To View Source in 3d
             switch (tool.CustomDisplayType)
             {
-                case (int)ToolDisplayType.File:
+                case (int)ToolDisplayType.CustomFile:
                     profile.SourceDescription = string.Format("{0} ", ToolDefinePageViewXaml.Source_Text);
                     profile.SourceFile = string.Format("{0}", ((TlToolMill)tool).ToolFileName);
                     break;
-                case (int)ToolDisplayType.Level:
+                case (int)ToolDisplayType.CustomLayer:
                     profile.SourceDescription = string.Format(ToolDefinePageViewXaml.Level_Text, tool.LevelNumber.ToString(System.Globalization.CultureInfo.InvariantCulture));
                     break;
-                case (int)ToolDisplayType.Stored:
+                case (int)ToolDisplayType.StoredProfile:
                     profile.SourceDescription = string.Format("{0}", ToolDefinePageViewXaml.StoredProfile_Text);
                     break;
             }
 
-            if (tool.CustomDisplayType != (int)ToolDisplayType.Mastercam)
+            if (tool.CustomDisplayType != (int)ToolDisplayType.Parametric)
             {
                 string importedToolString = ToolDefinePageViewXaml.Label_ImportedTool_Text;
                 string mastercamToolString = ToolDefinePageViewXaml.Label_MastercamTool_Text;
@@ -811,7 +811,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             // A new tool whose geometry has not been edited has nothing to lose, so it imports
             // without a prompt. A closed dialog counts as No.
             if (IsCreating && !GeometryParametersChanged) return true;
-            return ToolWizardWarning.ShowDialog(WarningType.OverwriteParametricValues) ?? false;
+            return ToolWizardWarning.ShowDialog(WarningType.ImportingProfileOverwritingToolParametricData) ?? false;
         }
 
         #endregion
@@ -856,9 +856,29 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
         {
             return !IsReadOnly && ToolSelected.IsCustom && 
                 (
-                    (ToolSelected.MCToolType != ToolTypeList.EndMill) || 
+                    (ToolSelected.MCToolType != ToolTypeList.FlatEndmill) || 
                     (ToolSelected.Entity.TlProfileDatas.Count > 0)
                 );
+        }
+
+        /// <summary>
+        /// Raises the shoulder length to the cutting depth when the depth exceeds it; a shorter
+        /// depth leaves the shoulder as it is.
+        /// </summary>
+        protected void KeepShoulderLengthAtCuttingDepth()
+        {
+            if (ToolSelected.CuttingDepth > ToolSelected.ShoulderLength)
+                ToolSelected.ShoulderLength = ToolSelected.CuttingDepth;
+        }
+
+        protected override void OnCustomFileClick()
+        {
+            ImportCustomProfile(MastercamToolProfileLoader.LoadCustomToolProfileFromFileIntoTool);
+        }
+
+        protected override void OnCustomLayerClick()
+        {
+            ImportCustomProfile(MastercamToolProfileLoader.LoadCustomToolProfileFromLayerIntoTool);
         }
 
         /// <summary>
@@ -896,7 +916,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             
             ToolSelected.IsCustom = false;
             ToolSelected.CustomLevel = 0;
-            ToolSelected.CustomDisplayType = ToolDisplayType.Mastercam;
+            ToolSelected.CustomDisplayType = ToolDisplayType.Parametric;
             ToolSelected.ToolFileName = string.Empty;
 
             ResetError();
@@ -908,16 +928,16 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
         {
             // Only file- or level-linked profiles can be unlinked; stored profiles already have no
             // link.
-            return CanWizardFinish() && ToolSelected.IsCustom && (ToolSelected.CustomDisplayType == ToolDisplayType.File || ToolSelected.CustomDisplayType == ToolDisplayType.Level);
+            return CanWizardFinish() && ToolSelected.IsCustom && (ToolSelected.CustomDisplayType == ToolDisplayType.CustomFile || ToolSelected.CustomDisplayType == ToolDisplayType.CustomLayer);
         }
  
         protected void BreakCustomProfileLink()
         {
-            if (ToolWizardWarning.ShowDialog(WarningType.ImportStoredProfile) == true)
+            if (ToolWizardWarning.ShowDialog(WarningType.BreakToolProfileLink) == true)
             {
                 DisableGraphicsUpdates = true;
 
-                ToolSelected.CustomDisplayType = ToolDisplayType.Stored;
+                ToolSelected.CustomDisplayType = ToolDisplayType.StoredProfile;
                 ToolSelected.ToolFileName = string.Empty;
                 ToolSelected.CustomLevel = 0;
 

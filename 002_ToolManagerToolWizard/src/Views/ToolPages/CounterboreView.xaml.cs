@@ -4,7 +4,6 @@ using System.Windows.Data;
 using System.Windows.Input;
 using ToolManager.ToolWizard.ViewModels;
 using ToolManager.ToolWizard.ViewModels.ToolPages;
-using ToolManager.ToolWizard.Views.ToolPages.Base;
 
 namespace ToolManager.ToolWizard.Views.ToolPages
 {

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using ToolManager.ToolWizard.ViewModels;
 using ToolManager.ToolWizard.ViewModels.ToolPages;
-using ToolManager.ToolWizard.Views.ToolPages.Base;
 
 namespace ToolManager.ToolWizard.Views.ToolPages
 {

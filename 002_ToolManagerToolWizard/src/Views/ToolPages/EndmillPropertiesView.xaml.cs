@@ -1,7 +1,6 @@
 using System.Windows.Controls;
 using ToolManager.ToolWizard.ViewModels;
 using ToolManager.ToolWizard.ViewModels.ToolPages;
-using ToolManager.ToolWizard.Views.ToolPages.Base;
 
 namespace ToolManager.ToolWizard.Views.ToolPages
 {

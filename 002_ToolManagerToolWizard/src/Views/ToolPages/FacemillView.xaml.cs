@@ -23,13 +23,14 @@ namespace ToolManager.ToolWizard.Views.ToolPages
       InitializeComponent();
       // Keys use InvariantCulture so the selected value string does not vary with the user's
       // locale.
-      cornerTypeList = new Dictionary<string, string>() { {((int)CornerTypeList.North).ToString(CultureInfo.InvariantCulture), CornerTypeList.North.ToDescription()},
-                                                          {((int)CornerTypeList.South).ToString(CultureInfo.InvariantCulture), CornerTypeList.South.ToDescription()},
-                                                          {((int)CornerTypeList.Square).ToString(CultureInfo.InvariantCulture), CornerTypeList.Square.ToDescription()} };
+      cornerTypeList = new Dictionary<string, string>() { {((int)CornerTypeList.CornerChamfer).ToString(CultureInfo.InvariantCulture), CornerTypeList.CornerChamfer.ToDescription()},
+                                                          {((int)CornerTypeList.NoCornerRadius).ToString(CultureInfo.InvariantCulture), CornerTypeList.NoCornerRadius.ToDescription()},
+                                                          {((int)CornerTypeList.CornerRadius).ToString(CultureInfo.InvariantCulture), CornerTypeList.CornerRadius.ToDescription()} };
     }
 
     /// <summary>
-    /// Selection index follows the dictionary order: 0 is North, 1 is South, anything else Square.
+    /// Selection index follows the dictionary order: 0 is the corner chamfer, 1 no corner radius,
+    /// anything else the corner radius.
     /// </summary>
     private void FaceMillSelectionChanged(object sender, SelectionChangedEventArgs e)
     {
@@ -48,8 +49,8 @@ namespace ToolManager.ToolWizard.Views.ToolPages
             FacemillRadius.IsEnabled = true;
             CuttingDiameter.IsEnabled = true;
             break;
-          // Square and no selection (index -1) disable taper and diameter and keep only the radius
-          // editable.
+          // Corner radius and no selection (index -1) disable taper and diameter and keep only
+          // the radius editable.
           default:
             TaperAngleFaceMill.IsEnabled = false;
             FacemillRadius.IsEnabled = true;

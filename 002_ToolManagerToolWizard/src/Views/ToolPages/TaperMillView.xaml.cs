@@ -28,9 +28,9 @@ namespace ToolManager.ToolWizard.Views.ToolPages
 
             this.cornerTypeList = new Dictionary<string, string>
                                   {
-                                      { ((int)CornerType.Sharp).ToString(), CornerType.Sharp.ToDescription() },
-                                      { ((int)CornerType.RadiusBottom).ToString(), CornerType.RadiusBottom.ToDescription() },
-                                      { ((int)CornerType.RadiusTop).ToString(), CornerType.RadiusTop.ToDescription() }
+                                      { ((int)CornerType.NoCornerRadius).ToString(), CornerType.NoCornerRadius.ToDescription() },
+                                      { ((int)CornerType.CornerRadius).ToString(), CornerType.CornerRadius.ToDescription() },
+                                      { ((int)CornerType.FullRadius).ToString(), CornerType.FullRadius.ToDescription() }
                                   };
         }
 
@@ -41,9 +41,9 @@ namespace ToolManager.ToolWizard.Views.ToolPages
                 // Index 0 is Sharp, which has no radius, so the radius field is disabled. This
                 // relies on the list order following the enum values, starting at zero.
                 this.CornerRadius.IsEnabled = ((ComboBox)sender).SelectedIndex != 0;
-                // The list index is compared to an enum value, so the dictionary order and the
-                // CornerType numbering must stay in step.
-                this.CuttingDiameter.IsEnabled = ((ComboBox)sender).SelectedIndex != (int)CornerType.RadiusBottom;
+                // The list index is compared to an enum value: CornerRadius is 2, the index of the
+                // full-radius entry, so the diameter is disabled for a full radius.
+                this.CuttingDiameter.IsEnabled = ((ComboBox)sender).SelectedIndex != (int)CornerType.CornerRadius;
 
                 // The enabled states are set before the view model is told, so anything it does on
                 // that call sees the fields already enabled or disabled.

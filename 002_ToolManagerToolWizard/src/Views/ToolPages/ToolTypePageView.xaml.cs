@@ -51,77 +51,77 @@ namespace ToolManager.ToolWizard.Views.ToolPages
                     // Each image lookup casts straight to BitmapSource, so a missing or
                     // differently typed resource key fails here while the page is being
                     // constructed rather than showing a blank icon.
-                    ToolType = ToolTypeList.EndMill,
+                    ToolType = ToolTypeList.FlatEndmill,
                     ImageSource = (BitmapSource) Application.Current.Resources["ImageFlatEndMill48"],
                     Label = ToolTypePageViewXaml.WizardPageToolTypeGroupMillingEndMill_Label,
                     Group = ToolTypePageViewXaml.WizardPageToolTypeGroupMilling_Text
                 },
                 new ToolTypeModel
                 {
-                    ToolType = ToolTypeList.BullnoseMill,
+                    ToolType = ToolTypeList.BullNosedEndmill,
                     ImageSource = (BitmapSource) Application.Current.Resources["ImageBullMill48"],
                     Label = ToolTypePageViewXaml.WizardPageToolTypeGroupMillingBullMill_Label,
                     Group = ToolTypePageViewXaml.WizardPageToolTypeGroupMilling_Text
                 },
                 new ToolTypeModel
                 {
-                    ToolType = ToolTypeList.BallnoseMill,
+                    ToolType = ToolTypeList.SphericalBallNosedEndmill,
                     ImageSource = (BitmapSource) Application.Current.Resources["ImageSphereMill48"],
                     Label = ToolTypePageViewXaml.WizardPageToolTypeGroupMillingBallMill_Label,
                     Group = ToolTypePageViewXaml.WizardPageToolTypeGroupMilling_Text
                 },
                 new ToolTypeModel
                 {
-                    ToolType = ToolTypeList.FacemillingCutter,
+                    ToolType = ToolTypeList.FaceMill,
                     ImageSource = (BitmapSource) Application.Current.Resources["ImageFaceMill48"],
                     Label = ToolTypePageViewXaml.WizardPageToolTypeGroupMillingFaceMill_Label,
                     Group = ToolTypePageViewXaml.WizardPageToolTypeGroupMilling_Text
                 },
                 new ToolTypeModel
                 {
-                    ToolType = ToolTypeList.RadiusMill,
+                    ToolType = ToolTypeList.RoundoverTool,
                     ImageSource = (BitmapSource) Application.Current.Resources["ImageRadMill48"],
                     Label = ToolTypePageViewXaml.WizardPageToolTypeGroupMillingRadMill_Label,
                     Group = ToolTypePageViewXaml.WizardPageToolTypeGroupMilling_Text
                 },
                 new ToolTypeModel
                 {
-                    ToolType = ToolTypeList.ChamferMill,
+                    ToolType = ToolTypeList.EndmillChamfer,
                     ImageSource = (BitmapSource) Application.Current.Resources["ImageChfrMill48"],
                     Label = ToolTypePageViewXaml.WizardPageToolTypeGroupMillingChfrMill_Label,
                     Group = ToolTypePageViewXaml.WizardPageToolTypeGroupMilling_Text
                 },
                 new ToolTypeModel
                 {
-                    ToolType = ToolTypeList.SlotMill,
+                    ToolType = ToolTypeList.SlottingToolSaw,
                     ImageSource = (BitmapSource) Application.Current.Resources["ImageSlotMill48"],
                     Label = ToolTypePageViewXaml.WizardPageToolTypeGroupMillingSlotMill_Label,
                     Group = ToolTypePageViewXaml.WizardPageToolTypeGroupMilling_Text
                 },
                 new ToolTypeModel
                 {
-                    ToolType = ToolTypeList.TaperMill,
+                    ToolType = ToolTypeList.TaperedEndmill,
                     ImageSource = (BitmapSource) Application.Current.Resources["ImageTaperMill48"],
                     Label = ToolTypePageViewXaml.WizardPageToolTypeGroupMillingTaperMill_Label,
                     Group = ToolTypePageViewXaml.WizardPageToolTypeGroupMilling_Text
                 },
                 new ToolTypeModel
                 {
-                    ToolType = ToolTypeList.DoveTailMill,
+                    ToolType = ToolTypeList.DovetailCutter,
                     ImageSource = (BitmapSource) Application.Current.Resources["ImageDoveMill48"],
                     Label = ToolTypePageViewXaml.WizardPageToolTypeGroupMillingDoveMill_Label,
                     Group = ToolTypePageViewXaml.WizardPageToolTypeGroupMilling_Text
                 },
                 new ToolTypeModel
                 {
-                    ToolType = ToolTypeList.LollipopMill,
+                    ToolType = ToolTypeList.LollipopCutter,
                     ImageSource = (BitmapSource) Application.Current.Resources["ImageLolMill48"],
                     Label = ToolTypePageViewXaml.WizardPageToolTypeGroupMillingLolMill_Label,
                     Group = ToolTypePageViewXaml.WizardPageToolTypeGroupMilling_Text
                 },
                 new ToolTypeModel
                 {
-                    ToolType = ToolTypeList.Engraver,
+                    ToolType = ToolTypeList.EngravingBit,
                     ImageSource = (BitmapSource) Application.Current.Resources["ImageEngrave48"],
                     Label = ToolTypePageViewXaml.WizardPageToolTypeGroupMillingEngrave_Label,
                     Group = ToolTypePageViewXaml.WizardPageToolTypeGroupMilling_Text
@@ -135,14 +135,14 @@ namespace ToolManager.ToolWizard.Views.ToolPages
                 },
                 new ToolTypeModel
                 {
-                    ToolType = ToolTypeList.FeedMill,
+                    ToolType = ToolTypeList.HighFeedMill,
                     ImageSource = (BitmapSource) Application.Current.Resources["ImageFeedMill48"],
                     Label = ToolTypePageViewXaml.WizardPageToolTypeGroupMillingFeedMill_Label,
                     Group = ToolTypePageViewXaml.WizardPageToolTypeGroupMilling_Text
                 },
                 new ToolTypeModel
                 {
-                    ToolType = ToolTypeList.Custom,
+                    ToolType = ToolTypeList.CustomTool,
                     ImageSource = (BitmapSource) Application.Current.Resources["ImageUnknownTool48"],
                     Label = ToolTypePageViewXaml.WizardPageToolTypeGroupHolemakingCustom_Label,
                     Group = ToolTypePageViewXaml.WizardPageToolTypeGroupMilling_Text
@@ -157,28 +157,28 @@ namespace ToolManager.ToolWizard.Views.ToolPages
                 },
                 new ToolTypeModel
                 {
-                    ToolType = ToolTypeList.OvalFormBarrelCutter,
+                    ToolType = ToolTypeList.OvalFormBarrelMill,
                     ImageSource = (BitmapSource) Application.Current.Resources["ImageOvalFormBarrel48"],
                     Label = ToolTypePageViewXaml.WizardPageToolTypeGroupMillingOvalFormBarrelMill_Label,
                     Group = ToolTypePageViewXaml.WizardPageToolTypeGroupAcceleratedFinishing_Text
                 },
                 new ToolTypeModel
                 {
-                    ToolType = ToolTypeList.TaperFormBarrelCutter,
+                    ToolType = ToolTypeList.TaperFormBarrelMill,
                     ImageSource = (BitmapSource) Application.Current.Resources["ImageTaperFormBarrelMill48"],
                     Label = ToolTypePageViewXaml.WizardPageToolTypeGroupMillingTaperFormBarrelMill_Label,
                     Group = ToolTypePageViewXaml.WizardPageToolTypeGroupAcceleratedFinishing_Text
                 },
                 new ToolTypeModel
                 {
-                    ToolType = ToolTypeList.LensFormBarrelCutter,
+                    ToolType = ToolTypeList.LensFormBarrelMill,
                     ImageSource = (BitmapSource) Application.Current.Resources["ImageLensFormBarrelMill48"],
                     Label = ToolTypePageViewXaml.WizardPageToolTypeGroupMillingLensFormBarrelMill_Label,
                     Group = ToolTypePageViewXaml.WizardPageToolTypeGroupAcceleratedFinishing_Text
                 },
                 new ToolTypeModel
                 {
-                    ToolType = ToolTypeList.LensBarrelFormCutter,
+                    ToolType = ToolTypeList.LensBarrelMill,
                     ImageSource = (BitmapSource) Application.Current.Resources["ImageLensBarrelForm48"],
                     Label = ToolTypePageViewXaml.WizardPageToolTypeGroupMillingLensBarrelForm_Label,
                     Group = ToolTypePageViewXaml.WizardPageToolTypeGroupAcceleratedFinishing_Text
@@ -186,14 +186,14 @@ namespace ToolManager.ToolWizard.Views.ToolPages
                 // Hole making tools
                 new ToolTypeModel
                 {
-                    ToolType = ToolTypeList.Drill,
+                    ToolType = ToolTypeList.Standarddrill,
                     ImageSource = (BitmapSource) Application.Current.Resources["ImageDrill48"],
                     Label = ToolTypePageViewXaml.WizardPageToolTypeGroupHolemakingDrill_Label,
                     Group = ToolTypePageViewXaml.WizardPageToolTypeGroupHolemaking_Text
                 },
                 new ToolTypeModel
                 {
-                    ToolType = ToolTypeList.StubDrill,
+                    ToolType = ToolTypeList.SpotDrill,
                     ImageSource = (BitmapSource) Application.Current.Resources["ImageSpotDrill48"],
                     Label = ToolTypePageViewXaml.WizardPageToolTypeGroupHolemakingSpotDrill_Label,
                     Group = ToolTypePageViewXaml.WizardPageToolTypeGroupHolemaking_Text
@@ -214,42 +214,42 @@ namespace ToolManager.ToolWizard.Views.ToolPages
                 },
                 new ToolTypeModel
                 {
-                    ToolType = ToolTypeList.Countersink,
+                    ToolType = ToolTypeList.CounterSink,
                     ImageSource = (BitmapSource) Application.Current.Resources["ImageCounterSink48"],
                     Label = ToolTypePageViewXaml.WizardPageToolTypeGroupHolemakingCSink_Label,
                     Group = ToolTypePageViewXaml.WizardPageToolTypeGroupHolemaking_Text
                 },
                 new ToolTypeModel
                 {
-                    ToolType = ToolTypeList.Counterbore,
+                    ToolType = ToolTypeList.CounterBore,
                     ImageSource = (BitmapSource) Application.Current.Resources["ImageCounterBore48"],
                     Label = ToolTypePageViewXaml.WizardPageToolTypeGroupHolemakingCBore_Label,
                     Group = ToolTypePageViewXaml.WizardPageToolTypeGroupHolemaking_Text
                 },
                 new ToolTypeModel
                 {
-                    ToolType = ToolTypeList.Tap,
+                    ToolType = ToolTypeList.RightHandedTap,
                     ImageSource = (BitmapSource) Application.Current.Resources["ImageLHTap48"],
                     Label = ToolTypePageViewXaml.WizardPageToolTypeGroupHolemakingTap_Label,
                     Group = ToolTypePageViewXaml.WizardPageToolTypeGroupHolemaking_Text
                 },
                 new ToolTypeModel
                 {
-                    ToolType = ToolTypeList.BradleyPointDrill,
+                    ToolType = ToolTypeList.BradPointDrill,
                     ImageSource = (BitmapSource) Application.Current.Resources["ImageBradpointDrill48"],
                     Label = ToolTypePageViewXaml.WizardPageToolTypeGroupHolemakingBradptDrill_Label,
                     Group = ToolTypePageViewXaml.WizardPageToolTypeGroupHolemaking_Text
                 },
                 new ToolTypeModel
                 {
-                    ToolType = ToolTypeList.BoringBar,
+                    ToolType = ToolTypeList.FineBoringTool,
                     ImageSource = (BitmapSource) Application.Current.Resources["ImageBoreBar48"],
                     Label = ToolTypePageViewXaml.WizardPageToolTypeGroupHolemakingBoring_Label,
                     Group = ToolTypePageViewXaml.WizardPageToolTypeGroupHolemaking_Text
                 },
                 new ToolTypeModel
                 {
-                    ToolType = ToolTypeList.Custom,
+                    ToolType = ToolTypeList.CustomTool,
                     ImageSource = (BitmapSource) Application.Current.Resources["ImageUnknownTool48"],
                     Label = ToolTypePageViewXaml.WizardPageToolTypeGroupHolemakingCustom_Label,
                     Group = ToolTypePageViewXaml.WizardPageToolTypeGroupHolemaking_Text

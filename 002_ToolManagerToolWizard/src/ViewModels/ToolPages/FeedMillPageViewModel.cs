@@ -1,0 +1,37 @@
+using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
+using Prism.Events;
+using ToolManager.Database.ProfileUtilities;
+using ToolManager.Database.Services;
+using ToolManager.Database.ViewModels;
+using ToolManager.ToolWizard.Views;
+using ToolManager.ToolWizard.Views.ToolPages;
+
+namespace ToolManager.ToolWizard.ViewModels.ToolPages
+{
+    /// <summary>
+    /// Wizard page for high-feed mills; the tip, radii and taper angles are those of the feed
+    /// mill view model.
+    /// </summary>
+    public class FeedMillPageViewModel : ToolWizardPageViewModel
+    {
+        public FeedMillPageViewModel(
+            IApplicationOptionsManager optionsManager, IEventAggregator eventAggregator, IToolProfileGenerator toolProfileGenerator,
+            IMastercamToolProfileLoader mastercamToolProfileLoader, IDefaultDatabaseManager defaultDatabaseManager, TlToolViewModel viewModel)
+            : base(eventAggregator, optionsManager, toolProfileGenerator, mastercamToolProfileLoader, defaultDatabaseManager, viewModel)
+        {
+            this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, ToolTypePageViewXaml.WizardPageToolTypeGroupMillingFeedMill_Label);
+        }
+
+        public TlToolFeedMillViewModel FeedMillObject => EntitySelected as TlToolFeedMillViewModel;
+
+        public override void ValidateEditFieldInput(string fieldName)
+        {
+            base.ValidateEditFieldInput(fieldName);
+
+            if (fieldName == "CuttingLength")
+            {
+                this.KeepShoulderLengthAtCuttingDepth();
+            }
+        }
+    }
+}

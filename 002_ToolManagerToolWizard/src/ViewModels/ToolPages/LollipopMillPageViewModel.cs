@@ -1,0 +1,37 @@
+using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
+using Prism.Events;
+using ToolManager.Database.ProfileUtilities;
+using ToolManager.Database.Services;
+using ToolManager.Database.ViewModels;
+using ToolManager.ToolWizard.Views;
+using ToolManager.ToolWizard.Views.ToolPages;
+
+namespace ToolManager.ToolWizard.ViewModels.ToolPages
+{
+    /// <summary>
+    /// Wizard page for lollipop mills, whose ball head sits on a narrower neck, so the shoulder
+    /// and shank diameters do not follow the cutting diameter.
+    /// </summary>
+    public class LollipopMillPageViewModel : ToolWizardPageViewModel
+    {
+        public LollipopMillPageViewModel(
+            IApplicationOptionsManager optionsManager, IEventAggregator eventAggregator, IToolProfileGenerator toolProfileGenerator,
+            IMastercamToolProfileLoader mastercamToolProfileLoader, IDefaultDatabaseManager defaultDatabaseManager, TlToolViewModel viewModel)
+            : base(eventAggregator, optionsManager, toolProfileGenerator, mastercamToolProfileLoader, defaultDatabaseManager, viewModel)
+        {
+            this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, ToolTypePageViewXaml.WizardPageToolTypeGroupMillingLolMill_Label);
+        }
+
+        public TlToolEndmillViewModel LollipopMillObject => EntitySelected as TlToolEndmillViewModel;
+
+        public override void ValidateEditFieldInput(string fieldName)
+        {
+            base.ValidateEditFieldInput(fieldName);
+
+            if (fieldName == "CuttingLength")
+            {
+                this.KeepShoulderLengthAtCuttingDepth();
+            }
+        }
+    }
+}
