@@ -48,9 +48,9 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             {
                 switch (BoringObject.TlRadiusType)
                 {
-                    case Database.Resources.CornerTypeList.Flat:
+                    case Database.Resources.CornerTypeList.NoCornerRadius:
                         return 0; // "Square"
-                    case Database.Resources.CornerTypeList.Radius:
+                    case Database.Resources.CornerTypeList.CornerRadius:
                         return 1; // "Radius"
                     default: // Assume Flat
                         return 0; // "Square"
@@ -62,11 +62,11 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                 // Flat.
                 if (value == 1) // Radius
                 {
-                    BoringObject.TlRadiusType = Database.Resources.CornerTypeList.Radius;
+                    BoringObject.TlRadiusType = Database.Resources.CornerTypeList.CornerRadius;
                 }
                 else // assume Square
                 {
-                    BoringObject.TlRadiusType = Database.Resources.CornerTypeList.Flat;
+                    BoringObject.TlRadiusType = Database.Resources.CornerTypeList.NoCornerRadius;
                 }
             }
         }

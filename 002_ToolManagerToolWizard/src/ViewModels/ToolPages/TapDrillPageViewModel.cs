@@ -91,17 +91,17 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
         {
             // Left hand is defined by the tool type alone; setting it also sets the spindle
             // direction to match.
-            get { return this.TapDrillObject.MCToolType == ToolTypeList.TapLeft; }
+            get { return this.TapDrillObject.MCToolType == ToolTypeList.LeftHandedTap; }
             set
             {
                 if (!value)
                 {
-                    this.TapDrillObject.MCToolType = ToolTypeList.TapRight;
+                    this.TapDrillObject.MCToolType = ToolTypeList.RightHandedTap;
                     this.TapDrillObject.SpindleDir = SpindleDirectionList.Clockwise;
                 }
                 else
                 {
-                    this.TapDrillObject.MCToolType = ToolTypeList.TapLeft;
+                    this.TapDrillObject.MCToolType = ToolTypeList.LeftHandedTap;
                     this.TapDrillObject.SpindleDir = SpindleDirectionList.CounterClockwise;
                 }
 
