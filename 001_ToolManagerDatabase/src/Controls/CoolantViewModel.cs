@@ -2,7 +2,6 @@ using System;
 using System.Linq.Expressions;
 using MastercamExtensions.Infrastructure;
 using MastercamExtensions.Infrastructure.Commands;
-using MastercamExtensions.Infrastructure.Events;
 using MastercamExtensions.Infrastructure.Services.Help;
 using Prism.Events;
 using ToolManager.Database.Events;
@@ -66,11 +65,11 @@ namespace ToolManager.Database.Controls
 		/// An old-style option is enabled only when the settings allow it, its label is not
 		/// blocked, and neither of the other two old-style options is Off.
 		/// </summary>
-		public bool OldStyleFloodEnabled => OldStyleFieldEnabled(CoolantParameters.FloodLabel) && Coolant.OldStyleMist != CoolantState.Off && Coolant.OldStyleThruTool != CoolantState.Off;
+		public bool OldStyleFloodEnabled => OldStyleFieldEnabled(CoolantParameters.FloodLabel) && Coolant.OldStyleMist != (int)CoolantState.Off && Coolant.OldStyleThruTool != (int)CoolantState.Off;
 
-		public bool OldStyleMistEnabled => OldStyleFieldEnabled(CoolantParameters.MistLabel) && Coolant.OldStyleFlood != CoolantState.Off && Coolant.OldStyleThruTool != CoolantState.Off;
+		public bool OldStyleMistEnabled => OldStyleFieldEnabled(CoolantParameters.MistLabel) && Coolant.OldStyleFlood != (int)CoolantState.Off && Coolant.OldStyleThruTool != (int)CoolantState.Off;
 
-		public bool OldStyleThruToolEnabled => OldStyleFieldEnabled(CoolantParameters.ThruToolLabel) && Coolant.OldStyleFlood != CoolantState.Off && Coolant.OldStyleMist != CoolantState.Off;
+		public bool OldStyleThruToolEnabled => OldStyleFieldEnabled(CoolantParameters.ThruToolLabel) && Coolant.OldStyleFlood != (int)CoolantState.Off && Coolant.OldStyleMist != (int)CoolantState.Off;
 
 		public bool NewStyleFloodEnabled => NewStyleFieldEnabled(CoolantParameters.FloodLabel);
 
@@ -134,9 +133,9 @@ namespace ToolManager.Database.Controls
 		/// <summary>
 		/// Reads one coolant state from Coolant; Coolant must be non-null when this runs.
 		/// </summary>
-		protected bool NewStylePostitionFieldEnabled(Func<TlCoolantViewModel, CoolantState> getProperty)
+		protected bool NewStylePostitionFieldEnabled(Func<TlCoolantViewModel, int> getProperty)
 		{
-			CoolantState currentValue = getProperty(Coolant);
+			CoolantState currentValue = (CoolantState)getProperty(Coolant);
 			return currentValue == CoolantState.Duplex || currentValue == CoolantState.Simplex;
 		}
 

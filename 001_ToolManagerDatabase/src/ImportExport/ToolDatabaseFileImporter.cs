@@ -63,7 +63,7 @@ namespace ToolManager.Database.ImportExport
 			if (optionProvider == null) throw new ArgumentNullException("optionProvider");
 
 			// The fifth argument is null, and the connection type is always ToolDatabase.
-			return new ToolDatabase(filePath, logger, events, options, 
+			return new Services.ToolDatabase(filePath, logger, events, options, 
 				null, DatabaseConnectionTypes.ToolDatabase, messageBoxService, viewModelFactory, toolTypeFactory, 
 				defaultDatabaseManager, catalogDataManager, profileBuilder);
         }
@@ -76,7 +76,7 @@ namespace ToolManager.Database.ImportExport
 			if (inputStream == null) throw new ArgumentNullException("inputStream");
 			if (optionProvider == null) throw new ArgumentNullException("optionProvider");
 
-			return new ToolDatabase("Not gonna work", logger, events, options,
+			return new Services.ToolDatabase("Not gonna work", logger, events, options,
 		        null, DatabaseConnectionTypes.ToolDatabase, null, messageBoxService, viewModelFactory, toolTypeFactory,
 				defaultDatabaseManager, catalogDataManager, profileBuilder);
         }

@@ -7,6 +7,7 @@ namespace ToolManager.Database.Resources
 	{
 		Straight, 
 		Tapered,
-		ReducedNeck
+		ReducedNeck,
+		Hex
 	}
 }

@@ -19,7 +19,6 @@ namespace ToolManager.Database.Services
     using System.Windows.Input;
     using MachineBuilder.Models;
     using MastercamExtensions.Infrastructure;
-    using MastercamExtensions.Infrastructure.Events;
     using MastercamExtensions.Infrastructure.Services;
     using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
     using Prism.Events;

@@ -41,7 +41,7 @@ namespace ToolManager.Database.ToolDatabase
         }
 
         /// <summary>
-        /// Copy constructor. base(other) copies the inherited holder fields first, then the six
+        /// Copy constructor. base(other) copies the inherited holder fields first, then the eight
         /// live-center fields below are copied. A new field must be added both here and in
         /// CopyFrom, or copies will silently drop it.
         /// </summary>
@@ -54,6 +54,8 @@ namespace ToolManager.Database.ToolDatabase
             this.MaxRPM = other.MaxRPM;
             this.TaperSize = other.TaperSize;
             this.TaperStyle = other.TaperStyle;
+            this.ToolNumber = other.ToolNumber;
+            this.ToolOffsetNumber = other.ToolOffsetNumber;
         }
         #endregion
 
@@ -86,6 +88,8 @@ namespace ToolManager.Database.ToolDatabase
                 this.MaxRPM = other.MaxRPM;
                 this.TaperSize = other.TaperSize;
                 this.TaperStyle = other.TaperStyle;
+                this.ToolNumber = other.ToolNumber;
+                this.ToolOffsetNumber = other.ToolOffsetNumber;
             }
         }
 
@@ -212,6 +216,40 @@ namespace ToolManager.Database.ToolDatabase
             }
         }
         private Nullable<double> _TaperSize;
+
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public int ToolNumber
+        {
+            get
+            {
+                return _ToolNumber;
+            }
+            set
+            {
+                this.ReportPropertyChanging("ToolNumber");
+                _ToolNumber = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "ToolNumber");
+                this.ReportPropertyChanged("ToolNumber");
+            }
+        }
+        private int _ToolNumber;
+
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmScalarPropertyAttribute(EntityKeyProperty = false, IsNullable = false)]
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
+        public int ToolOffsetNumber
+        {
+            get
+            {
+                return _ToolOffsetNumber;
+            }
+            set
+            {
+                this.ReportPropertyChanging("ToolOffsetNumber");
+                _ToolOffsetNumber = global::System.Data.Entity.Core.Objects.DataClasses.StructuralObject.SetValidValue(value, "ToolOffsetNumber");
+                this.ReportPropertyChanged("ToolOffsetNumber");
+            }
+        }
+        private int _ToolOffsetNumber;
         #endregion
     }
 }

@@ -203,7 +203,7 @@ namespace ToolManager.Database.ToolDatabase
         {
             // The tool type is fixed here only; the metric constructor relies on the base
             // constructor for the type code.
-            MCToolType = (int)MCToolTypes.MillBarrel;
+            MCToolType = (int)ToolTypeList.BarrelMill;
             OverallDiameter = 1.0;
             CuttingDepth = 1.25;
             ShoulderLength = 1.25;
@@ -228,7 +228,7 @@ namespace ToolManager.Database.ToolDatabase
             OverallDiameter = metric ? 12 : 0.5;
             ArborDiameter = metric ? 10 : 0.375;
             ShoulderDiameter = metric ? 6.0 : 0.250;
-            TlShankType = (int)ShankType.TlFlatShank;
+            TlShankType = (int)ShankTypeList.Straight;
             // The taper length is given to many decimals rather than rounded, so it stays matched
             // to the other metric or inch defaults it was derived from.
             TaperLength = metric ? 11.3425636392354 : 0.354455113726107;

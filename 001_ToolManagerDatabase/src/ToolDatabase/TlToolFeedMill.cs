@@ -197,7 +197,7 @@ namespace ToolManager.Database.ToolDatabase
         {
             // The metric constructor does not assign MCToolType, so this is the only place in this
             // class that sets the feed mill type code.
-            MCToolType = (int)MCToolTypes.FeedMill;
+            MCToolType = (int)ToolTypeList.HighFeedMill;
             LowerRadius = 0.0;
             UpperRadius = 0.0;
             // The default upper taper angle here is 65, while the metric or inch constructor uses
@@ -231,7 +231,7 @@ namespace ToolManager.Database.ToolDatabase
             UpperTaperAngle = 76.0;
             TipDiameter = metric ? 12 : 0.5;
             ReliefTaperAngle = 7;
-            TlShankType = (int)ShankType.TlHex;
+            TlShankType = (int)ShankTypeList.Hex;
             // The operation parameters are created with the same type and units, and the ID is
             // taken from them so the foreign key stays consistent.
             TlOpParams = new TlMillingOpParams(type, metric);

@@ -69,7 +69,7 @@ namespace ToolManager.Database.ToolDatabase
             // the shared defaults remain.
             switch (type)
             {
-                case ToolTypeList.Tap:
+                case ToolTypeList.RightHandedTap:
                 case ToolTypeList.LeftHandedTap:
                     {
                         // Taps use holemaking op params, and the ID is copied only after the

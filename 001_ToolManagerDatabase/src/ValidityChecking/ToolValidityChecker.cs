@@ -160,7 +160,7 @@ namespace ToolManager.Database.ValidityChecking
                 throw new InvalidToolException(InvalidToolCode.IllegalArborDiameter);
             }
             //test reduced neck
-            if (mill.TlShankType == (int)TlShankTypeList.ReducedNeck)
+            if (mill.TlShankType == (int)ShankTypeList.ReducedNeck)
             {
                 //test neck size
                 if (IsLessThanOrEqualTo(mill.NeckDiameter, 0))
@@ -846,7 +846,7 @@ namespace ToolManager.Database.ValidityChecking
 
             switch ((ToolTypeList?)drill.MCToolType)
             {
-                case ToolTypeList.CounterSinkChamferCutter:
+                case ToolTypeList.CounterSink:
                     ValidateCounterSinkTool(drill);
                     break;
                 default:
@@ -1046,11 +1046,11 @@ namespace ToolManager.Database.ValidityChecking
         /// <param name="mill"></param>
         private static void ValidateLollipopTool(TlToolEndmill mill)
         {
-            // connectA is true for ConnectedShank. The shank is treated as a separate "left" shank
+            // connectA is true for a Tapered shank. The shank is treated as a separate "left" shank
             // only when it is not connected, has a taper length and has a shoulder diameter that
             // differs from the arbor diameter.
-            var connectA = ((TlShankTypeList?)mill.TlShankType ==
-                            TlShankTypeList.ConnectedShank); //T - non connected, F - connected
+            var connectA = ((ShankTypeList?)mill.TlShankType ==
+                            ShankTypeList.Tapered); //T - non connected, F - connected
             var connectB = IsEqualTo(mill.TaperLength, 0);
             var connectC = IsEqualTo(mill.ShoulderDiameter, mill.ArborDiameter);
 

@@ -453,7 +453,7 @@ namespace ToolManager.Database.ViewModels
         // These types keep only what the base computed.
         case ToolTypeList.SlottingToolSaw:
         case ToolTypeList.LollipopCutter:
-        case ToolTypeList.CounterboreMill:
+        case ToolTypeList.CounterBore:
           break;
 
         default:

@@ -872,7 +872,7 @@ namespace ToolManager.Database.ViewModels
 			set
 			{
 				//special handling: don't allow MCToolType -> Undefined + IsScalable = true
-				if (MCToolType != ToolTypeList.Undefined)
+				if (MCToolType != ToolTypeList.CustomTool)
 				{
 					if (ToolMillModelObject.IsScalable.GetValueOrDefault(false) != value)
 					{

@@ -48,7 +48,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             base.ValidateEditFieldInput(fieldName);
 
             // Ensure the LengthOfCut is the full length of the cut.
-            if (fieldName == nameof(BarrelMillViewModel.CuttingLength))
+            if (fieldName == "CuttingLength")
             {
                 if (BarrelMillViewModel.CuttingDepth > BarrelMillViewModel.ShoulderLength)
                 {
@@ -63,9 +63,9 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             // edited tool keeps its stored depth.
             if (BarrelMillViewModel.MCToolType == ToolTypeList.BarrelCutter_36)
             {
-                if (fieldName == nameof(BarrelMillViewModel.CuttingDiameter) || 
+                if (fieldName == "CuttingDiameter" || 
                     fieldName == nameof(BarrelMillViewModel.ProfileRadius) || 
-                    fieldName == nameof(BarrelMillViewModel.CornerRadius))
+                    fieldName == "CornerRadius")
                 {
                     if (IsCreating)
                     {
@@ -97,7 +97,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                     }
                 }
 
-                if (fieldName == nameof(BarrelMillViewModel.CuttingDiameter))
+                if (fieldName == "CuttingDiameter")
                 {
                     // Editing the cutting diameter always resets the shoulder diameter to the
                     // overall diameter.
@@ -108,9 +108,9 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             // This type recomputes the depth whether creating or editing.
             if (BarrelMillViewModel.MCToolType == ToolTypeList.Barrel_Mill__25)
             {
-                if (fieldName == nameof(BarrelMillViewModel.CuttingDiameter) ||
+                if (fieldName == "CuttingDiameter" ||
                     fieldName == nameof(BarrelMillViewModel.ProfileRadius) ||
-                    fieldName == nameof(BarrelMillViewModel.CornerRadius) ||
+                    fieldName == "CornerRadius" ||
                     fieldName == nameof(BarrelMillViewModel.TipDiameter) ||
                     fieldName == nameof(BarrelMillViewModel.ShoulderDiameter))
                 {

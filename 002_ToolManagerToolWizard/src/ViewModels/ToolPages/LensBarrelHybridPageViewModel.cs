@@ -43,7 +43,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
 
             // The shoulder must cover the whole cut. Example: a cut depth of 12 with shoulder 10
             // raises the shoulder to 12. A longer shoulder is left unchanged.
-            if (fieldName == nameof(LensBarrelHybridViewModel.CuttingLength) && LensBarrelHybridViewModel.CuttingDepth > LensBarrelHybridViewModel.ShoulderLength)
+            if (fieldName == "CuttingLength" && LensBarrelHybridViewModel.CuttingDepth > LensBarrelHybridViewModel.ShoulderLength)
             {
                 LensBarrelHybridViewModel.ShoulderLength = LensBarrelHybridViewModel.CuttingDepth;
             }

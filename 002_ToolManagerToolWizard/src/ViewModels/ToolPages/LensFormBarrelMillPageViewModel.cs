@@ -42,7 +42,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             base.ValidateEditFieldInput(fieldName);
 
             // Ensure the LengthOfCut is the full length of the cut.
-            if (fieldName == nameof(LensFormBarrelMillViewModel.CuttingLength))
+            if (fieldName == "CuttingLength")
             {
                 // The shoulder is only raised, never lowered, so a shoulder longer than the cut is
                 // kept.

@@ -106,7 +106,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
         {
             base.ValidateEditFieldInput(fieldName);
 
-            if (fieldName == nameof(TlToolSlotMillViewModel.CuttingLength))
+            if (fieldName == "CuttingLength")
             {
                 // Slot mills broke the rule :(
                 if (this.SlotMillObject.CuttingDepth > this.SlotMillObject.ShoulderLength)

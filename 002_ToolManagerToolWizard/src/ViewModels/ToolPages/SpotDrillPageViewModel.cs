@@ -53,7 +53,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
         {
             base.ValidateEditFieldInput(fieldName);
 
-            if (fieldName == nameof(TlToolDrillViewModel.CuttingDiameter))
+            if (fieldName == "CuttingDiameter")
             {
                 // Shoulder and arbor diameters follow the cutting diameter only while creating a
                 // tool and only until the shank diameter has been edited, so a value the user
@@ -64,12 +64,12 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                     this.SpotDrillObject.ArborDiameter = this.SpotDrillObject.OverallDiameter;
                 }
             }
-            else if (fieldName == nameof(TlToolDrillViewModel.ShankDiameter))
+            else if (fieldName == "ShankDiameter")
             {
                 // Once set this flag stays true for the life of the page.
                 this.arborModified = true;
             }
-            else if (fieldName == nameof(TlToolDrillViewModel.CuttingLength))
+            else if (fieldName == "CuttingLength")
             {
                 //// Spotdrill library broke the rule :(
                 if (this.SpotDrillObject.CuttingDepth > this.SpotDrillObject.ShoulderLength)

@@ -155,7 +155,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
         {
             base.ValidateEditFieldInput(fieldName);
 
-            if (fieldName == nameof(TlToolThreadingViewModel.CuttingLength))
+            if (fieldName == "CuttingLength")
             {
                 // Tapdrill broke the rule :(
                 if (this.TapDrillObject.CuttingDepth > this.TapDrillObject.ShoulderLength)

@@ -42,7 +42,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             base.ValidateEditFieldInput(fieldName);
 
             // Ensure the LengthOfCut is the full length of the cut.
-            if (fieldName == nameof(TaperFormBarrelMillViewModel.CuttingLength))
+            if (fieldName == "CuttingLength")
             {
                 // Raising the shoulder to the cut depth means it is never shorter than the cut.
                 // Example: depth 15 with shoulder 8 becomes 15.

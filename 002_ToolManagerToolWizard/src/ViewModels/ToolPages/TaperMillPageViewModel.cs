@@ -89,7 +89,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             base.ValidateEditFieldInput(fieldName);
 
             if (fieldName == nameof(TlToolEndmillViewModel.TaperAngle)
-                || fieldName == nameof(TlToolEndmillViewModel.CuttingDiameter))
+                || fieldName == "CuttingDiameter")
             {
                 // A full radius is half the diameter, truncated to four decimals: diameter 0.33335
                 // gives 0.16667 then 0.1666.
@@ -136,7 +136,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
 
                 this.RaisePropertyChanged(nameof(this.CornerType));
             }
-            else if (fieldName == nameof(TlToolEndmillViewModel.CuttingLength))
+            else if (fieldName == "CuttingLength")
             {
                 //// Taper mill broke the rule :(
                 if (this.TaperMillObject.CuttingDepth > this.TaperMillObject.ShoulderLength)

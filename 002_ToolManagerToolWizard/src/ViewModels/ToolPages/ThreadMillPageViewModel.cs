@@ -90,7 +90,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
 
             // After the cutting length is edited, the shoulder length is raised to match a deeper
             // cutting depth. This keeps the cutting depth no greater than the shoulder.
-            if (fieldName == nameof(TlToolThreadMillViewModel.CuttingLength)
+            if (fieldName == "CuttingLength"
                 && ThreadMillViewModel.CuttingDepth > ThreadMillViewModel.ShoulderLength)
             {
                 ThreadMillViewModel.ShoulderLength = ThreadMillViewModel.CuttingDepth;
