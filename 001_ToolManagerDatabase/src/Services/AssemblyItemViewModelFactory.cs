@@ -1,4 +1,6 @@
-using Microsoft.Practices.Unity;
+using Unity;
+using Unity.Injection;
+using Unity.Resolution;
 using ToolManager.Database.Resources;
 using ToolManager.Database.ToolDatabase;
 using ToolManager.Database.ViewModels;
@@ -67,6 +69,7 @@ namespace ToolManager.Database.Services
 
             // Holders have no tool kind and are found only by class name.
             Container.RegisterType<TlAssemblyItemViewModel, TlHolderViewModel>(nameof(TlHolder), new InjectionMember[] { });
+            Container.RegisterType<TlAssemblyItemViewModel, TlHolderLatheLiveCenterViewModel>(nameof(TlHolderLatheLiveCenter), new InjectionMember[] { });
         }
 
         protected IUnityContainer Container { get; private set; }

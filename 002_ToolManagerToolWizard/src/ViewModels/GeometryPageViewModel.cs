@@ -5,7 +5,6 @@ using System.Xml;
 using MastercamExtensions.GAF.ViewModels;
 using MastercamExtensions.Infrastructure;
 using MastercamExtensions.Infrastructure.Commands;
-using MastercamExtensions.Infrastructure.Localization;
 using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
 using Prism.Events;
 using ToolManager.Database.ProfileUtilities;
@@ -186,7 +185,7 @@ namespace ToolManager.ToolWizard.ViewModels
 
             if (!IsCreating)//check if the user really wants to update if it's a new item then don't show the warning.
             {
-                var result = ToolWizardWarning.ShowDialog(Database.Services.ToolManagerWarning.WarningType.UpdateAfterDropPosition);
+                var result = ToolWizardWarning.ShowDialog(Database.Services.ToolManagerWarning.WarningType.StdSizeOverwritingToolGeometry);
                 if (result == false)//don't update with drop positions.
                     return;
             }

@@ -7,8 +7,6 @@ using MachineBuilder.Models;
 using MastercamExtensions.Infrastructure;
 using ToolManager.Database.Errors;
 using ToolManager.Database.Resources;
-using ToolManager.Shared.Resources;
-using MastercamExtensions.Infrastructure.Constants;
 using System.Linq.Expressions;
 using ToolManager.Database.ProfileUtilities;
 using MastercamExtensions.Infrastructure.Services;
@@ -179,6 +177,16 @@ namespace ToolManager.ToolWizard.ViewModels.HolderPages
             HolderSegmentGrid.RemoveAllSegmentsCommand.Execute(true);
         }
 
+        protected override void OnCustomFileClick()
+        {
+            ImportCustomProfile(MastercamHolderProfileLoader.LoadCustomProfileFromFileIntoHolder);
+        }
+
+        protected override void OnCustomLayerClick()
+        {
+            ImportCustomProfile(MastercamHolderProfileLoader.LoadCustomProfileFromLayerIntoHolder);
+        }
+
         protected override void OnSaveToLayerClick()
         {
             try
@@ -290,7 +298,7 @@ namespace ToolManager.ToolWizard.ViewModels.HolderPages
                     OldUpperConnectionSize != HolderSelected.UpperConnectionSize)
                 {
                     // Closing the dialog without an answer counts as declining.
-                    replace = ToolWizardWarning.ShowDialog(WarningType.PotentialSegmentListDataLoss) ?? false;
+                    replace = ToolWizardWarning.ShowDialog(WarningType.StdSizeOverwritingHolderGeometry) ?? false;
                 }
 
                 if (OldUpperConnectionSize != HolderSelected.UpperConnectionSize)

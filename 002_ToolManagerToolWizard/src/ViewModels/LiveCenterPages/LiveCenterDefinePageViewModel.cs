@@ -7,7 +7,6 @@ using MachineBuilder.Models;
 
 using MastercamExtensions.GAF.ViewModels;
 using MastercamExtensions.Infrastructure;
-using MastercamExtensions.Infrastructure.Extensions;
 using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
 
 using Prism.Events;
@@ -241,6 +240,16 @@ namespace ToolManager.ToolWizard.ViewModels.LiveCenterPages
         protected override void OnDropProfileClick()
         {
             this.HolderSegmentGrid.RemoveAllSegmentsCommand.Execute(true);
+        }
+
+        protected override void OnCustomFileClick()
+        {
+            this.ImportCustomProfile(this.MastercamHolderProfileLoader.LoadCustomProfileFromFileIntoLiveCenter);
+        }
+
+        protected override void OnCustomLayerClick()
+        {
+            this.ImportCustomProfile(this.MastercamHolderProfileLoader.LoadCustomProfileFromLayerIntoLiveCenter);
         }
 
         protected override void OnSaveToLayerClick()

@@ -5,13 +5,11 @@ using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
 using Prism.Events;
 using ToolManager.Database.ProfileUtilities;
 using ToolManager.Database.ViewModels;
-using ToolManager.ToolWizard.Helpers;
 using ToolManager.ToolWizard.Views;
 using ToolManager.ToolWizard.Views.ToolPages;
 using ToolManager.Database.Services;
 using ToolManager.Database.ToolDatabase;
 
-using ToolManagerResx = ToolManager.Database.Resources.Resources;
 
 namespace ToolManager.ToolWizard.ViewModels.ToolPages
 {
@@ -50,9 +48,9 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             {
                 switch (BoringObject.TlRadiusType)
                 {
-                    case Database.Resources.CornerTypeList.Flat:
+                    case Database.Resources.CornerTypeList.NoCornerRadius:
                         return 0; // "Square"
-                    case Database.Resources.CornerTypeList.Radius:
+                    case Database.Resources.CornerTypeList.CornerRadius:
                         return 1; // "Radius"
                     default: // Assume Flat
                         return 0; // "Square"
@@ -64,11 +62,11 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                 // Flat.
                 if (value == 1) // Radius
                 {
-                    BoringObject.TlRadiusType = Database.Resources.CornerTypeList.Radius;
+                    BoringObject.TlRadiusType = Database.Resources.CornerTypeList.CornerRadius;
                 }
                 else // assume Square
                 {
-                    BoringObject.TlRadiusType = Database.Resources.CornerTypeList.Flat;
+                    BoringObject.TlRadiusType = Database.Resources.CornerTypeList.NoCornerRadius;
                 }
             }
         }

@@ -16,7 +16,6 @@ using ToolManager.Database.Services.CatalogDataManager;
 using ToolManager.Database.ToolDatabase;
 using ToolManager.Database.ViewModels;
 using ToolManager.Shared.Models;
-using ToolManager.Shared.Resources;
 using ToolManager.Shared.Services;
 using ToolManager.ToolWizard.Views;
 
@@ -189,7 +188,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                 {
                     // For these two types the tip diameter replaces the overall diameter, but only
                     // when the tool is an endmill view model.
-                    if (type == ToolTypeList.ballend || type == ToolTypeList.ballnosetapered)
+                    if (type == ToolTypeList.SphericalBallNosedEndmill || type == ToolTypeList.TaperedEndmill)
                     {
                         diameter = (wizTool as TlToolEndmillViewModel).TipDiameter;
                     }
