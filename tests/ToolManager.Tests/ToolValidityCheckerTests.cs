@@ -8,22 +8,38 @@ namespace ToolManager.Tests
     public class ToolValidityCheckerTests
     {
         [Fact]
-        public void AcceptsANewFlatEndMill()
+        public void AcceptsAGoodFlatEndMill()
         {
-            var endmill = new TlToolEndmill(ToolTypeList.FlatEndmill, false);
-
-            ToolValidityChecker.CheckToolValidity(endmill);
+            ToolValidityChecker.CheckToolValidity(FlatEndMill());
         }
 
         [Fact]
         public void RejectsACuttingDepthLongerThanTheTool()
         {
-            var endmill = new TlToolEndmill(ToolTypeList.FlatEndmill, false);
-            endmill.CuttingDepth = endmill.OverallLength + 1.0;
+            var endmill = FlatEndMill();
+            endmill.CuttingDepth = 5.0;
 
             var error = Assert.Throws<InvalidToolException>(() => ToolValidityChecker.CheckToolValidity(endmill));
 
             Assert.Equal(InvalidToolCode.IllegalFluteLength, error.ErrorCode);
+        }
+
+        /// <summary>
+        /// A 1/2 in flat end mill, 4 in long, with a 1 in flute below a 1.2 in shoulder.
+        /// </summary>
+        private static TlToolEndmill FlatEndMill()
+        {
+            return new TlToolEndmill
+            {
+                MCToolType = (int)ToolTypeList.FlatEndmill,
+                OverallLength = 4.0,
+                ShoulderLength = 1.2,
+                CuttingDepth = 1.0,
+                OverallDiameter = 0.5,
+                ArborDiameter = 0.5,
+                ShoulderDiameter = 0.5,
+                NeckDiameter = 0.5,
+            };
         }
     }
 }
