@@ -1,0 +1,1 @@
+/* Rows of a new project tool database, one statement per line. A new project starts empty: the header row comes from CreateToolDatabase.sql, and the catalog rows a tool or cut parameter names are copied in when it is added. */

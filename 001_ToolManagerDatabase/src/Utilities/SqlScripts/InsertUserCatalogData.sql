@@ -1,0 +1,1 @@
+/* Rows of a new user catalog database (UserCatalog.tooldb), one statement per line. The user catalog starts empty and holds the manufacturers and grades the user adds; the header row comes from CreateToolDatabase.sql. */
