@@ -1,7 +1,7 @@
 using System.Linq;
 using System.Windows;
 using System.Windows.Documents;
-using System.Windows.Effects;
+using System.Windows.Media.Effects;
 using System.Windows.Media;
 
 namespace ToolManager.ToolWizard.Behaviors

@@ -9,6 +9,7 @@ using ToolManager.ToolWizard.Views;
 using ToolManager.ToolWizard.Views.ToolPages;
 using ToolManager.Database.Services;
 using ToolManager.Database.ToolDatabase;
+using ToolManagerResx = ToolManager.Database.Resources.Resources;
 
 
 namespace ToolManager.ToolWizard.ViewModels.ToolPages

@@ -10,6 +10,7 @@ using System.Xml;
 
 using ToolManager.Database.Services;
 using ToolManager.Database.Services.ToolManagerWarning;
+using ToolManagerResx = ToolManager.Database.Resources.Resources;
 
 using System;
 using ToolManager.Database.ToolDatabase;

@@ -7,6 +7,7 @@ using ToolManager.ToolWizard.Views;
 using ToolManager.ToolWizard.Views.ToolPages;
 
 using ToolManager.Database.Services;
+using ToolManagerResx = ToolManager.Database.Resources.Resources;
 
 using ToolManager.Database.ToolDatabase;
 
