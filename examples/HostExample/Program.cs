@@ -2,10 +2,13 @@ namespace HostExample
 {
     using System;
     using System.Reflection;
+    using AppFacade.ToolManagerSvc;
+    using ToolManager.ToolWizard.Models;
     using ToolManager.ToolWizardLauncher;
 
     /// <summary>
-    /// Does the host's part: opens the add-in the way the host does and prints what it was told.
+    /// Does the host's part: opens the add-in the way the host does and prints what it was told,
+    /// then asks the add-in's server for a tool wizard and prints the answer.
     /// </summary>
     public static class Program
     {
@@ -23,7 +26,19 @@ namespace HostExample
             }
 
             Console.WriteLine("initialize() returned {0}", initialized);
-            return initialized ? 0 : 1;
+            if (!initialized)
+            {
+                return 1;
+            }
+
+            // The host's tool-manager window asks for a new tool; a failure is reported through
+            // the host's error handler (here the console) and answered like a cancelled wizard.
+            var server = (ApplicationServer)typeof(ToolWizardLauncher)
+                .GetField("appServer", BindingFlags.NonPublic | BindingFlags.Instance)
+                .GetValue(launcher);
+            var answer = server.LaunchToolWizard(null, new CreateToolWizardParameters());
+            Console.WriteLine("LaunchToolWizard answered: {0}", answer.IsCancelled ? "cancelled, no tool" : "tool " + answer.Item?.Name);
+            return 0;
         }
     }
 }
