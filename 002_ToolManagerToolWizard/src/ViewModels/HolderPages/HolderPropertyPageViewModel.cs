@@ -2,7 +2,6 @@ using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
 using MastercamExtensions.Infrastructure.Services.Help;
 using ToolManager.Database.Services.CatalogDataEditor;
 using ToolManager.Database.Services.CatalogDataManager;
-using ToolManager.Database.Resources;
 using ToolManager.Database.ViewModels;
 using ToolManager.Database.Resources;
 using ToolManager.ToolWizard.Views;
