@@ -1088,7 +1088,7 @@ namespace ToolManager.Database.ViewModels
 		[LocalizedDisplayName(typeof(TlToolViewModelStrings), nameof(TlToolViewModelStrings.Coolant_Name))]
 		[LocalizedDescription(typeof(TlToolViewModelStrings), nameof(TlToolViewModelStrings.Coolant_Desc))]
 		[LocalizedCategory(typeof(TlPropertyCategoryStrings), nameof(TlPropertyCategoryStrings.Operation_Category))]
-		[Editor(typeof(CoolantEditor), typeof(System.Drawing.Design.UITypeEditor))]
+		[Editor(typeof(CoolantEditor), typeof(System.Activities.Presentation.PropertyEditing.PropertyValueEditor))]
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		public int ToolCoolantEditor
 		{
