@@ -9,25 +9,17 @@ namespace ToolManager.Tests
     public class ToolTypeFactoryTests
     {
         [Fact]
-        public void BuildsAMetricEndMillOfTheGivenType()
+        public void BuildsANewToolEntityOfTheGivenTypeAndUnits()
         {
             var factory = new ToolTypeFactory(new UnityContainer());
 
-            var tool = Assert.IsType<TlToolEndmill>(factory.GenerateModel(ToolTypeList.BullNosedEndmill, true));
-
-            Assert.Equal((int)ToolTypeList.BullNosedEndmill, tool.MCToolType);
-            Assert.True(tool.IsMetric);
-            Assert.Equal(12.0, tool.OverallDiameter);
-            Assert.IsType<TlMillingOpParams>(tool.TlOpParams);
-        }
-
-        [Fact]
-        public void BuildsAnInchRightHandedTapWithHolemakingParameters()
-        {
-            var factory = new ToolTypeFactory(new UnityContainer());
-
+            var endmill = Assert.IsType<TlToolEndmill>(factory.GenerateModel(ToolTypeList.BullNosedEndmill, true));
             var tap = Assert.IsType<TlToolThreading>(factory.GenerateModel(ToolTypeList.RightHandedTap, false));
 
+            Assert.Equal((int)ToolTypeList.BullNosedEndmill, endmill.MCToolType);
+            Assert.True(endmill.IsMetric);
+            Assert.Equal(12.0, endmill.OverallDiameter);
+            Assert.IsType<TlMillingOpParams>(endmill.TlOpParams);
             Assert.Equal((int)ToolTypeList.RightHandedTap, tap.MCToolType);
             Assert.False(tap.IsMetric);
             Assert.IsType<TlHolemakingOpParams>(tap.TlOpParams);
