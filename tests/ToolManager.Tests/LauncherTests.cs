@@ -11,6 +11,7 @@ namespace ToolManager.Tests
         [Fact]
         public void InitializeThroughTheRealServerReportsSuccessToTheHost()
         {
+            Assert.NotNull(TestDatabases.SharedFolder);
             var launcher = new Launcher();
             typeof(Launcher)
                 .GetMethod("m_open", BindingFlags.NonPublic | BindingFlags.Static)
