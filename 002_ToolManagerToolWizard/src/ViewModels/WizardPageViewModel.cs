@@ -1,4 +1,5 @@
 using ActiproSoftware.Windows.Controls.Editors;
+using ActiproSoftware.Windows.Controls.Editors.Primitives;
 using MastercamExtensions.Infrastructure.ViewModels;
 using System.Windows;
 using System.Windows.Controls;

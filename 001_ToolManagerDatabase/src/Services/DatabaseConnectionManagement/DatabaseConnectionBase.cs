@@ -1,3 +1,4 @@
+using Prism;
 using Prism.Logging;
 using System;
 using System.Collections.Generic;

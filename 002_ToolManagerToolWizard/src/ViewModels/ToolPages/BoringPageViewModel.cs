@@ -5,12 +5,13 @@ using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
 using Prism.Events;
 using ToolManager.Database.ProfileUtilities;
 using ToolManager.Database.ViewModels;
+using ToolManager.ToolWizard.Helpers;
 using ToolManager.ToolWizard.Views;
 using ToolManager.ToolWizard.Views.ToolPages;
 using ToolManager.Database.Services;
 using ToolManager.Database.ToolDatabase;
-using ToolManagerResx = ToolManager.Database.Resources.Resources;
 
+using ToolManagerResx = ToolManager.Database.Resources.Resources;
 
 namespace ToolManager.ToolWizard.ViewModels.ToolPages
 {

@@ -10,8 +10,8 @@ using System.Xml;
 
 using ToolManager.Database.Services;
 using ToolManager.Database.Services.ToolManagerWarning;
-using ToolManagerResx = ToolManager.Database.Resources.Resources;
 
+using ToolManagerResx = ToolManager.Database.Resources.Resources;
 using System;
 using ToolManager.Database.ToolDatabase;
 

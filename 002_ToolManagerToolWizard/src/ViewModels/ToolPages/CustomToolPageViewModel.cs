@@ -6,8 +6,8 @@ using ToolManager.ToolWizard.Helpers;
 using ToolManager.ToolWizard.Views;
 using ToolManager.ToolWizard.Views.ToolPages;
 using ToolManager.Database.Services;
-using ToolManagerResx = ToolManager.Database.Resources.Resources;
 
+using ToolManagerResx = ToolManager.Database.Resources.Resources;
 
 namespace ToolManager.ToolWizard.ViewModels.ToolPages
 {

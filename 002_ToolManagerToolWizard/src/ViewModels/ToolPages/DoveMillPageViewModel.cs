@@ -7,8 +7,8 @@ using ToolManager.ToolWizard.Views;
 using ToolManager.ToolWizard.Views.ToolPages;
 
 using ToolManager.Database.Services;
-using ToolManagerResx = ToolManager.Database.Resources.Resources;
 
+using ToolManagerResx = ToolManager.Database.Resources.Resources;
 using ToolManager.Database.Resources;
 using ToolManager.Database.ToolDatabase;
 

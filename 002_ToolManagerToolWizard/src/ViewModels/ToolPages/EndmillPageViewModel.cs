@@ -12,8 +12,8 @@ using ToolManager.ToolWizard.Views.ToolPages;
 using ToolManager.Database.Services;
 using ToolManager.Database.ToolDatabase;
 using ToolManager.Database.Resources;
-using ToolManagerResx = ToolManager.Database.Resources.Resources;
 
+using ToolManagerResx = ToolManager.Database.Resources.Resources;
 using System;
 
 namespace ToolManager.ToolWizard.ViewModels.ToolPages

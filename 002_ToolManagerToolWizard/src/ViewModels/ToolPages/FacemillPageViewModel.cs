@@ -6,6 +6,7 @@ using ToolManager.Database.Services;
 using ToolManager.ToolWizard.Views;
 using ToolManager.Database.ProfileUtilities;
 using ToolManager.Database.ViewModels;
+using ToolManager.Shared;
 using ToolManager.ToolWizard.Views.ToolPages;
 using MastercamExtensions.Infrastructure;
 using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
