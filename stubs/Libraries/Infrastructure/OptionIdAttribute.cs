@@ -10,10 +10,6 @@ namespace MastercamExtensions.Infrastructure
         /// <summary>Initializes a new instance with the option's id.</summary>
         public OptionIdAttribute(string id)
         {
-            this.Id = id;
         }
-
-        /// <summary>Gets the option's id.</summary>
-        public string Id { get; }
     }
 }

@@ -15,7 +15,6 @@ namespace MastercamExtensions.Infrastructure
         /// <summary>Starts listening to the source.</summary>
         public PropertyObserver(TPropertySource propertySource)
         {
-            if (propertySource == null) throw new ArgumentNullException(nameof(propertySource));
             this.propertySource = propertySource;
             this.propertySource.PropertyChanged += this.OnPropertyChanged;
         }
@@ -23,7 +22,6 @@ namespace MastercamExtensions.Infrastructure
         /// <summary>Calls the handler whenever the property the expression names changes.</summary>
         public PropertyObserver<TPropertySource> RegisterHandler(Expression<Func<TPropertySource, object>> expression, Action<TPropertySource> handler)
         {
-            if (handler == null) throw new ArgumentNullException(nameof(handler));
             this.handlers[GetPropertyName(expression)] = handler;
             return this;
         }

@@ -9,52 +9,24 @@ namespace Prism.Events
     {
     }
 
-    /// <summary>Identifies one subscription, for unsubscribing.</summary>
-    public sealed class SubscriptionToken
-    {
-    }
-
     /// <summary>An event that delivers a payload to its subscribers, synchronously and in subscription order.</summary>
     public class PubSubEvent<TPayload> : EventBase
     {
-        private readonly List<KeyValuePair<SubscriptionToken, Action<TPayload>>> subscribers =
-            new List<KeyValuePair<SubscriptionToken, Action<TPayload>>>();
+        private readonly List<Action<TPayload>> subscribers = new List<Action<TPayload>>();
 
-        /// <summary>Adds a subscriber and returns its token.</summary>
-        public SubscriptionToken Subscribe(Action<TPayload> action)
-        {
-            if (action == null) throw new ArgumentNullException(nameof(action));
-            var token = new SubscriptionToken();
-            lock (this.subscribers)
-            {
-                this.subscribers.Add(new KeyValuePair<SubscriptionToken, Action<TPayload>>(token, action));
-            }
-
-            return token;
-        }
-
-        /// <summary>Removes the subscription the token names.</summary>
-        public void Unsubscribe(SubscriptionToken token)
+        /// <summary>Adds a subscriber.</summary>
+        public void Subscribe(Action<TPayload> action)
         {
             lock (this.subscribers)
             {
-                this.subscribers.RemoveAll(s => s.Key == token);
-            }
-        }
-
-        /// <summary>Removes the subscriptions of the action.</summary>
-        public void Unsubscribe(Action<TPayload> subscriber)
-        {
-            lock (this.subscribers)
-            {
-                this.subscribers.RemoveAll(s => s.Value == subscriber);
+                this.subscribers.Add(action);
             }
         }
 
         /// <summary>Calls every subscriber with the payload.</summary>
         public virtual void Publish(TPayload payload)
         {
-            KeyValuePair<SubscriptionToken, Action<TPayload>>[] current;
+            Action<TPayload>[] current;
             lock (this.subscribers)
             {
                 current = this.subscribers.ToArray();
@@ -62,7 +34,7 @@ namespace Prism.Events
 
             foreach (var subscriber in current)
             {
-                subscriber.Value(payload);
+                subscriber(payload);
             }
         }
     }

@@ -8,8 +8,6 @@ namespace MastercamExtensions.GAF.ViewModels
     /// <summary>The model shown in a 3-D view and how it is viewed.</summary>
     public class View3DViewModel : ViewModelBase
     {
-        private readonly IEventAggregator eventAggregator;
-        private readonly IApplicationOptionsManager optionsManager;
         private object machineModel;
         private bool showMachineAxes = true;
         private bool persistViewState;
@@ -20,8 +18,6 @@ namespace MastercamExtensions.GAF.ViewModels
         /// <summary>Initializes a new instance with the host's services.</summary>
         public View3DViewModel(IEventAggregator eventAggregator, IApplicationOptionsManager optionsManager)
         {
-            this.eventAggregator = eventAggregator;
-            this.optionsManager = optionsManager;
         }
 
         /// <summary>Gets or sets the machine model shown.</summary>

@@ -19,7 +19,7 @@ namespace MastercamExtensions.Infrastructure.Commands
         /// <summary>Initializes a command that can run while <paramref name="canExecute"/> says so.</summary>
         public DelegateCommand(Action execute, Func<bool> canExecute)
         {
-            this.execute = execute ?? throw new ArgumentNullException(nameof(execute));
+            this.execute = execute;
             this.canExecute = canExecute;
         }
 
@@ -52,7 +52,7 @@ namespace MastercamExtensions.Infrastructure.Commands
         /// <summary>Initializes a command that can run while <paramref name="canExecute"/> says so.</summary>
         public DelegateCommand(Action<T> execute, Func<T, bool> canExecute)
         {
-            this.execute = execute ?? throw new ArgumentNullException(nameof(execute));
+            this.execute = execute;
             this.canExecute = canExecute;
         }
 

@@ -1,7 +1,6 @@
 // Stand-in for the host's options manager: a registry of the option objects registered with it.
 namespace MastercamExtensions.Infrastructure.Services.ApplicationOptions
 {
-    using System;
     using System.Collections.Generic;
     using System.Linq;
 
@@ -13,7 +12,6 @@ namespace MastercamExtensions.Infrastructure.Services.ApplicationOptions
         /// <summary>Registers an option object, replacing one of the same type.</summary>
         public void Register(object option)
         {
-            if (option == null) throw new ArgumentNullException(nameof(option));
             lock (this.options)
             {
                 this.options.RemoveAll(o => o.GetType() == option.GetType());
