@@ -22,8 +22,6 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, ToolTypePageViewXaml.WizardPageToolTypeGroupMillingFeedMill_Label);
         }
 
-        public TlToolFeedMillViewModel FeedMillObject => EntitySelected as TlToolFeedMillViewModel;
-
         public override void ValidateEditFieldInput(string fieldName)
         {
             base.ValidateEditFieldInput(fieldName);

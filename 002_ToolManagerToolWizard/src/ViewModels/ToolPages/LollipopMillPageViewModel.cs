@@ -22,8 +22,6 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, ToolTypePageViewXaml.WizardPageToolTypeGroupMillingLolMill_Label);
         }
 
-        public TlToolEndmillViewModel LollipopMillObject => EntitySelected as TlToolEndmillViewModel;
-
         public override void ValidateEditFieldInput(string fieldName)
         {
             base.ValidateEditFieldInput(fieldName);
