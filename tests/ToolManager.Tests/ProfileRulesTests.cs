@@ -116,17 +116,12 @@ namespace ToolManager.Tests
         private readonly ProfileValidator validator = new ProfileValidator();
 
         [Fact]
-        public void ProfileClosedAtTheAxisIsAccepted()
-        {
-            Assert.True(this.validator.ValidateProfile(ProfileRows.Polyline(0, 0, 5, 0, 5, 20, 0, 20)));
-        }
-
-        [Fact]
-        public void OpenProfileIsRejected()
+        public void ProfileClosedAtTheAxisIsAcceptedAndOpenedIsRejected()
         {
             var rows = ProfileRows.Polyline(0, 0, 5, 0, 5, 20, 0, 20);
-            rows.RemoveAt(1);
+            Assert.True(this.validator.ValidateProfile(rows));
 
+            rows.RemoveAt(1);
             Assert.False(this.validator.ValidateProfile(rows));
         }
 

@@ -8,17 +8,12 @@ namespace ToolManager.Tests
     public class ToolValidityCheckerTests
     {
         [Fact]
-        public void AcceptsAGoodFlatEndMill()
-        {
-            ToolValidityChecker.CheckToolValidity(FlatEndMill());
-        }
-
-        [Fact]
-        public void RejectsACuttingDepthLongerThanTheTool()
+        public void AcceptsAGoodFlatEndMillAndRejectsItWithACuttingDepthLongerThanTheTool()
         {
             var endmill = FlatEndMill();
-            endmill.CuttingDepth = 5.0;
+            ToolValidityChecker.CheckToolValidity(endmill);
 
+            endmill.CuttingDepth = 5.0;
             var error = Assert.Throws<InvalidToolException>(() => ToolValidityChecker.CheckToolValidity(endmill));
 
             Assert.Equal(InvalidToolCode.IllegalFluteLength, error.ErrorCode);
