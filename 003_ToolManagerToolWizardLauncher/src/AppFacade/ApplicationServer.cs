@@ -46,8 +46,12 @@ namespace AppFacade.ToolManagerSvc
         /// <param name="stateChanged">Called once the server is up.</param>
         public ApplicationServer(ExtensionLicenseType licenseType, Action stateChanged)
         {
+            this.LicenseType = licenseType;
             this.stateChanged = stateChanged;
         }
+
+        /// <summary>Gets the licence level the host opened the add-in with, handed on as it is.</summary>
+        public ExtensionLicenseType LicenseType { get; }
 
         /// <summary>Gets the container the program's services are built from; null until <see cref="Start"/>.</summary>
         public IUnityContainer Container { get; private set; }
