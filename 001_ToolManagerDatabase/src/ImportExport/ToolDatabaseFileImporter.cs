@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows;
 
@@ -12,6 +13,8 @@ using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
 using ToolManager.Database.Resources;
 using ToolManager.Database.Services.CatalogDataManager;
 using ToolManager.Database.Services;
+using ToolManager.Database.Services.DatabaseConnectionManagement;
+using ToolManager.Errors;
 
 using ToolManager.Database.ProfileUtilities;
 
@@ -32,10 +35,12 @@ namespace ToolManager.Database.ImportExport
         private readonly IDefaultDatabaseManager defaultDatabaseManager;
         private readonly ICatalogDataManager catalogDataManager;
 		private readonly IProfileBuilder profileBuilder;
+		private readonly IDatabaseConnectionManager connectionManager;
 
 		public ToolDatabaseFileImporter(ILoggerFacade logger, IEventAggregator events, IApplicationOptionsManager options,
 			IMessageBoxService messageBoxService, IAssemblyItemViewModelFactory viewModelFactory, IToolTypeFactory toolTypeFactory,
-			IDefaultDatabaseManager defaultDatabaseManager, ICatalogDataManager catalogDataManager, IProfileBuilder profileBuilder)
+			IDefaultDatabaseManager defaultDatabaseManager, ICatalogDataManager catalogDataManager, IProfileBuilder profileBuilder,
+			IDatabaseConnectionManager connectionManager)
 		{
 			this.logger = logger;
 			this.events = events;
@@ -47,6 +52,7 @@ namespace ToolManager.Database.ImportExport
 			this.defaultDatabaseManager = defaultDatabaseManager;
 			this.catalogDataManager = catalogDataManager;
 			this.profileBuilder = profileBuilder;
+			this.connectionManager = connectionManager;
 		}
 
 		public Type ImportType => typeof(Services.ToolDatabase);
@@ -62,23 +68,35 @@ namespace ToolManager.Database.ImportExport
 			if (filePath == null) throw new ArgumentNullException("filePath");
 			if (optionProvider == null) throw new ArgumentNullException("optionProvider");
 
-			// The fifth argument is null, and the connection type is always ToolDatabase.
-			return new Services.ToolDatabase(filePath, logger, events, options, 
-				null, DatabaseConnectionTypes.ToolDatabase, messageBoxService, viewModelFactory, toolTypeFactory, 
+			// Opened as DatabaseManager.OpenDatabase does; a nonzero code is shown and nothing is returned.
+			int connectionError = connectionManager.OpenToolDatabaseConnection(filePath);
+			if (connectionError != 0)
+			{
+				messageBoxService.Show(new DatabaseError(DatabaseErrorCategory.EDO, connectionError, "").ToString(), ApplicationStrings.Caption);
+				return null;
+			}
+
+			// The connection type is always ToolDatabase.
+			var database = new Services.ToolDatabase(filePath, logger, events, options, 
+				connectionManager, DatabaseConnectionTypes.ToolDatabase, (List<string>)null, messageBoxService, viewModelFactory, toolTypeFactory, 
 				defaultDatabaseManager, catalogDataManager, profileBuilder);
+			database.LoadDatabase();
+			return database;
         }
 
         /// <summary>
-        /// Both arguments are required; the stream itself is not passed to the ToolDatabase.
+        /// Both arguments are required; the stream is copied to a temporary .tooldb file, which is imported.
         /// </summary>
         public object Import(Stream inputStream, IImportExportOptionProvider optionProvider)
         {
 			if (inputStream == null) throw new ArgumentNullException("inputStream");
 			if (optionProvider == null) throw new ArgumentNullException("optionProvider");
 
-			return new Services.ToolDatabase("Not gonna work", logger, events, options,
-		        null, DatabaseConnectionTypes.ToolDatabase, null, messageBoxService, viewModelFactory, toolTypeFactory,
-				defaultDatabaseManager, catalogDataManager, profileBuilder);
+			string filePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".tooldb");
+			using (var file = File.Create(filePath))
+				inputStream.CopyTo(file);
+
+			return Import(filePath, optionProvider);
         }
     }
 }
