@@ -185,7 +185,7 @@ namespace ToolManager.ToolWizard.ViewModels
 
             if (!IsCreating)//check if the user really wants to update if it's a new item then don't show the warning.
             {
-                var result = ToolWizardWarning.ShowDialog(Database.Services.ToolManagerWarning.WarningType.StdSizeOverwritingToolGeometry);
+                var result = ToolWizardWarning.ShowDialog(Database.Services.ToolManagerWarning.WarningType.UpdateAfterDropPosition);
                 if (result == false)//don't update with drop positions.
                     return;
             }

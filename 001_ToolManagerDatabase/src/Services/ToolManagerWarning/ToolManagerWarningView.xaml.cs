@@ -15,6 +15,10 @@ namespace ToolManager.Database.Services.ToolManagerWarning
         public ToolManagerWarningView()
         {
             InitializeComponent();
+
+            // The message is the resource text named after the warning type of the view model.
+            DataContextChanged += (sender, e) => Message.Text = ToolManagerWarningViewXaml.ResourceManager.GetString(
+                "WarningType_" + ((ToolManagerWarningViewModel)e.NewValue).WarningType, ToolManagerWarningViewXaml.Culture);
         }
 
         private void OnYesClickedEvent(object sender, RoutedEventArgs e)

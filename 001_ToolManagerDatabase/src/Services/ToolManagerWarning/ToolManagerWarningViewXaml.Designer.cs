@@ -44,6 +44,33 @@ namespace ToolManager.Database.Services.ToolManagerWarning {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to No.
+        /// </summary>
+        public static string ToolManagerWarning_Button_No_Content {
+            get {
+                return ResourceManager.GetString("ToolManagerWarning_Button_No_Content", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Yes.
+        /// </summary>
+        public static string ToolManagerWarning_Button_Yes_Content {
+            get {
+                return ResourceManager.GetString("ToolManagerWarning_Button_Yes_Content", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Do not show again.
+        /// </summary>
+        public static string ToolManagerWarning_CheckBox_DoNotShowAgain_Content {
+            get {
+                return ResourceManager.GetString("ToolManagerWarning_CheckBox_DoNotShowAgain_Content", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to This breaks the link between the tool and its profile. Do you want to continue?.
         /// </summary>
         public static string WarningType_BreakToolProfileLink {

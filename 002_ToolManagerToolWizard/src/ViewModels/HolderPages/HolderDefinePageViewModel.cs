@@ -298,7 +298,7 @@ namespace ToolManager.ToolWizard.ViewModels.HolderPages
                     OldUpperConnectionSize != HolderSelected.UpperConnectionSize)
                 {
                     // Closing the dialog without an answer counts as declining.
-                    replace = ToolWizardWarning.ShowDialog(WarningType.StdSizeOverwritingHolderGeometry) ?? false;
+                    replace = ToolWizardWarning.ShowDialog(WarningType.PotentialSegmentListDataLoss) ?? false;
                 }
 
                 if (OldUpperConnectionSize != HolderSelected.UpperConnectionSize)

@@ -811,7 +811,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             // A new tool whose geometry has not been edited has nothing to lose, so it imports
             // without a prompt. A closed dialog counts as No.
             if (IsCreating && !GeometryParametersChanged) return true;
-            return ToolWizardWarning.ShowDialog(WarningType.ImportingProfileOverwritingToolParametricData) ?? false;
+            return ToolWizardWarning.ShowDialog(WarningType.OverwriteParametricValues) ?? false;
         }
 
         #endregion
@@ -933,7 +933,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
  
         protected void BreakCustomProfileLink()
         {
-            if (ToolWizardWarning.ShowDialog(WarningType.BreakToolProfileLink) == true)
+            if (ToolWizardWarning.ShowDialog(WarningType.ImportStoredProfile) == true)
             {
                 DisableGraphicsUpdates = true;
 
