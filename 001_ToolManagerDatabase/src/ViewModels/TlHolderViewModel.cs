@@ -195,6 +195,7 @@ namespace ToolManager.Database.ViewModels
 				if(HolderModelObject.UpperConnectionType != val)
 				{
 					HolderModelObject.UpperConnectionType = val;
+					RaisePropertyChanged(nameof(UpperConnectionType));
 					ToolIsDirty = true;
 				}
 			}
@@ -215,6 +216,7 @@ namespace ToolManager.Database.ViewModels
 					// This setter writes and marks the tool dirty on every call, even when the
 					// value is unchanged.
 					HolderModelObject.UpperConnectionSize = value;
+					RaisePropertyChanged(nameof(UpperConnectionSize));
 					ToolIsDirty = true;
 				}
 			}
