@@ -166,11 +166,11 @@ namespace ToolManager.Database.Controls
 			// Coolant must be non-null here, since the observer watches this instance.
 			oldStyleObserver = new PropertyObserver<Database.ViewModels.TlCoolantViewModel>(Coolant);
 
-			// Each old-style change raises only that option's own flag, although the other two
-			// old-style flags also depend on it.
-			oldStyleObserver.RegisterHandler(c => c.OldStyleFlood, _ => RaisePropertyChanged(nameof(OldStyleFloodEnabled)));
-			oldStyleObserver.RegisterHandler(c => c.OldStyleMist, _ => RaisePropertyChanged(nameof(OldStyleMistEnabled)));
-			oldStyleObserver.RegisterHandler(c => c.OldStyleThruTool, _ => RaisePropertyChanged(nameof(OldStyleThruToolEnabled)));
+			// Each old-style change raises the flags of the other two old-style options, which
+			// depend on it.
+			oldStyleObserver.RegisterHandler(c => c.OldStyleFlood, _ => { RaisePropertyChanged(nameof(OldStyleMistEnabled)); RaisePropertyChanged(nameof(OldStyleThruToolEnabled)); });
+			oldStyleObserver.RegisterHandler(c => c.OldStyleMist, _ => { RaisePropertyChanged(nameof(OldStyleFloodEnabled)); RaisePropertyChanged(nameof(OldStyleThruToolEnabled)); });
+			oldStyleObserver.RegisterHandler(c => c.OldStyleThruTool, _ => { RaisePropertyChanged(nameof(OldStyleFloodEnabled)); RaisePropertyChanged(nameof(OldStyleMistEnabled)); });
 
 			// New-style state changes only affect position fields, so only the matching Pos flag
 			// is raised.
