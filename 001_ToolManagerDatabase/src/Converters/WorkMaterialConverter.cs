@@ -37,9 +37,9 @@ namespace ToolManager.Database.Converters
             var newVal = value as string;
             if (newVal == null) return null;
             Guid result = Guid.Empty;
-            // Compares against the stored name, which keeps any CRLF; a name shown with its line
-            // breaks stripped then finds no match and returns Guid.Empty.
-            foreach (var mMaterial in CatalogDataManager.GetWorkMaterials().Where(item => item.Name.Equals(newVal)))
+            // Compares against the stored name, both as stored and with CRLF pairs removed as
+            // shown in the dropdown; no match returns Guid.Empty.
+            foreach (var mMaterial in CatalogDataManager.GetWorkMaterials().Where(item => item.Name.Equals(newVal) || item.Name.Replace("\r\n", string.Empty).Equals(newVal)))
             {
                 result = mMaterial.ID;
                 break;
