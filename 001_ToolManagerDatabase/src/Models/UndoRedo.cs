@@ -58,11 +58,12 @@ namespace ToolManager.Database.Models
             this.transactionTable = "UndoTransaction_" + this.documentTypeName;
             this.connection = new SQLiteConnection(connectionString);
             this.databaseCommand.Connection = this.connection;
-            // The connection-level command holds both parameters for its whole life. @UserId stays
-            // fixed as this user, and @User is set again before each statement that targets
-            // another user.
+            // The connection-level command holds its parameters for its whole life. @UserId stays
+            // fixed as this user, @User is set again before each statement that targets another
+            // user, and @LastModified before each refresh of this user's date.
             this.databaseCommand.Parameters.AddWithValue("@UserId", this.userId);
             this.databaseCommand.Parameters.Add("@User", DbType.String);
+            this.databaseCommand.Parameters.Add("@LastModified", DbType.String);
             this.IsInitialized = false;
             this.Initialize();
             this.frozen = false;
@@ -441,6 +442,9 @@ namespace ToolManager.Database.Models
                     {
                         this.databaseCommand.CommandText = "Update UndoTableType set TableType ='" + this.documentTypeName + "', User = @UserId";
                         this.databaseCommand.ExecuteNonQuery();
+                        this.databaseCommand.Parameters["@LastModified"].Value = this.GetFormattedDate();
+                        this.databaseCommand.CommandText = "Update Users set LastModified = @LastModified where User = @UserId";
+                        this.databaseCommand.ExecuteNonQuery();
                         tran.Commit();
                     }
                 }
@@ -601,6 +605,16 @@ namespace ToolManager.Database.Models
                     using (SQLiteTransaction tran = this.connection.BeginTransaction())
                     {
                         this.databaseCommand.CommandText = "Insert into Users Values(@UserId, '" + this.GetFormattedDate() + "')";
+                        this.databaseCommand.ExecuteNonQuery();
+                        tran.Commit();
+                    }
+                }
+                else
+                {
+                    using (SQLiteTransaction tran = this.connection.BeginTransaction())
+                    {
+                        this.databaseCommand.Parameters["@LastModified"].Value = this.GetFormattedDate();
+                        this.databaseCommand.CommandText = "Update Users set LastModified = @LastModified where User = @UserId";
                         this.databaseCommand.ExecuteNonQuery();
                         tran.Commit();
                     }
@@ -1133,7 +1147,8 @@ namespace ToolManager.Database.Models
                                 else if (tableName != "TlAssembly")
                                 {
                                     // Update Trigger
-                                    command += this.BuildCreateTriggerStatement(tableName, "update", false) + " AFTER UPDATE ON " + tableName + " BEGIN ";
+                                    command += this.BuildCreateTriggerStatement(tableName, "update", false) + " AFTER UPDATE ON " + tableName + " ";
+                                    command += "WHEN (Select TableType from UndoTableType limit 1) <> 'Assembly' BEGIN ";
                                     command += " INSERT INTO " + this.undoTableName + " VALUES(NULL,(Select CurrentTransactionID from "
                                                + this.transactionTable;
                                     command += " WHERE User == (Select User from UndoTableType Limit 1) Limit 1),'UPDATE " + tableName;
@@ -1156,7 +1171,8 @@ namespace ToolManager.Database.Models
                                 if ((tableName != "TlAssemblyComponent") && (tableName != "TlMaterial") && (tableName != "TlCutParam"))
                                 {
                                     // Update Trigger
-                                    command += this.BuildCreateTriggerStatement(tableName, "update", true) + " AFTER UPDATE ON " + tableName + " BEGIN ";
+                                    command += this.BuildCreateTriggerStatement(tableName, "update", true) + " AFTER UPDATE ON " + tableName + " ";
+                                    command += "WHEN (Select TableType from UndoTableType limit 1) == 'Assembly' BEGIN ";
                                     command += " INSERT INTO UndoLog_Assembly VALUES(NULL,(Select CurrentTransactionID from UndoTransaction_Assembly";
                                     command += " WHERE User == (Select User from UndoTableType Limit 1) Limit 1),'UPDATE " + tableName;
                                     updateString = " SET ";
