@@ -173,7 +173,7 @@ namespace ToolManager.Database.ProfileUtilities
 			if (Math.Abs(scale - 1) > 1e-12)
 				geometry = ProfileModifier.ScaleProfile(geometry, scale).ToList();
 
-			FillProfile(profile, entity.CuttingDepth ?? 0, entity.ShoulderLength ?? 0, geometry);
+			FillProfile(profile, (entity.CuttingDepth ?? 0) * scale, (entity.ShoulderLength ?? 0) * scale, geometry);
 
 			return profile;
 		}
