@@ -466,7 +466,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
                     }
 
                     // The new connection is only stored after validation and initialization both
-                    // return OK; on any other result it is never added to the map.
+                    // return OK; on any other result it is disposed instead.
                     Int32 connectionResult = validationFunction(connection);
 
                     // Initialize any database Undo/Redo objects, if necessary
@@ -479,6 +479,10 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
                     {
                         this.connectionMap.Add(type, connection);
                     }
+                    else
+                    {
+                        connection.Dispose();
+                    }
 
                     return connectionResult;
                 }
@@ -487,6 +491,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
                     // An SQLite failure during validation or initialization is returned as its
                     // error code. If the old connection was already removed, the map stays without
                     // an entry for this type.
+                    connection.Dispose();
                     return (Int32)sqlEx.ErrorCode;
                 }
             }
