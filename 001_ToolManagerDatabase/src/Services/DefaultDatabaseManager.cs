@@ -18,14 +18,14 @@ namespace ToolManager.Database.Services
 
 		private readonly object lockThis;
 		/// <summary>
-		/// These stay null until PopulateDefaults succeeds. If the open fails, the getters below
-		/// throw on FirstOrDefault.
+		/// These stay empty until PopulateDefaults succeeds. If the open fails, the getters below
+		/// use their fallback defaults.
 		/// </summary>
-		private List<TlToolMill> defaultTools;
-		private List<TlWorkMaterial> defaultMaterials;
-		private List<TlCutParam> defaultCutParameters;
-		private List<TlHolder> defaultHolders;
-		private List<TlHolderLathe> defaultLatheHolders;
+		private List<TlToolMill> defaultTools = new List<TlToolMill>();
+		private List<TlWorkMaterial> defaultMaterials = new List<TlWorkMaterial>();
+		private List<TlCutParam> defaultCutParameters = new List<TlCutParam>();
+		private List<TlHolder> defaultHolders = new List<TlHolder>();
+		private List<TlHolderLathe> defaultLatheHolders = new List<TlHolderLathe>();
 
 		public DefaultDatabaseManager(IDatabaseConnectionManager databaseConnectionManager,
 			IToolTypeFactory toolTypeFactory, IDatabaseLoadHelper loadHelper)
