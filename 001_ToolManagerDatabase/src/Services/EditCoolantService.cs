@@ -48,13 +48,13 @@ namespace ToolManager.Database.Services
 				return false;
 			}
 
-			// Throws if two tools share a coolant ID, because ToDictionary rejects duplicate keys.
-			var editedCoolants = initialCoolants.ToDictionary(c => c.ID, c=>c);
+			// The edited copies are in the same order as the tools they were made from.
+			var index = 0;
 
 			foreach (var toolCoolant in toolCoolantsToEdit)
 			{
-				// Tools that shared an ID receive the same edited coolant instance.
-				toolCoolant.ToolCoolant = editedCoolants[toolCoolant.ToolCoolant.ID];
+				// Each tool receives the edited copy made from its own coolant.
+				toolCoolant.ToolCoolant = initialCoolants[index++];
 			}
 
 			return true;
