@@ -357,7 +357,7 @@ namespace ToolManager.Database.Services
                         var tempString = "row[\"" + searchCriteria[i].SearchItem.FieldName + "\"]";
 
                         //If the data is a string then the data comparison must be a NOT NULL and not equal to and empty string
-                        var linqPredicate = "row => (" + tempString + " != null) && ";
+                        var linqPredicate = "row => (" + tempString + " != null) && !Convert.IsDBNull(" + tempString + ") && ";
 
                         if (searchCriteria[i].SearchItem.DataType == typeof(short) || searchCriteria[i].SearchItem.DataType == typeof(short?))
                         {
@@ -522,9 +522,8 @@ namespace ToolManager.Database.Services
                          .ToList())
             {
                 var element = this.viewModelFactory.GenerateViewModel(tool);
-                // Every matching holder must have profile rows. A missing key throws
-                // KeyNotFoundException, which Find catches and logs.
-                this.HolderSegments = holderSegments[tool.ID].ToList();
+                // A holder with no profile rows gets an empty segment list.
+                this.HolderSegments = holderSegments.ContainsKey(tool.ID) ? holderSegments[tool.ID].ToList() : new List<TlProfileData>();
                 searchItems.Add(element);
             }
 
