@@ -119,6 +119,7 @@ namespace ToolManager.Database.Services
             // command requery is posted.
             this.syncCtx = SynchronizationContext.Current;
             this.modified = false;
+            this.onReloadEvent += this.DoReloadEvent;
 
             this.fileObserver = new PropertyObserver<ToolDatabase>(this);
             this.fileObserver.RegisterHandler(p => p.Modified, p => this.HandleDatabaseModified(p.Modified));
@@ -588,7 +589,8 @@ namespace ToolManager.Database.Services
         public void LoadDocuments(bool reload = false)
         {
             // Tools load first, then holders, work materials, cut parameters and assemblies. Only
-            // the tool read passes reload through. The other readers use their defaults.
+            // the tool read passes reload through, which gives the connection a fresh context; the
+            // other readers then read through that same context.
             this.LocalConnection.InitializeDatabaseTransaction();
             this.GetTools(reload);
             this.GetHolders();
@@ -1781,6 +1783,8 @@ namespace ToolManager.Database.Services
                 }
 
                 this.LocalConnection.StartUndoRedoInterval(DatabaseDocumentType.Assembly);
+                this.LocalConnection.FinalizeDatabaseTransaction();
+                this.FinalizeDatabaseUpdate();
                 return this.AssemblyLibrary;
             }
 
