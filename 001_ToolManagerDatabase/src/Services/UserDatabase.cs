@@ -352,7 +352,7 @@ namespace ToolManager.Database.Services
             {
                 // The connection is closed whether or not the read succeeded, so it is not left
                 // open between calls.
-                if (userDatabaseContext.Connection.State != System.Data.ConnectionState.Closed)
+                if (userDatabaseContext != null && userDatabaseContext.Connection.State != System.Data.ConnectionState.Closed)
                 {
                     userDatabaseContext.Connection.Close();
                 }
@@ -433,7 +433,7 @@ namespace ToolManager.Database.Services
             }
             finally
             {
-                if (userDatabaseContext.Connection.State != System.Data.ConnectionState.Closed)
+                if (userDatabaseContext != null && userDatabaseContext.Connection.State != System.Data.ConnectionState.Closed)
                 {
                     userDatabaseContext.Connection.Close();
                 }
@@ -584,7 +584,7 @@ namespace ToolManager.Database.Services
             }
             finally
             {
-                if (userDatabaseContext.Connection.State != System.Data.ConnectionState.Closed)
+                if (userDatabaseContext != null && userDatabaseContext.Connection.State != System.Data.ConnectionState.Closed)
                 {
                     userDatabaseContext.Connection.Close();
                 }
@@ -662,7 +662,7 @@ namespace ToolManager.Database.Services
             }
             finally
             {
-                if (userDatabaseContext.Connection.State != System.Data.ConnectionState.Closed)
+                if (userDatabaseContext != null && userDatabaseContext.Connection.State != System.Data.ConnectionState.Closed)
                 {
                     userDatabaseContext.Connection.Close();
                 }
