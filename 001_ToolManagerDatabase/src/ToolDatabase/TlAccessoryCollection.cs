@@ -40,6 +40,7 @@ namespace ToolManager.Database.ToolDatabase
 			TlAccessoryID = Guid.NewGuid();
 			// The related accessory takes the new TlAccessoryID so the foreign key and the
 			// accessory's ID agree before its settings are copied.
+			TlAccessory = new TlAccessory();
 			TlAccessory.ID = TlAccessoryID;
 			TlAccessory.CopyFrom(accessoryCollection.TlAccessory);
 		}
