@@ -43,6 +43,8 @@ namespace ToolManager.Database.ToolDatabase
             ToolNumber = assembly.ToolNumber;
             MachineGroup = assembly.MachineGroup;
             RelationshipHierarchyXML = assembly.RelationshipHierarchyXML;
+            DiameterOffsetNum = assembly.DiameterOffsetNum;
+            LengthOffsetNum = assembly.LengthOffsetNum;
             MaxRamp = assembly.MaxRamp;
             IsMetric = assembly.IsMetric;
             ExternalId = assembly.ExternalId;
@@ -63,7 +65,8 @@ namespace ToolManager.Database.ToolDatabase
             {
                 foreach (global::ToolManager.Database.ToolDatabase.TlAccessoryCollection accessoryEntry in assembly.TlAccessoryCollection)
                 {
-                    global::ToolManager.Database.ToolDatabase.TlAccessoryCollection accessoryCopy = new global::ToolManager.Database.ToolDatabase.TlAccessoryCollection { ID = collectionId, TlAccessory = new global::ToolManager.Database.ToolDatabase.TlAccessory(accessoryEntry.TlAccessory), TlAccessoryID = accessoryEntry.ID };
+                    global::ToolManager.Database.ToolDatabase.TlAccessory accessory = new global::ToolManager.Database.ToolDatabase.TlAccessory(accessoryEntry.TlAccessory);
+                    global::ToolManager.Database.ToolDatabase.TlAccessoryCollection accessoryCopy = new global::ToolManager.Database.ToolDatabase.TlAccessoryCollection { ID = collectionId, TlAccessory = accessory, TlAccessoryID = accessory.ID };
                     TlAccessoryCollection.Add(accessoryCopy);
                 }
             }
@@ -75,7 +78,8 @@ namespace ToolManager.Database.ToolDatabase
             {
                 foreach (global::ToolManager.Database.ToolDatabase.TlGraphicsFileCollection graphicsEntry in assembly.TlGraphicsFileCollection)
                 {
-                    global::ToolManager.Database.ToolDatabase.TlGraphicsFileCollection graphicsCopy = new global::ToolManager.Database.ToolDatabase.TlGraphicsFileCollection { ID = collectionId, TlGraphicsFile = new global::ToolManager.Database.ToolDatabase.TlGraphicsFile(graphicsEntry.TlGraphicsFile), TlGraphicsFileID = graphicsEntry.ID };
+                    global::ToolManager.Database.ToolDatabase.TlGraphicsFile graphicsFile = new global::ToolManager.Database.ToolDatabase.TlGraphicsFile(graphicsEntry.TlGraphicsFile);
+                    global::ToolManager.Database.ToolDatabase.TlGraphicsFileCollection graphicsCopy = new global::ToolManager.Database.ToolDatabase.TlGraphicsFileCollection { ID = collectionId, TlGraphicsFile = graphicsFile, TlGraphicsFileID = graphicsFile.ID };
                     TlGraphicsFileCollection.Add(graphicsCopy);
                 }
             }
