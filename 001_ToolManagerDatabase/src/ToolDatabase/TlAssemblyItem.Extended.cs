@@ -141,13 +141,13 @@ namespace ToolManager.Database.ToolDatabase
                 {
                     // Each row gets its own copy of the connection, so editing the copy's
                     // connections never touches the source item's connections. The TlConnectionID
-                    // value is taken from the source row as it stands.
+                    // value is taken from that copied connection.
                     TlConnectionMap connectionMap = new TlConnectionMap() 
                     {
                         ID = mapID,
-                        TlConnection = new TlConnection(map.TlConnection),
-                        TlConnectionID = map.TlConnectionID
+                        TlConnection = new TlConnection(map.TlConnection)
                     };
+                    connectionMap.TlConnectionID = connectionMap.TlConnection.ID;
                     this.TlConnectionMap.Add(connectionMap);
                 }
             }
@@ -196,14 +196,14 @@ namespace ToolManager.Database.ToolDatabase
                 foreach (TlGraphicsFileCollection map in tool.TlGraphicsFileCollection)
                 {
                     // The graphics file is copied for each row, so the copy owns its own gripper
-                    // graphics files. The TlGraphicsFileID value is taken from the source row as
-                    // it stands.
+                    // graphics files. The TlGraphicsFileID value is taken from that copied
+                    // graphics file.
                     TlGraphicsFileCollection graphicsFileCollection = new TlGraphicsFileCollection()
                     {
                         ID = newCollectionID,
-                        TlGraphicsFile = new TlGraphicsFile(map.TlGraphicsFile),
-                        TlGraphicsFileID = map.TlGraphicsFileID
+                        TlGraphicsFile = new TlGraphicsFile(map.TlGraphicsFile)
                     };
+                    graphicsFileCollection.TlGraphicsFileID = graphicsFileCollection.TlGraphicsFile.ID;
                     this.TlGraphicsFileCollection.Add(graphicsFileCollection);
                 }
             }
@@ -290,8 +290,7 @@ namespace ToolManager.Database.ToolDatabase
             #region Create the Item's ModelFile
             // An existing model file is overwritten in place, and ModelFileID keeps its current
             // value. A new file is created only when this item has none. If the source has no
-            // model file, only the ID is cleared to empty and any attached TlGraphicsFile stays
-            // linked.
+            // model file, any attached TlGraphicsFile is unlinked and the ID is cleared to empty.
             if (tool.TlGraphicsFile != null)
             {
                 if (TlGraphicsFile == null)
@@ -306,6 +305,7 @@ namespace ToolManager.Database.ToolDatabase
             }
             else
             {
+                this.TlGraphicsFile = null;
                 this.ModelFileID = Guid.Empty;
             }
             #endregion
