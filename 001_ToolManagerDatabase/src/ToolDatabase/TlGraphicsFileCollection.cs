@@ -130,6 +130,7 @@ namespace ToolManager.Database.ToolDatabase
             Guid fileId = Guid.NewGuid();
             TlGraphicsFileID = fileId;
 
+            TlGraphicsFile = new TlGraphicsFile();
             TlGraphicsFile.ID = fileId;
             TlGraphicsFile.CopyFrom(graphicsFileCollection.TlGraphicsFile);
         }
