@@ -401,8 +401,13 @@ namespace ToolManager.Database.ToolDatabase
             SpindleSpeed = other.SpindleSpeed;
             MaterialFPTAdjust = other.MaterialFPTAdjust;
             MaterialSFMAdjust = other.MaterialSFMAdjust;
-            // This line needs this instance to already have a coolant. The parameterless
-            // constructor does not create one.
+            // The parameterless constructor does not create a coolant, so one is created here
+            // when this instance has none.
+            if (TlCoolant == null)
+            {
+                TlCoolant = new TlCoolant();
+                TlCoolantID = TlCoolant.ID;
+            }
             TlCoolant.CopyValues(other.TlCoolant);
             IsMetric = other.IsMetric;
         }
