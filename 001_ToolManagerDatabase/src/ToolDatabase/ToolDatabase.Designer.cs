@@ -49,9 +49,9 @@ namespace ToolManager.Database.ToolDatabase
                     var newItem = new TlAccessoryCollection()
                     {
                         ID = newHandle,
-                        TlAccessory = new ToolDatabase.TlAccessory(collectionItem.TlAccessory),
-                        TlAccessoryID = collectionItem.ID
+                        TlAccessory = new ToolDatabase.TlAccessory(collectionItem.TlAccessory)
                     };
+                    newItem.TlAccessoryID = newItem.TlAccessory.ID;
                     this.TlAccessoryCollection.Add(newItem);
                 }
             }
@@ -99,9 +99,9 @@ namespace ToolManager.Database.ToolDatabase
                         var newItem = new TlAccessoryCollection()
                         {
                             ID = newHandle,
-                            TlAccessory = new ToolDatabase.TlAccessory(collectionItem.TlAccessory),
-                            TlAccessoryID = collectionItem.ID
+                            TlAccessory = new ToolDatabase.TlAccessory(collectionItem.TlAccessory)
                         };
+                        newItem.TlAccessoryID = newItem.TlAccessory.ID;
                         this.TlAccessoryCollection.Add(newItem);
                     }
                 }
