@@ -8,11 +8,12 @@ namespace ToolManager.Database.ValidityChecking
     /// </summary>
     public class InvalidToolException : Exception
     {
-        public InvalidToolException(InvalidToolCode errorCode)            
+        public InvalidToolException(InvalidToolCode errorCode)
+            : base(errorCode.ToDescription(", "))
         {
             ErrorCode = errorCode;
-            // This assigns the Message property declared here, which hides Exception.Message, so
-            // code that reads the exception through the base type does not see this text.
+            // This assigns the Message property declared here, which hides Exception.Message; the
+            // base constructor receives the same text, so the base type's Message shows it too.
             this.Message = ErrorCode.ToDescription(", ");
         }
 
