@@ -1379,9 +1379,9 @@ namespace ToolManager.Database.ValidityChecking
                 shoulderRad = toolRad + (0.0826 * value) - (0.89064 * value);
                 break;
                 case ThreadShapeList.NPT:
-                // Unlike the other forms this adds a pitch term and subtracts a term that depends
-                // on cutting depth.
-                shoulderRad = toolRad - (cutDepth * .03125) + (0.8657 * value);
+                // Unlike the other forms this also subtracts a term that depends on cutting
+                // depth.
+                shoulderRad = toolRad - (cutDepth * .03125) - (0.8657 * value);
                 break;
             }
 
