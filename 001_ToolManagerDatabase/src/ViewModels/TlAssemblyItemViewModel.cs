@@ -535,7 +535,7 @@ namespace ToolManager.Database.ViewModels
 				if (this.errorMessage != value)
 				{
 					this.errorMessage = value;
-					this.RaisePropertyChanged("ProfileErrorMessage");
+					this.RaisePropertyChanged("ErrorMessage");
 				}
 			}
 		}
