@@ -62,12 +62,15 @@ namespace ToolManager.Database.ViewModels
 				var newValue = (short)value;
 				// The corner radius is derived from CuttingDepth only when the type actually
 				// changes. For example, a CuttingDepth of 2.0 gives a radius of 0.5, and type 0
-				// gives 0. This setter raises no notification and sets no dirty flag.
+				// gives 0. This setter raises notifications and sets the dirty flag on a change.
 				if (ToolBoringModelObject.TlRadiusType != newValue)
 				{
 					ToolBoringModelObject.TlRadiusType = newValue;
 					//Don't go off the bottom of the tip AND make the flat smaller than allowable by the application rules.
 					ToolBoringModelObject.CornerRadius = (newValue == 0) ? 0 : ToolBoringModelObject.CuttingDepth / 4;
+					RaisePropertyChanged("TlRadiusType");
+					RaisePropertyChanged("CornerRadius");
+					ModelIsDirty = true;
 				}
 			}
 		}
@@ -125,8 +128,8 @@ namespace ToolManager.Database.ViewModels
 
 			// These are applied after the base call so that profile values for the corner and
 			// angles take precedence.
-			CornerRadius = GetRoundedValue(profileParams.CornerRadius1, true);
 			TlRadiusType = profileParams.CornerType;
+			CornerRadius = GetRoundedValue(profileParams.CornerRadius1, true);
 			TaperAngle = GetRoundedValue(profileParams.Angle1, false);
 			ShoulderAngle = GetRoundedValue(profileParams.Angle3, false);
 		}
