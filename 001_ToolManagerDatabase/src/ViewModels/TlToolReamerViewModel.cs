@@ -122,9 +122,8 @@ namespace ToolManager.Database.ViewModels
             get => HolemakingOpParams.PeckClear ?? 0.0;
             set
             {
-                // As with TipAngle, a null peck clear cannot be set from the grid until it has a
-                // value.
-                if (HolemakingOpParams.PeckClear.HasValue && HolemakingOpParams.PeckClear != value)
+                // A stored null never equals a double, so a null peck clear takes the first write.
+                if (HolemakingOpParams.PeckClear != value)
                 {
                     HolemakingOpParams.PeckClear = value;
                     RaisePropertyChanged(nameof(PeckClear));
@@ -142,8 +141,8 @@ namespace ToolManager.Database.ViewModels
             get => HolemakingOpParams.ChipBreak ?? 0.0;
             set
             {
-                // A null chip break height blocks the write, the same way as PeckClear.
-                if (HolemakingOpParams.ChipBreak.HasValue && HolemakingOpParams.ChipBreak != value)
+                // A null chip break height takes the first write, the same way as PeckClear.
+                if (HolemakingOpParams.ChipBreak != value)
                 {
                     HolemakingOpParams.ChipBreak = value;
                     RaisePropertyChanged(nameof(ChipBreak));
@@ -161,7 +160,7 @@ namespace ToolManager.Database.ViewModels
             get => HolemakingOpParams.Peck1 ?? 0.0;
             set
             {
-                // Unlike PeckClear and ChipBreak, a null Peck1 still takes the write, and both
+                // As with PeckClear and ChipBreak, a null Peck1 still takes the write; here both
                 // dirty flags are set.
                 if (HolemakingOpParams.Peck1 != value)
                 {
