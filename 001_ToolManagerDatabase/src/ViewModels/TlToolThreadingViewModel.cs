@@ -114,12 +114,12 @@ namespace ToolManager.Database.ViewModels
             set
             {
                 short newValue = (short)value;
-                // This setter raises the change notification but does not set ModelIsDirty or
-                // ToolIsDirty.
+                // This setter raises the change notification and sets ModelIsDirty.
                 if (ToolThreadingModelObject.TlRadiusType != newValue)
                 {
                     this.ToolThreadingModelObject.TlRadiusType = newValue;
                     this.RaisePropertyChanged("TlRadiusType");
+                    ModelIsDirty = true;
                 }
             }
         }
