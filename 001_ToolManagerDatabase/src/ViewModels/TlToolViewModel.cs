@@ -673,7 +673,7 @@ namespace ToolManager.Database.ViewModels
 					// surface speed changes instead.
 					if (MCToolType != ToolTypeList.FaceMill)
 					{
-						OpParameters.SpindleSpeed = CalculateSpindleSpeed(oldSfm);
+						SetSpindleSpeedValue(CalculateSpindleSpeed(oldSfm));
 						RaisePropertyChanged("SpindleSpeed");
 
 						OpParameters.FeedRate = CalculateFeedRate(this.SpindleSpeed, oldFpt);
