@@ -49,10 +49,28 @@ namespace ToolManager.ToolWizard.Behaviors
             if (uie != null)
             {
                 var layer = AdornerLayer.GetAdornerLayer(uie);
-                // An element that is not yet in a visual tree with an adorner layer gets no
-                // adorner. The change is not retried later.
+                // An element that is not yet in a visual tree with an adorner layer gets its
+                // adorner once it is loaded.
                 if (layer == null)
+                {
+                    var fe = uie as FrameworkElement;
+                    if (fe != null && (bool)args.NewValue)
+                    {
+                        RoutedEventHandler onLoaded = null;
+                        onLoaded = (s, e) =>
+                        {
+                            fe.Loaded -= onLoaded;
+                            var loadedLayer = AdornerLayer.GetAdornerLayer(fe);
+                            if (loadedLayer == null || !GetIsEnabled(fe))
+                                return;
+                            var existing = loadedLayer.GetAdorners(fe);
+                            if (existing == null || !Enumerable.Any(Enumerable.OfType<StatusAdorner>(existing)))
+                                loadedLayer.Add(new StatusAdorner(fe));
+                        };
+                        fe.Loaded += onLoaded;
+                    }
                     return;
+                }
 
                 if ((bool)args.NewValue)
                     layer.Add(new StatusAdorner(uie));
