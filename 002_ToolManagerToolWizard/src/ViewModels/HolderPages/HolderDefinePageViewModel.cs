@@ -281,10 +281,11 @@ namespace ToolManager.ToolWizard.ViewModels.HolderPages
                 return;
             
             var importHolder = new List<TlProfileData>();
-            // The outer lookup relies on every enum value having been added at load; if loading
-            // failed, this indexer throws.
-            if (catalogHolders[HolderSelected.UpperConnectionType].ContainsKey(HolderSelected.UpperConnectionSize))
-                importHolder = catalogHolders[HolderSelected.UpperConnectionType][HolderSelected.UpperConnectionSize];
+            // A type missing from the outer lookup (loading failed part way) is treated as having
+            // no catalog holders.
+            if (catalogHolders.TryGetValue(HolderSelected.UpperConnectionType, out var catalogSizes) &&
+                catalogSizes.ContainsKey(HolderSelected.UpperConnectionSize))
+                importHolder = catalogSizes[HolderSelected.UpperConnectionSize];
 
             if (importHolder.Count > 0)
             {
