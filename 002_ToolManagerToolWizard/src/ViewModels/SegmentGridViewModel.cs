@@ -229,12 +229,18 @@ using ToolManager.ToolWizard.Services;
 
         private void MoveSegmentToTop()
         {
-            this.MoveSegment(this.SelectedSegmentIndex, 0);
+            if (this.SelectedSegmentIndex >= 0)
+            {
+                this.MoveSegment(this.SelectedSegmentIndex, 0);
+            }
         }
 
         private void MoveSegmentToBottom()
         {
-            this.MoveSegment(this.SelectedSegmentIndex, this.HolderSegments.Count - 1);
+            if (this.SelectedSegmentIndex >= 0)
+            {
+                this.MoveSegment(this.SelectedSegmentIndex, this.HolderSegments.Count - 1);
+            }
         }
 
         /// <summary>
@@ -251,7 +257,7 @@ using ToolManager.ToolWizard.Services;
 
         private void MoveSegmentDown()
         {
-            if (SelectedSegmentIndex + 1 < this.HolderSegments.Count)
+            if (SelectedSegmentIndex >= 0 && SelectedSegmentIndex + 1 < this.HolderSegments.Count)
             {
                 this.MoveSegment(this.SelectedSegmentIndex, this.SelectedSegmentIndex + 1);
             }
