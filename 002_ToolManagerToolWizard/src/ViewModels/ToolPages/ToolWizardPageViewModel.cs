@@ -882,8 +882,8 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
         }
 
         /// <summary>
-        /// On success, DisableGraphicsUpdates is cleared only on this branch or on
-        /// InvalidToolException. A false return leaves redraws disabled.
+        /// DisableGraphicsUpdates is cleared on success, on a false return, and on
+        /// InvalidToolException.
         /// </summary>
         protected override void OnSaveToLayerClick()
         {
@@ -896,6 +896,10 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                     viewStateInitialized = false;
                     DisableGraphicsUpdates = false;
                     ToolSelected.ModelIsDirty = true;
+                }
+                else
+                {
+                    DisableGraphicsUpdates = false;
                 }
             }
             catch (InvalidToolException exception)
