@@ -22,6 +22,11 @@ namespace ToolManager.Tests
             Assert.Equal(Tuple.Create(0.0, 25.0), Span(profile.CuttingSegments));
             Assert.Equal(Tuple.Create(25.0, 35.0), Span(profile.ShoulderSegments));
             Assert.Equal(Tuple.Create(35.0, 75.0), Span(profile.NonCuttingSegments));
+
+            // Drawn at twice its size, the tool is split at twice the heights.
+            var scaled = this.toolGenerator.Generate(EndMill(), 2);
+            Assert.Equal(Tuple.Create(0.0, 50.0), Span(scaled.CuttingSegments));
+            Assert.Equal(Tuple.Create(50.0, 70.0), Span(scaled.ShoulderSegments));
         }
 
         [Fact]

@@ -35,6 +35,13 @@ namespace ToolManager.Tests
             Assert.All(endmills, t => Assert.Equal((int)ToolTypeList.FlatEndmill, t.MCToolType));
             // A criterion on a field the library does not have stops the search: nothing is found.
             Assert.Empty(search.Find(Criteria(Criterion("NoSuchField", typeof(int), "=", flatEndmill)), DatabaseDocumentType.Tool));
+
+            // A tool that holds no value for a numeric criterion is left out; the others are found.
+            this.program.Connections.OpenToolDatabaseConnection(library);
+            var writable = this.program.Connections.GetWritableConnection(DatabaseConnectionTypes.ToolDatabase);
+            writable.GetTools()[0].HelixAngle = null;
+            writable.SaveChanges();
+            Assert.Equal(57, search.Find(Criteria(Criterion("HelixAngle", typeof(double), ">=", "0")), DatabaseDocumentType.Tool).Count);
         }
 
         [Fact]

@@ -92,6 +92,25 @@ namespace ToolManager.Tests
             Assert.Equal(("Renamed", (double?)42.0), Saved(connection, renamed, resized));
         }
 
+        [Fact]
+        public void CopiesOfAToolAndOfAnAssemblyLinkCopiesOfTheirAccessories()
+        {
+            var accessory = new TlAccessory { Name = "Collet", MachineSideConnection = new TlConnection { TlLocator = new TlLocator() } };
+            var tool = new TlToolEndmill(ToolTypeList.FlatEndmill, true);
+            tool.TlAccessoryCollection.Add(new TlAccessoryCollection { ID = tool.TlAccessoryCollectionID, TlAccessory = accessory, TlAccessoryID = accessory.ID });
+            var assembly = new TlAssembly();
+            assembly.TlAccessoryCollection.Add(new TlAccessoryCollection { ID = assembly.TlAccessoryCollectionID, TlAccessory = accessory, TlAccessoryID = accessory.ID });
+
+            var copies = new[] { ((TlTool)tool.DeepCopy()).TlAccessoryCollection.Single(), assembly.DeepCopy().TlAccessoryCollection.Single() };
+
+            Assert.All(copies, entry =>
+            {
+                Assert.Equal("Collet", entry.TlAccessory.Name);
+                Assert.NotEqual(accessory.ID, entry.TlAccessoryID);
+                Assert.Equal(entry.TlAccessory.ID, entry.TlAccessoryID);
+            });
+        }
+
         /// <summary>Reads the saved name of one tool and diameter of another back from the file.</summary>
         private static (string, double?) Saved(IReadableDatabaseConnection connection, TlToolMill renamed, TlToolMill resized)
         {
