@@ -90,7 +90,7 @@ namespace ToolManager.Database.ViewModels
 				if (ToolBoringModelObject.Shift != null && ToolBoringModelObject.Shift.Value != value)
 				{
 					ToolBoringModelObject.Shift = value;
-					RaisePropertyChanged("Shift_1");
+					RaisePropertyChanged("Shift");
 					ToolIsDirty = true;
 				}
 			}

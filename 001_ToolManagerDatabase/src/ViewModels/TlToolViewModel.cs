@@ -1032,7 +1032,7 @@ namespace ToolManager.Database.ViewModels
 				if (ToolMillModelObject != null && ToolMillModelObject.ToolStation != value)
 				{
 					ToolMillModelObject.ToolStation = value;
-					RaisePropertyChanged("ToolStation");
+					RaisePropertyChanged("HeadNumber");
 					ToolIsDirty = true;
 				}
 			}
