@@ -1,40 +1,25 @@
-using System;
-using System.Runtime.Serialization;
-using ToolManager.Database.ToolDatabase;
-
 namespace ToolManager.ToolWizard.Models
 {
+    using System;
+    using System.Runtime.Serialization;
+
+    /// <summary>
+    /// KnownType entries let DataContractSerializer round-trip edit and create subclasses when
+    /// stored as this base type.
+    /// </summary>
     [Serializable]
     [DataContract]
-    public class CreateLiveCenterWizardParameters : LiveCenterWizardParameters
+    [KnownType(typeof(EditLiveCenterWizardParameters))]
+    [KnownType(typeof(CreateLiveCenterWizardParameters))]
+    public class LiveCenterWizardParameters : WizardParameters
     {
-
-        public CreateLiveCenterWizardParameters()
+        public LiveCenterWizardParameters()
         {
-            // Defaults used when the caller does not set them: tool 1, offset 1.
-            this.ToolNumberDefault = 1;
-            this.ToolOffsetNumberDefault = 1;
+            // Explicit zero means an unset value adds nothing to the length offset.
+            this.AddToLengthOffsetValue = 0;
         }
 
         [DataMember]
-        public int ToolNumberDefault { get; set; }
-
-        [DataMember]
-        public int ToolOffsetNumberDefault { get; set; }
-
-        [DataMember]
-        public string Name { get; set; }
-    }
-
-
-    [Serializable]
-    [DataContract]
-    public class EditLiveCenterWizardParameters : LiveCenterWizardParameters
-    {
-        /// <summary>
-        /// The holder opened for editing. The wizard works on this instance through its view model.
-        /// </summary>
-        [DataMember]
-        public TlHolderLatheLiveCenter LiveCenterToEdit { get; set; }
+        public int AddToLengthOffsetValue { get; set; }
     }
 }
