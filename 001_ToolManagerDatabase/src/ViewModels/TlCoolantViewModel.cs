@@ -2,6 +2,7 @@ using MastercamExtensions.Infrastructure.ViewModels;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using ToolManager.Database.Controls;
 using ToolManager.Database.ToolDatabase;
 
 namespace ToolManager.Database.ViewModels
@@ -467,12 +468,12 @@ namespace ToolManager.Database.ViewModels
         }
 
         /// <summary>
-        /// When the new on/off value equals OldStyleNotCommonValue (2), the paired time value is
+        /// When the new on/off value is CoolantState.Off (2), the paired time value is
         /// set to 0 on every coolant. Any other value leaves the time values as they are.
         /// </summary>
         private void ApplyTimeValueIfNeeded(Action<TlCoolant, int> setProperty, int value)
         {
-            if (value != OldStyleNotCommonValue)
+            if (value != (int)CoolantState.Off)
             {
                 return;
             }
