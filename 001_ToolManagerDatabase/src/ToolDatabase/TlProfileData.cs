@@ -38,7 +38,7 @@ namespace ToolManager.Database.ToolDatabase
             y1 = isMetric ? 10 : 1;
             x1 = isMetric ? 10 : 1;
             x0 = isMetric ? 10 : 1;
-            Type = 2;
+            Type = (int)ShapeType.Line;
             Color = 0; 
             radius = 0;
             StartAngle = 0;

@@ -72,7 +72,7 @@ namespace ToolManager.Database.ViewModels
 		/// profile data on every read, so the result is never cached.
 		/// </summary>
 		[Browsable(false)]
-		public bool HasArcs => Entity.TlProfileDatas.Any(s => s.Type == 4);
+		public bool HasArcs => Entity.TlProfileDatas.Any(s => s.IsAnArcSegment());
 
 		/// <summary>
 		/// Gets or sets the event aggregator.
