@@ -146,7 +146,7 @@ namespace ToolManager.Database.ToolDatabase
 		public TlToolEndmill()
 		{
 			this.CornerRadius = 0.0;
-			this.TlRadiusType = 0;
+			this.TlRadiusType = (int)CornerTypeList.NoCornerRadius;
 			this.HelixAngle = new double?(38.0);
 			this.TipDiameter = 0.0;
 			// A taper angle of 180 is the default for every type whose case below does not set its
@@ -182,7 +182,7 @@ namespace ToolManager.Database.ToolDatabase
 					this.FluteCount = new int?(4);
 					this.ShoulderDiameter = new double?((double)(metric ? 10 : 0.5));
 					this.CornerRadius = 0.0;
-					this.TlRadiusType = 0;
+					this.TlRadiusType = (int)CornerTypeList.NoCornerRadius;
 					this.NeckDiameter = new double?((double)(metric ? 10 : 0.5));
 					return;
 				case ToolTypeList.SphericalBallNosedEndmill:
@@ -194,7 +194,7 @@ namespace ToolManager.Database.ToolDatabase
 					this.FluteCount = new int?(4);
 					this.ShoulderDiameter = new double?((double)(metric ? 12 : 0.5));
 					this.CornerRadius = new double?((double)(metric ? 6 : 0.25));
-					this.TlRadiusType = 3;
+					this.TlRadiusType = (int)CornerTypeList.FullRadius;
 					this.NeckDiameter = new double?((double)(metric ? 12 : 0.5));
 					return;
 				case ToolTypeList.EndmillChamfer:
@@ -209,7 +209,7 @@ namespace ToolManager.Database.ToolDatabase
 					this.TipDiameter = new double?((double)(metric ? 2.5 : 0.1));
 					this.TaperAngle = new double?(45.0);
 					this.CornerRadius = 0.0;
-					this.TlRadiusType = 0;
+					this.TlRadiusType = (int)CornerTypeList.NoCornerRadius;
 					return;
 				case ToolTypeList.FaceMill:
 					this.OverallLength = new double?((double)(metric ? 50 : 2));
@@ -222,7 +222,7 @@ namespace ToolManager.Database.ToolDatabase
 					this.ShoulderDiameter = new double?((double)(metric ? 50 : 2));
 					this.TipDiameter = new double?((double)(metric ? 50 : 2));
 					this.CornerRadius = 0.0;
-					this.TlRadiusType = 1;
+					this.TlRadiusType = (int)CornerTypeList.CornerChamfer;
 					this.TaperAngle = new double?(45.0);
 					return;
 				case ToolTypeList.RoundoverTool:
@@ -235,7 +235,7 @@ namespace ToolManager.Database.ToolDatabase
 					this.FluteCount = new int?(4);
 					this.ShoulderDiameter = new double?((double)(metric ? 20 : 0.75));
 					this.CornerRadius = new double?((double)(metric ? 6 : 0.25));
-					this.TlRadiusType = 4;
+					this.TlRadiusType = (int)CornerTypeList.CornerRoundover;
 					return;
 				case ToolTypeList.DovetailCutter:
 					this.OverallLength = new double?((double)(metric ? 60 : 2.125));
@@ -249,7 +249,7 @@ namespace ToolManager.Database.ToolDatabase
 					// unlike most other types, where the two match or the shoulder is larger.
 					this.ShoulderDiameter = new double?((double)(metric ? 8.453 : 0.317));
 					this.CornerRadius = 0.0;
-					this.TlRadiusType = 0;
+					this.TlRadiusType = (int)CornerTypeList.NoCornerRadius;
 					this.TaperAngle = new double?(30.0);
 					return;
 				case ToolTypeList.TaperedEndmill:
@@ -262,7 +262,7 @@ namespace ToolManager.Database.ToolDatabase
 					this.FluteCount = new int?(4);
 					this.ShoulderDiameter = new double?((double)(metric ? 20 : 0.75));
 					this.CornerRadius = 0.0;
-					this.TlRadiusType = 0;
+					this.TlRadiusType = (int)CornerTypeList.NoCornerRadius;
 					this.TaperAngle = new double?(10.0);
 					return;
 				case ToolTypeList.LollipopCutter:
@@ -277,7 +277,7 @@ namespace ToolManager.Database.ToolDatabase
 					// type keeps whatever the base constructor gave for these.
 					this.TaperLength = new double?((double)(metric ? 71.438 : 1.4288));
 					this.CornerRadius = new double?((double)(metric ? 12.5 : 0.5));
-					this.TlRadiusType = 3;
+					this.TlRadiusType = (int)CornerTypeList.FullRadius;
 					this.TaperAngle = new double?(45.0);
 					this.TlShankType = 1;
 					this.NeckDiameter = new double?((double)(metric ? 12 : 0.5));
@@ -291,7 +291,7 @@ namespace ToolManager.Database.ToolDatabase
 					this.FluteCount = new int?(4);
 					this.ShoulderDiameter = new double?((double)(metric ? 12 : 0.5));
 					this.CornerRadius = new double?((double)(metric ? 3 : 0.125));
-					this.TlRadiusType = 2;
+					this.TlRadiusType = (int)CornerTypeList.CornerRadius;
 					this.NeckDiameter = new double?((double)(metric ? 12 : 0.5));
 					return;
 				case ToolTypeList.EngravingBit:
@@ -305,7 +305,7 @@ namespace ToolManager.Database.ToolDatabase
 					this.ShoulderDiameter = new double?((double)(metric ? 6 : 0.25));
 					this.TipDiameter = new double?((double)(metric ? 0.2 : 0.002));
 					this.CornerRadius = 0.0;
-					this.TlRadiusType = 0;
+					this.TlRadiusType = (int)CornerTypeList.NoCornerRadius;
 					this.TaperAngle = new double?(15.0);
 					return;
 				default:

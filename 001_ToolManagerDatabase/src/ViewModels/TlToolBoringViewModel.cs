@@ -67,7 +67,7 @@ namespace ToolManager.Database.ViewModels
 				{
 					ToolBoringModelObject.TlRadiusType = newValue;
 					//Don't go off the bottom of the tip AND make the flat smaller than allowable by the application rules.
-					ToolBoringModelObject.CornerRadius = (newValue == 0) ? 0 : ToolBoringModelObject.CuttingDepth / 4;
+					ToolBoringModelObject.CornerRadius = (newValue == (short)CornerTypeList.NoCornerRadius) ? 0 : ToolBoringModelObject.CuttingDepth / 4;
 					RaisePropertyChanged("TlRadiusType");
 					RaisePropertyChanged("CornerRadius");
 					ModelIsDirty = true;
