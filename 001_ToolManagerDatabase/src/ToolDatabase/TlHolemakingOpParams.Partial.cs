@@ -41,7 +41,7 @@ namespace ToolManager.Database.ToolDatabase
             // defaults above, so it overrides the 0 for those two types.
             if (toolType == ToolTypeList.RightHandedTap || toolType == ToolTypeList.LeftHandedTap)
             {
-                this.CannedCycleType = 3; //Tap
+                this.CannedCycleType = (int)CannedCycleTypeList.Tap;
             }
         }
 

@@ -26,12 +26,12 @@ namespace ToolManager.Database.ToolDatabase
             TipAngle = 180.0;
             CornerRadius = 0;
             ThreadPitch = 0.05;
-            TlRadiusType = 0;
+            TlRadiusType = (int)CornerTypeList.NoCornerRadius;
             RootDiameter = 0;
             ThreadAngle = 0;
             TipDiameter = 0;
             NStarts = 1;
-            TlThreadShape = 0;
+            TlThreadShape = (int)ThreadShapeList.Unified;
         }
 
         /// <summary>
@@ -40,8 +40,8 @@ namespace ToolManager.Database.ToolDatabase
         /// </summary>
         public TlToolThreading(ToolTypeList type, bool metric) : base(type, metric)
         {
-            // Left-handed taps get spindle direction 1 and every other type gets 0.
-            TlSpindleDir = type == ToolTypeList.LeftHandedTap ? 1 : 0;
+            // Left-handed taps turn counter-clockwise and every other type turns clockwise.
+            TlSpindleDir = type == ToolTypeList.LeftHandedTap ? (int)SpindleDirectionList.CounterClockwise : (int)SpindleDirectionList.Clockwise;
 
             // Assign defaults, some being metric
             OverallLength = metric ? 50 : 2.00;
@@ -56,14 +56,14 @@ namespace ToolManager.Database.ToolDatabase
             CornerRadius = 0;
             // This pitch is only a starting value; thread mills replace it in the switch below.
             ThreadPitch = metric ? 2.5 : 0.05;
-            TlRadiusType = 0;
+            TlRadiusType = (int)CornerTypeList.NoCornerRadius;
             RootDiameter = 0;
             ThreadAngle = 0;
             TipDiameter = 0;
             NStarts = 1;
-            // Metric tools get thread shape 1 and inch tools get 0. The value is later cast to
-            // ThreadShapeList for drawing.
-            TlThreadShape = metric ? 1 : 0;
+            // Metric tools get the Metric thread shape and inch tools get Unified. The value is
+            // later cast to ThreadShapeList for drawing.
+            TlThreadShape = metric ? (int)ThreadShapeList.Metric : (int)ThreadShapeList.Unified;
 
             // A type other than the three listed matches no case, so TlOpParams stays unset and
             // the shared defaults remain.
