@@ -20,7 +20,7 @@ namespace ToolManager.Database.ToolDatabase
             this.MaxWorkpieceWeight = 440.0;
             this.MaxRPM = 6000;
             this.TaperSize = 2.0;
-            this.TaperStyle = 1;
+            this.TaperStyle = (int)LiveCenterTaperStyle.Morse;
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace ToolManager.Database.ToolDatabase
             this.MaxWorkpieceWeight = metric ? 200.0 : 500.0;
             this.MaxRPM = 6000;
             this.TaperSize = 2.0;
-            this.TaperStyle = 1;
+            this.TaperStyle = (int)LiveCenterTaperStyle.Morse;
         }
 
         /// <summary>

@@ -102,8 +102,8 @@ namespace ToolManager.Database.ViewModels
         [Browsable(false)]
         public Resources.LiveCenterTaperStyle TaperStyle
         {
-            // Unset taper style reads as enum value 1, not the first member.
-            get => (Resources.LiveCenterTaperStyle) LocalModel.TaperStyle.GetValueOrDefault(1);
+            // Unset taper style reads as Morse, not the first member.
+            get => (Resources.LiveCenterTaperStyle) LocalModel.TaperStyle.GetValueOrDefault((int)Resources.LiveCenterTaperStyle.Morse);
             set
             {
                 if (TaperStyle != value)
