@@ -223,16 +223,16 @@ namespace ToolManager.Database.ViewModels {
 
 		/// <summary>
 		/// Derives cut values from the outer size before passing them on: a diameter of 10 gives
-		/// cutDiameter 20 and cutLength 5, before rounding.
+		/// cutLength 20 and shankDiameter 5, before rounding.
 		/// </summary>
 		protected override void DoUpdateValuesFromBoundingBox(double diameter, double length) {
 
-			// The four-argument overload takes (diameter, length, cutDiameter, cutLength), but
-			// this call passes cutLength first and diameter third, and cutDiameter is twice the
-			// outer size rather than a cutting diameter.
-			double cutDiameter = GetRoundedValue(diameter * 2, false);
-			double cutLength = GetRoundedValue(diameter / 2, false);
-			DoUpdateValuesFromBoundingBox(cutLength, length, diameter, cutDiameter);
+			// The four-argument overload takes (diameter, length, cutDiameter, cutLength): the
+			// shank diameter is half the outer size, the outer size is the cutting diameter, and
+			// the cut length is twice the outer size.
+			double cutLength = GetRoundedValue(diameter * 2, false);
+			double shankDiameter = GetRoundedValue(diameter / 2, false);
+			DoUpdateValuesFromBoundingBox(shankDiameter, length, diameter, cutLength);
 		}
 
 		/// <summary>
