@@ -870,10 +870,10 @@ namespace ToolManager.Database.ViewModels
 				{
 					// Falls back to HB when there is no material or the material has no hardness
 					// unit.
-					var cuttingUnit = CutParamModelObject.TlWorkMaterial.HardnessUnit;
+					var hardnessUnit = CutParamModelObject.TlWorkMaterial.HardnessUnit;
 
-					if (cuttingUnit != null)
-						return ((MaterialHardness)cuttingUnit.Value);
+					if (hardnessUnit != null)
+						return ((MaterialHardness)hardnessUnit.Value);
 				}
 				return MaterialHardness.HB;
 			}

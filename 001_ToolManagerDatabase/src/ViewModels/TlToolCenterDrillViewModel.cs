@@ -84,11 +84,11 @@ namespace ToolManager.Database.ViewModels {
 			TipAngle = 118.0;
 			ShoulderAngle = 60;
 
-			const double PI_180L = Math.PI / 180.0;
+			const double DegreesToRadians = Math.PI / 180.0;
 			// Axial length of the cone between the outer and drill diameters. Half of 60 is 30, so
 			// the tangent of 60 degrees is about 1.732; an outer diameter of 12 with a drill of 3
 			// gives 4.5 × 1.732 ≈ 7.79.
-			double shoulderTransition = (OverallDiameter - DrillDiameter) / 2.0 * Math.Tan((90.0 - (ShoulderAngle / 2.0)) * PI_180L);
+			double shoulderTransition = (OverallDiameter - DrillDiameter) / 2.0 * Math.Tan((90.0 - (ShoulderAngle / 2.0)) * DegreesToRadians);
 			// Total cutting depth is the cone plus the pilot, about 10.79 in that case, before
 			// rounding.
 			CuttingDepth = GetRoundedValue(shoulderTransition + DrillLength, false);

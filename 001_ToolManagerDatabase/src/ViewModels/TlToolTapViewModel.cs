@@ -38,14 +38,14 @@ namespace ToolManager.Database.ViewModels
         protected override double CalculateFeedRate(double spindleSpeed, double fpt)
         {
             var threadPitch = IsMetric ? ThreadPitch / 25.4 : ThreadPitch;
-            var tup = spindleSpeed * threadPitch;
+            var feedRate = spindleSpeed * threadPitch;
             // The sign is dropped so that a negative spindle speed, such as reverse rotation,
             // still gives a positive feed.
-            if (tup < 0)
-                tup *= -1;
+            if (feedRate < 0)
+                feedRate *= -1;
             if (IsMetric)
-                tup *= 25.4;
-            return tup;
+                feedRate *= 25.4;
+            return feedRate;
         }
         /// <summary>
         /// The feed per tooth is the pitch, since only one flute is counted.

@@ -1437,9 +1437,9 @@ namespace ToolManager.Database.ViewModels
 			// SpindleSpeed is the absolute value, so the result is never negative for a
 			// non-negative diameter, whatever the spindle direction. Example, inch: 2292 rpm on a
 			// 0.5 diameter gives 2292 * 0.5 / 3.82 = 300.
-			var unitAdustmentCnst = (IsMetric) ? 318.3 : 3.82; //Convert RPM to FPM for English Units/ RPM for Metric
+			var unitConversionFactor = (IsMetric) ? 318.3 : 3.82; //Convert RPM to FPM for English Units/ RPM for Metric
 
-			return SpindleSpeed * OverallDiameter / unitAdustmentCnst;
+			return SpindleSpeed * OverallDiameter / unitConversionFactor;
 		}
 
 		/// <summary>
