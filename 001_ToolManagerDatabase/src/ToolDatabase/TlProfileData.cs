@@ -156,7 +156,7 @@ namespace ToolManager.Database.ToolDatabase
         /// </summary>
         private double GetMaxYOfArc()
         {
-            double b;
+            double startY;
 
             if (IncludesAngle(PI / 2))
             {
@@ -165,10 +165,10 @@ namespace ToolManager.Database.ToolDatabase
             }
             else
             {
-                b = y0 + Sin(StartAngle ?? 0) * radius ?? 0;
+                startY = y0 + Sin(StartAngle ?? 0) * radius ?? 0;
             }
-            double a = y0 + Sin(GetEndAngle()) * radius ?? 0;
-            return Max(b, a);
+            double endY = y0 + Sin(GetEndAngle()) * radius ?? 0;
+            return Max(startY, endY);
         }
         private double GetMaxYOfLine()
         {
@@ -180,17 +180,17 @@ namespace ToolManager.Database.ToolDatabase
         /// </summary>
         private double GetMinYOfArc()
         {
-            double b;
+            double startY;
             if (IncludesAngle(3 * PI / 2))
             {
                 return y0 - radius ?? 0;
             }
             else
             {
-                b = y0 + Sin(StartAngle ?? 0) * radius ?? 0;
+                startY = y0 + Sin(StartAngle ?? 0) * radius ?? 0;
             }
-            double a = y0 + Sin(GetEndAngle()) * radius ?? 0;
-            return Min(b, a);
+            double endY = y0 + Sin(GetEndAngle()) * radius ?? 0;
+            return Min(startY, endY);
         }
         private double GetMinYOfLine()
         {
@@ -202,17 +202,17 @@ namespace ToolManager.Database.ToolDatabase
         /// </summary>
         private double GetMaxXOfArc()
         {
-            double b;
+            double startX;
             if (IncludesAngle(0))
             {
                 return x0 + radius ?? 0;
             }
             else
             {
-                b = x0 + Cos(StartAngle ?? 0) * radius ?? 0;
+                startX = x0 + Cos(StartAngle ?? 0) * radius ?? 0;
             }
-            double a = x0 + Cos(GetEndAngle()) * radius ?? 0;
-            return Max(b, a);
+            double endX = x0 + Cos(GetEndAngle()) * radius ?? 0;
+            return Max(startX, endX);
         }
 
         private double GetMaxXOfLine()
@@ -229,9 +229,9 @@ namespace ToolManager.Database.ToolDatabase
             {
                 return x0 - radius ?? 0;
             }
-            double b = x0 + Cos(StartAngle ?? 0) * radius ?? 0;
-            double a = x0 + Cos(GetEndAngle()) * radius ?? 0;
-            return Min(b, a);
+            double startX = x0 + Cos(StartAngle ?? 0) * radius ?? 0;
+            double endX = x0 + Cos(GetEndAngle()) * radius ?? 0;
+            return Min(startX, endX);
         }
         private double GetMinXOfLine()
         {
