@@ -193,7 +193,7 @@ namespace ToolManager.Database.ToolDatabase
 
             if (tool.TlGraphicsFileCollection.Count > 0)
             {
-                foreach (TlGraphicsFileCollection map in tool.TlGraphicsFileCollection)
+                foreach (TlGraphicsFileCollection graphicsEntry in tool.TlGraphicsFileCollection)
                 {
                     // The graphics file is copied for each row, so the copy owns its own gripper
                     // graphics files. The TlGraphicsFileID value is taken from that copied
@@ -201,7 +201,7 @@ namespace ToolManager.Database.ToolDatabase
                     TlGraphicsFileCollection graphicsFileCollection = new TlGraphicsFileCollection()
                     {
                         ID = newCollectionID,
-                        TlGraphicsFile = new TlGraphicsFile(map.TlGraphicsFile)
+                        TlGraphicsFile = new TlGraphicsFile(graphicsEntry.TlGraphicsFile)
                     };
                     graphicsFileCollection.TlGraphicsFileID = graphicsFileCollection.TlGraphicsFile.ID;
                     this.TlGraphicsFileCollection.Add(graphicsFileCollection);
@@ -335,12 +335,12 @@ namespace ToolManager.Database.ToolDatabase
                     TlGraphicsFileCollectionID = Guid.NewGuid();
                 }
 
-                foreach (TlGraphicsFileCollection map in tool.TlGraphicsFileCollection)
+                foreach (TlGraphicsFileCollection graphicsEntry in tool.TlGraphicsFileCollection)
                 {
                     TlGraphicsFileCollection graphicsFileCollection = new TlGraphicsFileCollection()
                     {
                         ID = TlGraphicsFileCollectionID,
-                        TlGraphicsFile = new TlGraphicsFile(map.TlGraphicsFile)
+                        TlGraphicsFile = new TlGraphicsFile(graphicsEntry.TlGraphicsFile)
                     };
                     graphicsFileCollection.TlGraphicsFileID = graphicsFileCollection.TlGraphicsFile.ID;
                     this.TlGraphicsFileCollection.Add(graphicsFileCollection);

@@ -80,10 +80,10 @@ namespace ToolManager.Database.ToolDatabase
             //Copy the specific values
             if (item is TlToolReamer)
             {
-                var cast = (TlToolReamer)item;
+                var reamer = (TlToolReamer)item;
                 
-                TipAngle = cast.TipAngle;
-                ChamferLength = cast.ChamferLength;
+                TipAngle = reamer.TipAngle;
+                ChamferLength = reamer.ChamferLength;
 
             }
         }

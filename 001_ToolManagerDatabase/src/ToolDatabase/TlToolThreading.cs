@@ -139,17 +139,17 @@ namespace ToolManager.Database.ToolDatabase
             //Copy the specific values
             if (item is TlToolThreading)
             {
-                var cast = (TlToolThreading)item;
+                var threading = (TlToolThreading)item;
 
-                TipAngle = cast.TipAngle;
-                CornerRadius = cast.CornerRadius;
-                ThreadPitch = cast.ThreadPitch;
-                TlRadiusType = cast.TlRadiusType;
-                RootDiameter = cast.RootDiameter;
-                ThreadAngle = cast.ThreadAngle; 
-                TipDiameter = cast.TipDiameter;
-                NStarts = cast.NStarts;
-                TlThreadShape = cast.TlThreadShape;
+                TipAngle = threading.TipAngle;
+                CornerRadius = threading.CornerRadius;
+                ThreadPitch = threading.ThreadPitch;
+                TlRadiusType = threading.TlRadiusType;
+                RootDiameter = threading.RootDiameter;
+                ThreadAngle = threading.ThreadAngle; 
+                TipDiameter = threading.TipDiameter;
+                NStarts = threading.NStarts;
+                TlThreadShape = threading.TlThreadShape;
             }
         }
 

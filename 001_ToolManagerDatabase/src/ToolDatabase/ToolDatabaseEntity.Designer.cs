@@ -66,19 +66,19 @@ namespace ToolManager.Database.ToolDatabase
             }
 
             TlAccessoryCollection.Clear();
-            var ceid = Guid.NewGuid();
-            TlAccessoryCollectionID = ceid;
+            var accessoryCollectionId = Guid.NewGuid();
+            TlAccessoryCollectionID = accessoryCollectionId;
             if (hold.TlAccessoryCollection.Count > 0)
             {
                 foreach (var tlAccessoryCollection in hold.TlAccessoryCollection)
                 {
-                    var tca = new TlAccessoryCollection
+                    var accessoryCopy = new TlAccessoryCollection
                     {
-                        ID = ceid,
+                        ID = accessoryCollectionId,
                         TlAccessory = new TlAccessory(tlAccessoryCollection.TlAccessory)
                     };
-                    tca.TlAccessoryID = tca.TlAccessory.ID;
-                    TlAccessoryCollection.Add(tca);
+                    accessoryCopy.TlAccessoryID = accessoryCopy.TlAccessory.ID;
+                    TlAccessoryCollection.Add(accessoryCopy);
                 }
             }
         }   
@@ -110,15 +110,15 @@ namespace ToolManager.Database.ToolDatabase
                 if (TlAccessoryCollectionID == Guid.Empty)
                     TlAccessoryCollectionID = Guid.NewGuid();
 
-                foreach (var tkTlAccessoryCollection in hold.TlAccessoryCollection)
+                foreach (var accessoryEntry in hold.TlAccessoryCollection)
                 {
-                    var tca = new TlAccessoryCollection
+                    var accessoryCopy = new TlAccessoryCollection
                     {
                         ID = TlAccessoryCollectionID,
-                        TlAccessory = new TlAccessory(tkTlAccessoryCollection.TlAccessory)
+                        TlAccessory = new TlAccessory(accessoryEntry.TlAccessory)
                     }; 
-                    tca.TlAccessoryID = tca.TlAccessory.ID; 
-                    TlAccessoryCollection.Add(tca);
+                    accessoryCopy.TlAccessoryID = accessoryCopy.TlAccessory.ID; 
+                    TlAccessoryCollection.Add(accessoryCopy);
                 }
             }
         } 
