@@ -3,7 +3,6 @@ using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
 using ToolManager.Database.Services.CatalogDataEditor;
 using ToolManager.Database.Services.CatalogDataManager;
 using ToolManager.Database.ToolDatabase;
-using VM = ToolManager.Database.ViewModels;
 
 namespace ToolManager.Database.ViewModels
 {

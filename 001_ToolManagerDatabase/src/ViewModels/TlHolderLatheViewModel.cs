@@ -1,6 +1,4 @@
 using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
-using T = ToolManager.Database.ToolDatabase;
-using VM = ToolManager.Database.ViewModels;
 using ToolManager.Database.Services.CatalogDataEditor;
 using ToolManager.Database.Services.CatalogDataManager;
 using ToolManager.Database.Resources;
@@ -14,7 +12,7 @@ namespace ToolManager.Database.ViewModels
     /// </summary>
     public class TlHolderLatheViewModel : TlAssemblyItemViewModel
     {
-        public TlHolderLatheViewModel(IApplicationOptionsManager optionsManager, ICatalogDataEditor catalogDataEditor, ICatalogDataManager catalogDataManager, T.TlHolderLathe ent)
+        public TlHolderLatheViewModel(IApplicationOptionsManager optionsManager, ICatalogDataEditor catalogDataEditor, ICatalogDataManager catalogDataManager, TlHolderLathe ent)
             : base(optionsManager, catalogDataEditor, catalogDataManager, ent) { }
     }
 }
