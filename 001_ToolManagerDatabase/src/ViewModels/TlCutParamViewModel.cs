@@ -473,7 +473,7 @@ namespace ToolManager.Database.ViewModels
 			get
 			{
 				// Null reads as false.
-				return Convert.ToBoolean(CutParamModelObject.IsProven.GetValueOrDefault());
+				return CutParamModelObject.IsProven.GetValueOrDefault();
 			}
 			set
 			{
