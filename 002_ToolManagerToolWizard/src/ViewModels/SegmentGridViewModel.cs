@@ -17,6 +17,7 @@ using ToolManager.Database.ProfileUtilities;
 using ToolManager.Database.Services.ToolManagerWarning;
 using ToolManager.Database.ToolDatabase;
 using ToolManager.Database.ViewModels;
+using ToolManager.Enumerations;
 using ToolManager.ToolWizard.Services;
     using ToolManager.ToolWizard.ViewModels.HolderPages;
 
@@ -94,9 +95,9 @@ using ToolManager.ToolWizard.Services;
         public bool EmptyDatagrid => this.HolderSegments.Count == 0;
 
         /// <summary>
-        /// Profile entries of type 4 lock all editing commands through CanExecuteSegmentChanges.
+        /// Arc profile entries lock all editing commands through CanExecuteSegmentChanges.
         /// </summary>
-        public bool HasArcs => this.holderModel.Entity.TlProfileDatas.Any(s => s.Type == 4);
+        public bool HasArcs => this.holderModel.Entity.TlProfileDatas.Any(s => s.Type == (int)ShapeType.Arc);
 
         public bool ShowArcsMessage
         {
