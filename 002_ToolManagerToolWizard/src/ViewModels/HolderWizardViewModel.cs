@@ -9,6 +9,7 @@ namespace ToolManager.ToolWizard.ViewModels
     using ToolManager.Database.ToolDatabase;
     using ToolManager.Database.ViewModels;
     using ToolManager.Database.Services;
+    using ToolManager.Database.Resources;
     using ToolManager.ToolWizard.Models;
     using ToolManager.ToolWizard.Views;
     using ToolManager.ToolWizard.Services;
@@ -50,7 +51,7 @@ namespace ToolManager.ToolWizard.ViewModels
             IAssemblyItemViewModelFactory viewModelFactory)
             : base(helpBrowser)
         {
-            this.HelpTopicId = 10720;
+            this.HelpTopicId = ToolManagerHelpTopicIds.HolderWizard;
             this.applicationOptions = applicationOptions;
             this.catalogDataManager = catalogDataManager;
             this.catalogDataEditor = catalogDataEditor;

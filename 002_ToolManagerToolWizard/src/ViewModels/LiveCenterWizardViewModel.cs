@@ -1,6 +1,7 @@
 using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
 using MastercamExtensions.Infrastructure.Services.Help;
 using ToolManager.Database;
+using ToolManager.Database.Resources;
 using ToolManager.Database.Services;
 using ToolManager.Database.Services.CatalogDataEditor;
 using ToolManager.Database.Services.CatalogDataManager;
@@ -44,7 +45,7 @@ namespace ToolManager.ToolWizard.ViewModels
             : base(helpBrowser)
         {
             // Help topic opened by the help browser for this wizard.
-            this.HelpTopicId = 11290;
+            this.HelpTopicId = ToolManagerHelpTopicIds.LatheCenterWizard;
             this.toolWizardPageFactory = toolWizardPageFactory;
             this.viewModelFactory = viewModelFactory;
             this.applicationOptions = applicationOptions;

@@ -66,7 +66,7 @@ namespace ToolManager.ToolWizard.ViewModels
             )
             : base(helpBrowser)
         {
-            HelpTopicId = 10715;
+            HelpTopicId = ToolManagerHelpTopicIds.ToolWizard;
 
             this.optionsManager = optionsManager;
             this.toolWizardPageFactory = toolWizardPageFactory;
