@@ -24,7 +24,7 @@ namespace ToolManager.ToolWizard.ViewModels
         private ToolManager.ToolWizard.Services.IToolWizardPageFactory toolWizardPageFactory;
         private IApplicationOptionsManager optionsManager;
 
-        private IAssemblyItemViewModelFactory assemblyIteMViewModelFactory;
+        private IAssemblyItemViewModelFactory assemblyItemViewModelFactory;
         private IDefaultDatabaseManager defaultDatabaseManager;
 
         private IFeedSpeedCalculator feedSpeedCalculator;
@@ -71,7 +71,7 @@ namespace ToolManager.ToolWizard.ViewModels
             this.optionsManager = optionsManager;
             this.toolWizardPageFactory = toolWizardPageFactory;
 
-            this.assemblyIteMViewModelFactory = assemblyItemViewModelFactory;
+            this.assemblyItemViewModelFactory = assemblyItemViewModelFactory;
             this.catalogDataManager = catalogDataManager;
             this.catalogDataEditor = catalogDataEditor;
             this.defaultDatabaseManager = defaultDatabaseManager;
@@ -318,11 +318,11 @@ namespace ToolManager.ToolWizard.ViewModels
         private Database.ViewModels.TlToolViewModel SetUpViewModelWrapper(Database.ToolDatabase.TlAssemblyItem tool, bool initializeOffsets)
         {
             // Do view-model related set up of the tool.
-            var toolActual = this.assemblyIteMViewModelFactory.GenerateViewModel(tool) as Database.ViewModels.TlToolViewModel;
+            var toolActual = this.assemblyItemViewModelFactory.GenerateViewModel(tool) as Database.ViewModels.TlToolViewModel;
 
             if (toolActual == null)
             {
-                throw new InvalidOperationException("AssemblyIteMViewModelFactory failed.");
+                throw new InvalidOperationException("AssemblyItemViewModelFactory failed.");
             }
 
             toolActual.ToolNumber = toolNumber;
