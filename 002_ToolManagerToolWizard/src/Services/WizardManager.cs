@@ -88,7 +88,7 @@ namespace ToolManager.ToolWizard.Services
             view.ShowDialog();
             
             if(context.DialogFinished)
-                returner = new HolderServiceReturn(((TlAssemblyItemViewModel)context.DefineGeometryPage.HolderSelected).Entity as TlHolder);
+                returner = new HolderServiceReturn(context.DefineGeometryPage.HolderSelected.Entity as TlHolder);
             return returner;
         }
 

@@ -158,7 +158,7 @@ namespace ToolManager.ToolWizard.ViewModels
         public void PreviewSelectedPageChanging(WizardSelectedPageChangeEventArgs e)
         {
             // Load the properties page only if current page is the tooltypepageview.
-            if (((System.Windows.FrameworkElement)e.OldSelectedPage).DataContext is ToolPages.ToolTypePageViewModel)
+            if (e.OldSelectedPage.DataContext is ToolPages.ToolTypePageViewModel)
             {
                 ToolTypeList selectedToolType = ToolTypePage.SelectedType;
                 // Passing true resets the length and diameter offsets to the tool number plus the

@@ -122,7 +122,7 @@ namespace ToolManager.ToolWizard.ViewModels.HolderPages
                 }
                 gafHolderObserverList.Clear();
 
-                var holderProfile = HolderProfileGenerator.Generate(HolderSelected.Entity as Database.ToolDatabase.TlHolder, 1d) as ToolProfile;
+                var holderProfile = HolderProfileGenerator.Generate(HolderSelected.Entity as Database.ToolDatabase.TlHolder, 1d);
 
                 // Component 0 is skipped. Grid numbering runs opposite to component order: with 5
                 // components, component 1 maps to segment 3 and component 4 maps to segment 0.

@@ -102,7 +102,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             if (element.HasAttribute("Name"))
             {
                 // The trailing space separates the size from the rest of the generated name.
-                var size = Convert.ToString(element.Attributes["Name"].Value) + " ";
+                var size = element.Attributes["Name"].Value + " ";
                 BradPointDrillObject.StandardSizeNamingSeed = size;
                 BradPointDrillObject.AutoGenerateName();
                 BradPointDrillObject.NameAdornerTriggered = true;

@@ -130,14 +130,14 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             {
                 // A trailing space is appended to the seed before the name is generated; Name
                 // takes precedence over Size.
-                var toolNameCompositeAttributes = Convert.ToString(element.Attributes["Name"].Value) + " ";
+                var toolNameCompositeAttributes = element.Attributes["Name"].Value + " ";
                 this.SpotDrillObject.StandardSizeNamingSeed = toolNameCompositeAttributes;
                 this.SpotDrillObject.AutoGenerateName();
                 this.SpotDrillObject.NameAdornerTriggered = true;
             }
             else if (element.HasAttribute("Size"))
             {
-                var toolNameCompositeAttributes = Convert.ToString(element.Attributes["Size"].Value) + " ";
+                var toolNameCompositeAttributes = element.Attributes["Size"].Value + " ";
                 this.SpotDrillObject.StandardSizeNamingSeed = toolNameCompositeAttributes;
                 this.SpotDrillObject.AutoGenerateName();
                 this.SpotDrillObject.NameAdornerTriggered = true;

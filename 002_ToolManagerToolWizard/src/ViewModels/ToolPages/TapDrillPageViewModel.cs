@@ -206,7 +206,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
 
             if (element.HasAttribute("Name"))
             {
-                var toolNameCompositeAttributes = Convert.ToString(element.Attributes["Name"].Value) + " ";
+                var toolNameCompositeAttributes = element.Attributes["Name"].Value + " ";
                 this.TapDrillObject.StandardSizeNamingSeed = toolNameCompositeAttributes;
                 this.TapDrillObject.AutoGenerateName();
                 this.TapDrillObject.NameAdornerTriggered = true;
