@@ -133,18 +133,18 @@ namespace ToolManager.ToolWizard.ViewModels.HolderPages
                         if (HolderSegmentGrid.SelectedSegments.Any(s => s.Segment == segment))
                             toolSolid.HexColor = HolderSelectedSegmentColor;
 
-                        var holderObsrver = new PropertyObserver<ToolProfile>(toolSolid);
-                        holderObsrver.RegisterHandler(p => p.IsSelected, p => UpdateGridSelectionOnHolderModelSelectionChange());
-                        gafHolderObserverList.Add(holderObsrver);
+                        var solidObserver = new PropertyObserver<ToolProfile>(toolSolid);
+                        solidObserver.RegisterHandler(p => p.IsSelected, p => UpdateGridSelectionOnHolderModelSelectionChange());
+                        gafHolderObserverList.Add(solidObserver);
 
                         // Only the last component carries the total-length caption.
                         if (gafSegment == holderProfile.Components.Count - 1)
                         {
                             // Metric lengths are rounded to 5 decimals and other lengths to 6,
                             // e.g. 12.3456789 becomes 12.34568 in metric.
-                            var unitOffset = HolderSelected.IsMetric ? 5 : 6;
+                            var decimalPlaces = HolderSelected.IsMetric ? 5 : 6;
                             toolSolid.SourceDescription = string.Format(HolderDefinePageViewXaml.GafDisplayHolderLength_Text,
-                                Math.Round(HolderSegmentGrid.HolderSegments.Sum(h => h.Height), unitOffset));
+                                Math.Round(HolderSegmentGrid.HolderSegments.Sum(h => h.Height), decimalPlaces));
                         }
                     }
                     segment--;
