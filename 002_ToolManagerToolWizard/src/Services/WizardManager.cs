@@ -112,7 +112,6 @@ namespace ToolManager.ToolWizard.Services
             }
             catch (Exception e)
             {
-                var tmp = "Exception in WizardManager.PreInitializeUI\r\n\r\n" + e;
             }
 
         }
