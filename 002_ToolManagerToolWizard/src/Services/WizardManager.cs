@@ -68,7 +68,7 @@ namespace ToolManager.ToolWizard.Services
         /// </summary>
         private static ToolServiceReturn ShowToolWizardDialog(IntPtr parent, ToolWizardViewModel context)
         {
-            var returner = new ToolServiceReturn();
+            var result = new ToolServiceReturn();
             var view = new WizardView(parent) { DataContext = context };
             view.ShowDialog();
             
@@ -76,20 +76,20 @@ namespace ToolManager.ToolWizard.Services
             {
                 // The finished tool is read from the geometry page's selected entity, so that page
                 // must hold it at finish; a non-mill entity gives a null tool.
-                returner = new ToolServiceReturn(context.DefineGeometryPage.EntitySelected.Entity as TlToolMill);
+                result = new ToolServiceReturn(context.DefineGeometryPage.EntitySelected.Entity as TlToolMill);
             }
-            return returner;
+            return result;
         }
         
         private static HolderServiceReturn ShowHolderWizardDialog(IntPtr parent, HolderWizardViewModel context)
         {
-            var returner = new HolderServiceReturn();
+            var result = new HolderServiceReturn();
             var view = new WizardView(parent) { DataContext = context };
             view.ShowDialog();
             
             if(context.DialogFinished)
-                returner = new HolderServiceReturn(context.DefineGeometryPage.HolderSelected.Entity as TlHolder);
-            return returner;
+                result = new HolderServiceReturn(context.DefineGeometryPage.HolderSelected.Entity as TlHolder);
+            return result;
         }
 
         /// <summary>
@@ -102,12 +102,12 @@ namespace ToolManager.ToolWizard.Services
             {
                 // No feed speed calculator is passed because this wizard is never shown to the
                 // user.
-                var tmpcontext = new ToolWizardViewModel(ApplicationOptionsManager, HelpBrowser, ToolWizardPageFactory, AssemblyItemViewModelFactory, CatalogDataManager, CatalogDataEditor, DefaultDatabaseManager, null, EditCoolantService);
-                tmpcontext.InitializePageViewModels(new Models.CreateToolWizardParameters());
-                var tmpview = new WizardView(IntPtr.Zero){DataContext = tmpcontext, InitializeOnly = true, ResizeMode=ResizeMode.CanMinimize, 
+                var warmUpContext = new ToolWizardViewModel(ApplicationOptionsManager, HelpBrowser, ToolWizardPageFactory, AssemblyItemViewModelFactory, CatalogDataManager, CatalogDataEditor, DefaultDatabaseManager, null, EditCoolantService);
+                warmUpContext.InitializePageViewModels(new Models.CreateToolWizardParameters());
+                var warmUpView = new WizardView(IntPtr.Zero){DataContext = warmUpContext, InitializeOnly = true, ResizeMode=ResizeMode.CanMinimize, 
                     WindowState = WindowState.Minimized, Visibility = Visibility.Hidden};
                 // InitializeOnly is set on the view so it can close itself after loading.
-                tmpview.ShowDialog();
+                warmUpView.ShowDialog();
 
             }
             catch (Exception e)
