@@ -130,21 +130,20 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
 
                         if (subterm >= 0)
                         {
-                            double sqrt_term = Math.Sqrt(subterm) + radiusCornerReal;
-                            // This is the square of the shoulder section height, not a length.
+                            double lowerSectionHeight = Math.Sqrt(subterm) + radiusCornerReal;
                             // Values below 0.00005 skip the update, which avoids a zero or tiny
                             // shoulder contribution.
-                            double shoulderLength = (radiusProfileReal * radiusProfileReal) - Math.Pow(radiusProfileReal + radiusShoulderReal - overallRadiusReal, 2);
+                            double shoulderHeightSquared = (radiusProfileReal * radiusProfileReal) - Math.Pow(radiusProfileReal + radiusShoulderReal - overallRadiusReal, 2);
 
-                            if (shoulderLength >= 0.00005)
+                            if (shoulderHeightSquared >= 0.00005)
                             {
-                                double ShoulderLengthCalc = Math.Sqrt(shoulderLength);
+                                double shoulderHeight = Math.Sqrt(shoulderHeightSquared);
 
                                 // Example: overall radius 5, profile 8, tip radius 0, corner 1 and
-                                // shoulder radius 4 give 49 - 9 = 40, so sqrt_term ≈ 7.32. The
-                                // shoulder square is 64 - 49 = 15, sqrt ≈ 3.87, so the depth ≈
-                                // 11.19.
-                                BarrelMillViewModel.CuttingDepth = ShoulderLengthCalc + sqrt_term;
+                                // shoulder radius 4 give 49 - 9 = 40, so lowerSectionHeight ≈ 7.32.
+                                // The shoulder square is 64 - 49 = 15, sqrt ≈ 3.87, so the depth
+                                // ≈ 11.19.
+                                BarrelMillViewModel.CuttingDepth = shoulderHeight + lowerSectionHeight;
 
                                 if (BarrelMillViewModel.CuttingDepth > BarrelMillViewModel.ShoulderLength)
                                 {
