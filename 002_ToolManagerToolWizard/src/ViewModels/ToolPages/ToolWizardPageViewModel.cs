@@ -322,7 +322,6 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                 case DimensionType.TaperAngleDoveMill:
                     {
                         double radialDist = millTool.OverallDiameter.GetValueOrDefault(0.0) / 2.0;
-                        double yPosition = yOffset;
                         double taperDegrees = 0;
                         if (boringTool != null)
                         {
@@ -332,7 +331,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                         {
                             taperDegrees = endmillTool.TaperAngle.GetValueOrDefault(0.0);
                         }
-                        profile.AddDownwardAngleDimension(radialDist, yPosition, taperDegrees, false, -10, -20);
+                        profile.AddDownwardAngleDimension(radialDist, yOffset, taperDegrees, false, -10, -20);
                     }
                     break;
                 case DimensionType.TaperAngleChamferMill:
@@ -369,8 +368,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                     break;
                 case DimensionType.ShoulderTaperLength:
                     {
-                        double length = millTool.TaperLength.GetValueOrDefault(0);
-                        profile.AddLengthDimension(maxXCoordinate, yOffset + millTool.ShoulderLength.GetValueOrDefault(0), length, 10, 20);
+                        profile.AddLengthDimension(maxXCoordinate, yOffset + millTool.ShoulderLength.GetValueOrDefault(0), millTool.TaperLength.GetValueOrDefault(0), 10, 20);
                     }
                     break;
                 case DimensionType.RadMillDiameter:
@@ -597,8 +595,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                         {
                             radialDist = slotTool.SecondaryCornerRadius.GetValueOrDefault(0.0);
                             xPosition = radDist - radialDist;
-                            double yPosition2 = yOffset + slotTool.CuttingDepth.GetValueOrDefault(0.0);
-                            yPosition = yPosition2 - radialDist;
+                            yPosition = yOffset + slotTool.CuttingDepth.GetValueOrDefault(0.0) - radialDist;
                             dimRadAngle = 45;
                         }
                         profile.AddRadiusDimension(xPosition, yPosition, dimRadAngle, radialDist, 0, 20, 30);
@@ -648,10 +645,9 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                         double xTemp2 = xTemp + (Math.Sin(angle2) * lowerRadius);
                         double yTemp2 = yTemp - (Math.Cos(angle2) * lowerRadius);
 
-                        double endAngle = angle2;
                         double radialDist = (feedTool.TipDiameter.GetValueOrDefault(0.0) / 2);
                         double radialDist2 = (millTool.OverallDiameter.GetValueOrDefault(0.0) / 2);
-                        profile.AddAngleDimension(xTemp2, yTemp2, 0, (endAngle * 57.29577951308232), radialDist2 - radialDist, -10, -20);
+                        profile.AddAngleDimension(xTemp2, yTemp2, 0, (angle2 * 57.29577951308232), radialDist2 - radialDist, -10, -20);
                     }
                     break;
                 case DimensionType.LowerTaperAngle:
@@ -661,9 +657,8 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                         double angle = (90 - lowerAngle) * (Math.PI / 180);
                         double xTemp = (feedTool.TipDiameter.GetValueOrDefault(0.0) / 2);
 
-                        double radialDist = xTemp;
                         double radialDist2 = (millTool.OverallDiameter.GetValueOrDefault(0.0) / 2);
-                        profile.AddAngleDimension(xTemp, yOffset, 0, (angle * 57.29577951308232), radialDist2 - radialDist, -10, -20);
+                        profile.AddAngleDimension(xTemp, yOffset, 0, (angle * 57.29577951308232), radialDist2 - xTemp, -10, -20);
                     }
                     break;
                 case DimensionType.ReliefTaperAngle:
@@ -692,8 +687,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                         double yPosition = yOffset + xPosition;
 
                         double endAngle = feedTool.ReliefTaperAngle.GetValueOrDefault(0.0);
-                        double radialDist = radialDist2;
-                        profile.AddAngleDimension(radialDist, yPosition, 270, endAngle, xPosition, -10, -20);
+                        profile.AddAngleDimension(radialDist2, yPosition, 270, endAngle, xPosition, -10, -20);
                     }
                     break;
                 case DimensionType.ThreadPitch:
@@ -1181,7 +1175,6 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                 double r = barrelMill.ProfileRadius.GetValueOrDefault(0.0);     
                 double r2 = barrelMill.PrimaryCornerRadius.GetValueOrDefault(0.0);   
                 double tool_dia = barrelMill.TipDiameter.GetValueOrDefault(0.0) / 2.0;     
-                double R = barrelMill.ProfileRadius.GetValueOrDefault(0.0); 
 
                 double bigArcRadiusLen = r - r2;
                 double legDistance = toolRadius - r2 - tool_dia;
@@ -1205,7 +1198,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                 // The corner arc sweeps from where the lower arc ends up to 360 degrees.
                 sumArcLenAngle = (2 * Math.PI) - LowerArc.EndAngle;
                 CornerArc.CenterX = legDistance + tool_dia;
-                CornerArc.CenterY = R - xLen;
+                CornerArc.CenterY = r - xLen;
                 CornerArc.Radius = r2;
                 CornerArc.StartAngle = LowerArc.EndAngle;
                 CornerArc.HalfwayAngle = LowerArc.EndAngle + sumArcLenAngle / 2;
