@@ -683,11 +683,11 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                         double xTop = xTemp3 + xCos;
                         // The height reached by the upper flank. It is used both as the offset
                         // added to yOffset and as the length of the angle arm.
-                        double xPosition = Math.Tan(angle2) * (xTop - xTemp2) + (yTemp2 - xSin);
-                        double yPosition = yOffset + xPosition;
+                        double upperFlankHeight = Math.Tan(angle2) * (xTop - xTemp2) + (yTemp2 - xSin);
+                        double yPosition = yOffset + upperFlankHeight;
 
                         double endAngle = feedTool.ReliefTaperAngle.GetValueOrDefault(0.0);
-                        profile.AddAngleDimension(radialDist2, yPosition, 270, endAngle, xPosition, -10, -20);
+                        profile.AddAngleDimension(radialDist2, yPosition, 270, endAngle, upperFlankHeight, -10, -20);
                     }
                     break;
                 case DimensionType.ThreadPitch:
@@ -1097,13 +1097,13 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                 double r2 = barrelMill.UpperRadius.GetValueOrDefault(0.0);    
                 double R = barrelMill.ProfileRadius.GetValueOrDefault(0.0);     
                 double halfAngle = barrelMill.TaperAngle.GetValueOrDefault(0.0) * (Math.PI / 180); 
-                double tool_dia = barrelMill.TipDiameter.GetValueOrDefault(0.0) / 2.0; 
+                double tipRadius = barrelMill.TipDiameter.GetValueOrDefault(0.0) / 2.0; 
 
-                double yleg0 = tool_dia, xleg0 = r;
+                double yleg0 = tipRadius, xleg0 = r;
                 // The height of the taper leg, found from the horizontal run left after both
                 // corner arcs, divided by tan(halfAngle). A taper angle of 0 divides by zero and
                 // gives an infinite value.
-                double yleg1 = (toolRadius - (r2 - (Math.Cos(halfAngle) * r2)) - (Math.Cos(halfAngle) * r) - tool_dia) / Math.Tan(halfAngle);
+                double yleg1 = (toolRadius - (r2 - (Math.Cos(halfAngle) * r2)) - (Math.Cos(halfAngle) * r) - tipRadius) / Math.Tan(halfAngle);
                 yleg1 += xleg0;
                 double xLen = toolRadius - r2;
                 // legDistance is the distance from the lower-arc centre to the upper-arc centre.
@@ -1125,7 +1125,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                 double lowerArcEndAng = p1LowerIntersectEnd - lowerArcStartAng;
 
 
-                LowerArc.CenterX = tool_dia;
+                LowerArc.CenterX = tipRadius;
                 LowerArc.CenterY = r;
                 LowerArc.Radius = r;
                 LowerArc.StartAngle = lowerArcStartAng;
@@ -1133,7 +1133,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                 LowerArc.EndAngle = lowerArcStartAng + lowerArcEndAng;
 
 
-                TaperArc.CenterX = Math.Cos(sumArcLenAngle) * bigArcRadiusLen + tool_dia;
+                TaperArc.CenterX = Math.Cos(sumArcLenAngle) * bigArcRadiusLen + tipRadius;
                 TaperArc.CenterY = Math.Sin(sumArcLenAngle) * bigArcRadiusLen + r;
                 TaperArc.Radius = R;
                 lowerArcStartAng = p1LowerIntersectEnd;
@@ -1174,10 +1174,10 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                 double toolRadius = barrelMill.OverallDiameter.GetValueOrDefault(0.0) / 2.0;
                 double r = barrelMill.ProfileRadius.GetValueOrDefault(0.0);     
                 double r2 = barrelMill.PrimaryCornerRadius.GetValueOrDefault(0.0);   
-                double tool_dia = barrelMill.TipDiameter.GetValueOrDefault(0.0) / 2.0;     
+                double tipRadius = barrelMill.TipDiameter.GetValueOrDefault(0.0) / 2.0;     
 
                 double bigArcRadiusLen = r - r2;
-                double legDistance = toolRadius - r2 - tool_dia;
+                double legDistance = toolRadius - r2 - tipRadius;
                 // Abs keeps Sqrt from returning NaN when the leg is longer than the arc-radius
                 // difference. Asin below still gives NaN in that case.
                 double xLen = System.Math.Sqrt(System.Math.Abs(System.Math.Pow(bigArcRadiusLen, 2) - Math.Pow(legDistance, 2)));
@@ -1186,7 +1186,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
 
                 double startLowerArc = 3 * HalfPi; // 270 Deg
 
-                LowerArc.CenterX = tool_dia;
+                LowerArc.CenterX = tipRadius;
                 // The centre sits one profile radius above the tip, so the arc starts tangent to
                 // the bottom face at 270 degrees.
                 LowerArc.CenterY = r;
@@ -1197,7 +1197,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
 
                 // The corner arc sweeps from where the lower arc ends up to 360 degrees.
                 sumArcLenAngle = (2 * Math.PI) - LowerArc.EndAngle;
-                CornerArc.CenterX = legDistance + tool_dia;
+                CornerArc.CenterX = legDistance + tipRadius;
                 CornerArc.CenterY = r - xLen;
                 CornerArc.Radius = r2;
                 CornerArc.StartAngle = LowerArc.EndAngle;
@@ -1223,10 +1223,10 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                 double r = barrelMill.PrimaryCornerRadius.GetValueOrDefault(0.0);     
                 double R = barrelMill.ProfileRadius.GetValueOrDefault(0.0);  
                 double r2 = barrelMill.UpperRadius.GetValueOrDefault(0.0);     
-                double tool_dia = barrelMill.TipDiameter.GetValueOrDefault(0.0) / 2.0;
+                double tipRadius = barrelMill.TipDiameter.GetValueOrDefault(0.0) / 2.0;
                 double D = barrelMill.BarrelLength.GetValueOrDefault(0.0);  
 
-                LowerArc.CenterX = tool_dia;
+                LowerArc.CenterX = tipRadius;
                 LowerArc.CenterY = r;
                 LowerArc.Radius = r;
                 LowerArc.StartAngle = 3 * HalfPi;
