@@ -25,10 +25,10 @@ namespace ToolManager.ToolWizard.Converters
             
             if (messageVisible)
             {
-                var castedVm = values[0] as WizardPage;
+                var page = values[0] as WizardPage;
                 // A page whose title is localized differently from
                 // PropertiesPageViewXaml.Title_Text never shows the error adorner.
-                if (castedVm != null && castedVm.Wizard != null && castedVm.Title == PropertiesPageViewXaml.Title_Text && messageVisible)
+                if (page != null && page.Wizard != null && page.Title == PropertiesPageViewXaml.Title_Text && messageVisible)
                     isError = true;
             }
             return isError;

@@ -20,14 +20,14 @@ namespace ToolManager.ToolWizard.Converters
         {
             if (values == null || values.Length < 1)
                 throw new ArgumentException("values");
-            var castedVm = values[0] as WizardPage;
-            if (castedVm != null && castedVm.Wizard != null)
+            var page = values[0] as WizardPage;
+            if (page != null && page.Wizard != null)
             {
-                var pageIndex = castedVm.Wizard.Items.IndexOf(castedVm);
+                var pageIndex = page.Wizard.Items.IndexOf(page);
                 // The first page, a page not yet attached to a wizard, and a non-page item are
                 // always enabled.
                 if (pageIndex == 0) return true;
-                var previousPage = castedVm.Wizard.Items.GetItemAt(pageIndex - 1) as WizardPage;
+                var previousPage = page.Wizard.Items.GetItemAt(pageIndex - 1) as WizardPage;
 
                 if (previousPage == null) return true;
  
