@@ -190,12 +190,12 @@ namespace ToolManager.ToolWizard.ViewModels
                     return;
             }
 
-            var temp = DisableGraphicsUpdates;
+            var wereGraphicsUpdatesDisabled = DisableGraphicsUpdates;
             // Keeps the caller's earlier setting, so a nested bulk update does not turn redraws
             // back on too early. If the internal update throws, the flag stays true.
             DisableGraphicsUpdates = true;
             BulkUpdatePropertiesInternal(node);
-            DisableGraphicsUpdates = temp;
+            DisableGraphicsUpdates = wereGraphicsUpdatesDisabled;
             UpdateGraphicsWindow();
         }
 
