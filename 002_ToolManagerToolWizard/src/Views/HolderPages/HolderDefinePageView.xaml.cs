@@ -2,7 +2,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using ActiproSoftware.Windows.Controls.Wizard;
 using ToolManager.ToolWizard.ViewModels.HolderPages;
-using HolderViewModel = ToolManager.ToolWizard.ViewModels.HolderPages.HolderDefinePageViewModel;
 
 namespace ToolManager.ToolWizard.Views.HolderPages
 {
@@ -29,7 +28,7 @@ namespace ToolManager.ToolWizard.Views.HolderPages
         {
             if (e.Key == Key.Delete)
             {
-                HolderViewModel vm = (HolderDefinePageViewModel)DataContext;
+                HolderDefinePageViewModel vm = (HolderDefinePageViewModel)DataContext;
                
 				// Delete removes the selected holder segment; Handled stops the key from going on
 				// to other handlers.
@@ -43,7 +42,7 @@ namespace ToolManager.ToolWizard.Views.HolderPages
         {
             if (sender is TextBox)
             {
-                HolderViewModel vm = (HolderDefinePageViewModel)DataContext;
+                HolderDefinePageViewModel vm = (HolderDefinePageViewModel)DataContext;
 				vm.TextBox_KeyDown(sender, e);
             }
         }
@@ -52,7 +51,7 @@ namespace ToolManager.ToolWizard.Views.HolderPages
         private void DefineHolderPageLoaded(object sender, System.Windows.RoutedEventArgs e)
         {
 
-            if (DataContext is HolderViewModel vm)
+            if (DataContext is HolderDefinePageViewModel vm)
             {
                 // Each time the page loads, the preview is reset to a top view that fits the model
                 // with spacing before it is redrawn.
