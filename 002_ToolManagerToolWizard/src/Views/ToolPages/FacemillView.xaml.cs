@@ -34,7 +34,7 @@ namespace ToolManager.ToolWizard.Views.ToolPages
     /// </summary>
     private void FaceMillSelectionChanged(object sender, SelectionChangedEventArgs e)
     {
-      if (DataContext is ViewModels.ToolPages.FacemillPageViewModel view)
+      if (DataContext is ViewModels.ToolPages.FacemillPageViewModel viewModel)
       {
         switch (((ComboBox)sender).SelectedIndex)
         {
@@ -59,7 +59,7 @@ namespace ToolManager.ToolWizard.Views.ToolPages
         }
 
         // The view model is notified after the enabled states are set.
-        view.FaceMillSelectionChanged(sender, e);
+        viewModel.FaceMillSelectionChanged(sender, e);
       }
     }
 
