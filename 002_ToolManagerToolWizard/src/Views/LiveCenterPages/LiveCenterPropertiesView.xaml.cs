@@ -22,7 +22,7 @@ namespace ToolManager.ToolWizard.Views.LiveCenterPages
         /// <summary>
         /// Puts the caret in the name box when the page first shows.
         /// </summary>
-        private void HolderPropertiesView_OnLoaded(object sender, RoutedEventArgs e)
+        private void LiveCenterPropertiesView_OnLoaded(object sender, RoutedEventArgs e)
         {
             ItemName.Focus();
         }
@@ -35,12 +35,12 @@ namespace ToolManager.ToolWizard.Views.LiveCenterPages
         /// <param name="e"></param>
         private void ScrollViewerOnPreviewMouseWheel(object sender, MouseWheelEventArgs e)
         {
-            ScrollViewer scrlviewer = sender as ScrollViewer;
-            if (scrlviewer != null)
+            ScrollViewer scrollViewer = sender as ScrollViewer;
+            if (scrollViewer != null)
             {
                 // Scrolls by the wheel delta directly. A positive delta (wheel up) lowers the
                 // offset, so the content moves up.
-                scrlviewer.ScrollToVerticalOffset(scrlviewer.VerticalOffset - e.Delta);
+                scrollViewer.ScrollToVerticalOffset(scrollViewer.VerticalOffset - e.Delta);
             }
         }
 
