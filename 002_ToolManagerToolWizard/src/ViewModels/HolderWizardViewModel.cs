@@ -63,16 +63,16 @@ namespace ToolManager.ToolWizard.ViewModels
         #endregion
 
         #region Properties
-        private HolderDefinePageViewModel holderSegmentsPage;
+        private HolderDefinePageViewModel defineGeometryPage;
         public HolderDefinePageViewModel DefineGeometryPage
         {
             get
             {
-                return this.holderSegmentsPage;
+                return this.defineGeometryPage;
             }
             set
             {
-                this.holderSegmentsPage = value;
+                this.defineGeometryPage = value;
                 this.RaisePropertyChanged("DefineGeometryPage");
             }
         }

@@ -31,7 +31,7 @@ namespace ToolManager.ToolWizard.ViewModels
 
         private readonly IDefaultDatabaseManager defaultDatabaseManager;
 
-        private LiveCenterDefinePageViewModel holderSegmentsPage;
+        private LiveCenterDefinePageViewModel defineGeometryPage;
 
         private LiveCenterPropertyPageViewModel propertiesPage;
 
@@ -56,10 +56,10 @@ namespace ToolManager.ToolWizard.ViewModels
 
         public LiveCenterDefinePageViewModel DefineGeometryPage
         {
-            get { return this.holderSegmentsPage; }
+            get { return this.defineGeometryPage; }
             set
             {
-                this.holderSegmentsPage = value;
+                this.defineGeometryPage = value;
                 this.RaisePropertyChanged("DefineGeometryPage");
             }
         }
