@@ -15,8 +15,7 @@ namespace ToolManager.ToolWizardLauncher
         {
             ExtensionConfiguration.LicensingType = ExtensionLicenseType.MastercamDesignMill;
             // Any nonzero value counts as a failed open.
-            bool failed = param != 0;
-            setOpenFailed(failed);
+            setOpenFailed(param != 0);
 
             return 0;
         }
@@ -67,7 +66,6 @@ namespace ToolManager.ToolWizardLauncher
 
             string fullPath = null;
             AssemblyName assemblyName = null;
-            Exception exception = null;
 
             try
             {         
@@ -91,9 +89,8 @@ namespace ToolManager.ToolWizardLauncher
             }
             catch (Exception exc)
             {
-                exception = exc;
                 // Errors are reported, not rethrown, and the lookup then returns null.
-                ExceptionHandler.ReportException("Handle_AssemblyResolve", exception);
+                ExceptionHandler.ReportException("Handle_AssemblyResolve", exc);
             }
 
             // Null lets the runtime go on with its usual load failure.
