@@ -27,8 +27,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             IMastercamToolProfileLoader mastercamToolProfileLoader, IDefaultDatabaseManager defaultDatabaseManager, TlToolViewModel viewModel)
             : base(eventAggregator, optionsManager, toolProfileGenerator, mastercamToolProfileLoader, defaultDatabaseManager, viewModel)
         {
-            string wizardPageBoringTitleFull = ToolTypePageViewXaml.WizardPageToolTypeGroupHolemakingBoring_Label;
-            this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, wizardPageBoringTitleFull);
+            this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, ToolTypePageViewXaml.WizardPageToolTypeGroupHolemakingBoring_Label);
 
             // The observer is bound to the tool present at construction, so a tool selected later
             // is not observed by this instance.

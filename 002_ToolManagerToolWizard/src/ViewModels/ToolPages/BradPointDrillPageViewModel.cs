@@ -36,8 +36,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
         {
             this.ToolWizardWarning = toolWizardWarning;
 
-            string wizardPageBradPointDrillTitleFull = ToolTypePageViewXaml.WizardPageToolTypeGroupHolemakingBradptDrill_Label;
-            this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, wizardPageBradPointDrillTitleFull);
+            this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, ToolTypePageViewXaml.WizardPageToolTypeGroupHolemakingBradptDrill_Label);
 
             this.arborModified = false;
         }

@@ -30,8 +30,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
         {
             this.ToolWizardWarning = toolWizardWarning;
 
-            string wizardPageCenterDrillTitleFull = ToolTypePageViewXaml.WizardPageToolTypeGroupHolemakingCenterDrill_Label;
-            this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, wizardPageCenterDrillTitleFull);
+            this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, ToolTypePageViewXaml.WizardPageToolTypeGroupHolemakingCenterDrill_Label);
         }
 
         public TlToolCenterDrillViewModel CenterDrillObject => EntitySelected as TlToolCenterDrillViewModel;

@@ -24,8 +24,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             IMastercamToolProfileLoader mastercamToolProfileLoader, IDefaultDatabaseManager defaultDatabaseManager, TlToolViewModel viewModel)
             : base(eventAggregator, optionsManager, toolProfileGenerator, mastercamToolProfileLoader, defaultDatabaseManager, viewModel)
         {
-            string wizardPageChamferMillTitleFull = ToolTypePageViewXaml.WizardPageToolTypeGroupMillingChfrMill_Label;
-            this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, wizardPageChamferMillTitleFull);
+            this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, ToolTypePageViewXaml.WizardPageToolTypeGroupMillingChfrMill_Label);
         }
 
         public TlToolEndmillViewModel ChamferMillObject => EntitySelected as TlToolEndmillViewModel;

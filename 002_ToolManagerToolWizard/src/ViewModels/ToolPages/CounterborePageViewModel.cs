@@ -23,8 +23,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             IMastercamToolProfileLoader mastercamToolProfileLoader, IDefaultDatabaseManager defaultDatabaseManager, TlToolViewModel viewModel)
             : base(eventAggregator, optionsManager, toolProfileGenerator, mastercamToolProfileLoader, defaultDatabaseManager, viewModel)
         {
-            string wizardPageCounterboreTitleFull = ToolTypePageViewXaml.WizardPageToolTypeGroupHolemakingCBore_Label;
-            this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, wizardPageCounterboreTitleFull);
+            this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, ToolTypePageViewXaml.WizardPageToolTypeGroupHolemakingCBore_Label);
         }
 
         public TlToolDrillViewModel DrillObject => EntitySelected as TlToolDrillViewModel;

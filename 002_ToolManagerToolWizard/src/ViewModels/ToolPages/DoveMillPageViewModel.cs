@@ -25,8 +25,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             IMastercamToolProfileLoader mastercamToolProfileLoader, IDefaultDatabaseManager defaultDatabaseManager, TlToolViewModel viewModel)
             : base(eventAggregator, optionsManager, toolProfileGenerator, mastercamToolProfileLoader, defaultDatabaseManager, viewModel)
         {
-            string wizardPageDoveMillTitleFull = ToolTypePageViewXaml.WizardPageToolTypeGroupMillingDoveMill_Label;
-            this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, wizardPageDoveMillTitleFull);
+            this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, ToolTypePageViewXaml.WizardPageToolTypeGroupMillingDoveMill_Label);
         }
 
         public TlToolEndmillViewModel DovetailObject => EntitySelected as TlToolEndmillViewModel;

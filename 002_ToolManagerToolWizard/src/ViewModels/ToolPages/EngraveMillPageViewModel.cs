@@ -31,8 +31,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             IMastercamToolProfileLoader mastercamToolProfileLoader, IDefaultDatabaseManager defaultDatabaseManager, TlToolViewModel viewModel)
             : base(eventAggregator, optionsManager, toolProfileGenerator, mastercamToolProfileLoader, defaultDatabaseManager, viewModel)
         {
-            string wizardPageEngravemillTitleFull = ToolTypePageViewXaml.WizardPageToolTypeGroupMillingEngrave_Label;
-            this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, wizardPageEngravemillTitleFull);
+            this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, ToolTypePageViewXaml.WizardPageToolTypeGroupMillingEngrave_Label);
 
             this.arborModified = false;
         }

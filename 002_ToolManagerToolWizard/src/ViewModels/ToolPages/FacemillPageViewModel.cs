@@ -23,9 +23,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             IDefaultDatabaseManager defaultDatabaseManager, TlToolEndmillViewModel viewModel)
             : base(eventAggregator, optionsManager, toolProfileGenerator, mastercamToolProfileLoader, defaultDatabaseManager, viewModel)
         {
-            var toolGroupName = ToolTypePageViewXaml.WizardPageToolTypeGroupMillingFaceMill_Label;
-
-            WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, toolGroupName);
+            WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, ToolTypePageViewXaml.WizardPageToolTypeGroupMillingFaceMill_Label);
 
             _toolObserver = new PropertyObserver<TlToolEndmillViewModel>(viewModel);
             // A change to the corner style from any source re-raises CornerType, so the combo box

@@ -33,8 +33,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             TlToolSlotMillViewModel viewModel)
             : base(eventAggregator, optionsManager, toolProfileGenerator, mastercamToolProfileLoader, defaultDatabaseManager, viewModel)
         {
-            var toolTypeLabel = ToolTypePageViewXaml.WizardPageToolTypeGroupMillingSlotMill_Label;
-            this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, toolTypeLabel);
+            this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, ToolTypePageViewXaml.WizardPageToolTypeGroupMillingSlotMill_Label);
 
             this.cornerObserver = new PropertyObserver<TlToolSlotMillViewModel>(viewModel);
             // The lock starts on only when the tool already has matching corners, so opening an

@@ -37,8 +37,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
         {
             this.ToolWizardWarning = toolWizardWarning;
 
-            var toolTypeLabel = ToolTypePageViewXaml.WizardPageToolTypeGroupHolemakingTap_Label;
-            this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, toolTypeLabel);
+            this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, ToolTypePageViewXaml.WizardPageToolTypeGroupHolemakingTap_Label);
             // A tool that already has a 120 degree tip keeps 120 as its pointed choice; otherwise
             // the pointed choice is 118.
             this.useOldTipAngle = Math.Abs(this.TapDrillObject.TipAngle - 120) < 0.00005;

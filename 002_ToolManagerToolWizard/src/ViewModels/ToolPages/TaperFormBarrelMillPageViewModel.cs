@@ -25,8 +25,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             )
             : base(eventAggregator, optionsManager, toolProfileGenerator, mastercamToolProfileLoader, defaultDatabaseManager, viewModel)
         {
-            var toolType = ToolTypePageViewXaml.WizardPageToolTypeGroupMillingTaperFormBarrelMill_Label;
-            this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, toolType);
+            this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, ToolTypePageViewXaml.WizardPageToolTypeGroupMillingTaperFormBarrelMill_Label);
             this.NonCuttingGeometry = new NonCuttingGeomViewModel(viewModel);
         }
 

@@ -32,8 +32,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             TlToolEndmillViewModel viewModel)
             : base(eventAggregator, optionsManager, toolProfileGenerator, mastercamToolProfileLoader, defaultDatabaseManager, viewModel)
         {
-            var toolTypeLabel = ToolTypePageViewXaml.WizardPageToolTypeGroupMillingTaperMill_Label;
-            this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, toolTypeLabel);
+            this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, ToolTypePageViewXaml.WizardPageToolTypeGroupMillingTaperMill_Label);
 
             this.toolObserver = new PropertyObserver<TlToolEndmillViewModel>(viewModel);
             this.toolObserver.RegisterHandler(

@@ -28,8 +28,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             : base(eventAggregator, optionsManager, toolProfileGenerator, mastercamToolProfileLoader,
                 defaultDatabaseManager, viewModel)
         {
-            var threadMillName = ToolTypePageViewXaml.WizardPageToolTypeGroupMillingThreadMill_Label;
-            WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, threadMillName);
+            WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, ToolTypePageViewXaml.WizardPageToolTypeGroupMillingThreadMill_Label);
 
             NonCuttingGeometry = new NonCuttingGeomViewModel(viewModel);
 
