@@ -6,6 +6,7 @@ namespace ToolManager.Tests
     using ToolManager.Database.Services;
     using ToolManager.Database.Services.DatabaseConnectionManagement;
     using ToolManager.Database.ToolDatabase;
+    using ToolManager.Errors;
     using Xunit;
 
     /// <summary>A project tool library opened through the connection manager.</summary>
@@ -29,8 +30,8 @@ namespace ToolManager.Tests
         }
 
         [Theory]
-        [InlineData(33, 26)] // a newer library: SQLITE_NOTADB
-        [InlineData(31, 20)] // an older library: SQLITE_MISMATCH
+        [InlineData(33, (int)DatabaseEntityErrorCode.SQLite_NotADatabase)] // a newer library
+        [InlineData(31, (int)DatabaseEntityErrorCode.SQLite_Mismatch)] // an older library
         public void RefusesALibraryOfAnotherVersion(int version, int resultCode)
         {
             string library = TestDatabases.NewLibrary("InsertDefaultsData");
