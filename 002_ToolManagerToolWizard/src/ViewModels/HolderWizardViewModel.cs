@@ -9,6 +9,7 @@ namespace ToolManager.ToolWizard.ViewModels
     using ToolManager.Database.ToolDatabase;
     using ToolManager.Database.ViewModels;
     using ToolManager.Database.Services;
+    using ToolManager.Database.Resources;
     using ToolManager.ToolWizard.Models;
     using ToolManager.ToolWizard.Views;
     using ToolManager.ToolWizard.Services;
@@ -50,7 +51,7 @@ namespace ToolManager.ToolWizard.ViewModels
             IAssemblyItemViewModelFactory viewModelFactory)
             : base(helpBrowser)
         {
-            this.HelpTopicId = 10720;
+            this.HelpTopicId = ToolManagerHelpTopicIds.HolderWizard;
             this.applicationOptions = applicationOptions;
             this.catalogDataManager = catalogDataManager;
             this.catalogDataEditor = catalogDataEditor;
@@ -62,16 +63,16 @@ namespace ToolManager.ToolWizard.ViewModels
         #endregion
 
         #region Properties
-        private HolderDefinePageViewModel holderSegmentsPage;
+        private HolderDefinePageViewModel defineGeometryPage;
         public HolderDefinePageViewModel DefineGeometryPage
         {
             get
             {
-                return this.holderSegmentsPage;
+                return this.defineGeometryPage;
             }
             set
             {
-                this.holderSegmentsPage = value;
+                this.defineGeometryPage = value;
                 this.RaisePropertyChanged("DefineGeometryPage");
             }
         }

@@ -1,6 +1,7 @@
 using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
 using MastercamExtensions.Infrastructure.Services.Help;
 using ToolManager.Database;
+using ToolManager.Database.Resources;
 using ToolManager.Database.Services;
 using ToolManager.Database.Services.CatalogDataEditor;
 using ToolManager.Database.Services.CatalogDataManager;
@@ -30,7 +31,7 @@ namespace ToolManager.ToolWizard.ViewModels
 
         private readonly IDefaultDatabaseManager defaultDatabaseManager;
 
-        private LiveCenterDefinePageViewModel holderSegmentsPage;
+        private LiveCenterDefinePageViewModel defineGeometryPage;
 
         private LiveCenterPropertyPageViewModel propertiesPage;
 
@@ -44,7 +45,7 @@ namespace ToolManager.ToolWizard.ViewModels
             : base(helpBrowser)
         {
             // Help topic opened by the help browser for this wizard.
-            this.HelpTopicId = 11290;
+            this.HelpTopicId = ToolManagerHelpTopicIds.LatheCenterWizard;
             this.toolWizardPageFactory = toolWizardPageFactory;
             this.viewModelFactory = viewModelFactory;
             this.applicationOptions = applicationOptions;
@@ -55,10 +56,10 @@ namespace ToolManager.ToolWizard.ViewModels
 
         public LiveCenterDefinePageViewModel DefineGeometryPage
         {
-            get { return this.holderSegmentsPage; }
+            get { return this.defineGeometryPage; }
             set
             {
-                this.holderSegmentsPage = value;
+                this.defineGeometryPage = value;
                 this.RaisePropertyChanged("DefineGeometryPage");
             }
         }

@@ -36,8 +36,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
         {
             this.ToolWizardWarning = toolWizardWarning;
 
-            string wizardPageBradPointDrillTitleFull = ToolTypePageViewXaml.WizardPageToolTypeGroupHolemakingBradptDrill_Label;
-            this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, wizardPageBradPointDrillTitleFull);
+            this.WizardPageTitle = string.Format(WizardStrings.ToolWizardTitle_Partial_Text, ToolTypePageViewXaml.WizardPageToolTypeGroupHolemakingBradptDrill_Label);
 
             this.arborModified = false;
         }
@@ -102,7 +101,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
             if (element.HasAttribute("Name"))
             {
                 // The trailing space separates the size from the rest of the generated name.
-                var size = Convert.ToString(element.Attributes["Name"].Value) + " ";
+                var size = element.Attributes["Name"].Value + " ";
                 BradPointDrillObject.StandardSizeNamingSeed = size;
                 BradPointDrillObject.AutoGenerateName();
                 BradPointDrillObject.NameAdornerTriggered = true;

@@ -322,7 +322,6 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                 case DimensionType.TaperAngleDoveMill:
                     {
                         double radialDist = millTool.OverallDiameter.GetValueOrDefault(0.0) / 2.0;
-                        double yPosition = yOffset;
                         double taperDegrees = 0;
                         if (boringTool != null)
                         {
@@ -332,7 +331,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                         {
                             taperDegrees = endmillTool.TaperAngle.GetValueOrDefault(0.0);
                         }
-                        profile.AddDownwardAngleDimension(radialDist, yPosition, taperDegrees, false, -10, -20);
+                        profile.AddDownwardAngleDimension(radialDist, yOffset, taperDegrees, false, -10, -20);
                     }
                     break;
                 case DimensionType.TaperAngleChamferMill:
@@ -369,8 +368,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                     break;
                 case DimensionType.ShoulderTaperLength:
                     {
-                        double length = millTool.TaperLength.GetValueOrDefault(0);
-                        profile.AddLengthDimension(maxXCoordinate, yOffset + millTool.ShoulderLength.GetValueOrDefault(0), length, 10, 20);
+                        profile.AddLengthDimension(maxXCoordinate, yOffset + millTool.ShoulderLength.GetValueOrDefault(0), millTool.TaperLength.GetValueOrDefault(0), 10, 20);
                     }
                     break;
                 case DimensionType.RadMillDiameter:
@@ -597,8 +595,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                         {
                             radialDist = slotTool.SecondaryCornerRadius.GetValueOrDefault(0.0);
                             xPosition = radDist - radialDist;
-                            double yPosition2 = yOffset + slotTool.CuttingDepth.GetValueOrDefault(0.0);
-                            yPosition = yPosition2 - radialDist;
+                            yPosition = yOffset + slotTool.CuttingDepth.GetValueOrDefault(0.0) - radialDist;
                             dimRadAngle = 45;
                         }
                         profile.AddRadiusDimension(xPosition, yPosition, dimRadAngle, radialDist, 0, 20, 30);
@@ -648,10 +645,9 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                         double xTemp2 = xTemp + (Math.Sin(angle2) * lowerRadius);
                         double yTemp2 = yTemp - (Math.Cos(angle2) * lowerRadius);
 
-                        double endAngle = angle2;
                         double radialDist = (feedTool.TipDiameter.GetValueOrDefault(0.0) / 2);
                         double radialDist2 = (millTool.OverallDiameter.GetValueOrDefault(0.0) / 2);
-                        profile.AddAngleDimension(xTemp2, yTemp2, 0, (endAngle * 57.29577951308232), radialDist2 - radialDist, -10, -20);
+                        profile.AddAngleDimension(xTemp2, yTemp2, 0, (angle2 * 57.29577951308232), radialDist2 - radialDist, -10, -20);
                     }
                     break;
                 case DimensionType.LowerTaperAngle:
@@ -661,9 +657,8 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                         double angle = (90 - lowerAngle) * (Math.PI / 180);
                         double xTemp = (feedTool.TipDiameter.GetValueOrDefault(0.0) / 2);
 
-                        double radialDist = xTemp;
                         double radialDist2 = (millTool.OverallDiameter.GetValueOrDefault(0.0) / 2);
-                        profile.AddAngleDimension(xTemp, yOffset, 0, (angle * 57.29577951308232), radialDist2 - radialDist, -10, -20);
+                        profile.AddAngleDimension(xTemp, yOffset, 0, (angle * 57.29577951308232), radialDist2 - xTemp, -10, -20);
                     }
                     break;
                 case DimensionType.ReliefTaperAngle:
@@ -688,12 +683,11 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                         double xTop = xTemp3 + xCos;
                         // The height reached by the upper flank. It is used both as the offset
                         // added to yOffset and as the length of the angle arm.
-                        double xPosition = Math.Tan(angle2) * (xTop - xTemp2) + (yTemp2 - xSin);
-                        double yPosition = yOffset + xPosition;
+                        double upperFlankHeight = Math.Tan(angle2) * (xTop - xTemp2) + (yTemp2 - xSin);
+                        double yPosition = yOffset + upperFlankHeight;
 
                         double endAngle = feedTool.ReliefTaperAngle.GetValueOrDefault(0.0);
-                        double radialDist = radialDist2;
-                        profile.AddAngleDimension(radialDist, yPosition, 270, endAngle, xPosition, -10, -20);
+                        profile.AddAngleDimension(radialDist2, yPosition, 270, endAngle, upperFlankHeight, -10, -20);
                     }
                     break;
                 case DimensionType.ThreadPitch:
@@ -1103,13 +1097,13 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                 double r2 = barrelMill.UpperRadius.GetValueOrDefault(0.0);    
                 double R = barrelMill.ProfileRadius.GetValueOrDefault(0.0);     
                 double halfAngle = barrelMill.TaperAngle.GetValueOrDefault(0.0) * (Math.PI / 180); 
-                double tool_dia = barrelMill.TipDiameter.GetValueOrDefault(0.0) / 2.0; 
+                double tipRadius = barrelMill.TipDiameter.GetValueOrDefault(0.0) / 2.0; 
 
-                double yleg0 = tool_dia, xleg0 = r;
+                double yleg0 = tipRadius, xleg0 = r;
                 // The height of the taper leg, found from the horizontal run left after both
                 // corner arcs, divided by tan(halfAngle). A taper angle of 0 divides by zero and
                 // gives an infinite value.
-                double yleg1 = (toolRadius - (r2 - (Math.Cos(halfAngle) * r2)) - (Math.Cos(halfAngle) * r) - tool_dia) / Math.Tan(halfAngle);
+                double yleg1 = (toolRadius - (r2 - (Math.Cos(halfAngle) * r2)) - (Math.Cos(halfAngle) * r) - tipRadius) / Math.Tan(halfAngle);
                 yleg1 += xleg0;
                 double xLen = toolRadius - r2;
                 // legDistance is the distance from the lower-arc centre to the upper-arc centre.
@@ -1131,7 +1125,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                 double lowerArcEndAng = p1LowerIntersectEnd - lowerArcStartAng;
 
 
-                LowerArc.CenterX = tool_dia;
+                LowerArc.CenterX = tipRadius;
                 LowerArc.CenterY = r;
                 LowerArc.Radius = r;
                 LowerArc.StartAngle = lowerArcStartAng;
@@ -1139,7 +1133,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                 LowerArc.EndAngle = lowerArcStartAng + lowerArcEndAng;
 
 
-                TaperArc.CenterX = Math.Cos(sumArcLenAngle) * bigArcRadiusLen + tool_dia;
+                TaperArc.CenterX = Math.Cos(sumArcLenAngle) * bigArcRadiusLen + tipRadius;
                 TaperArc.CenterY = Math.Sin(sumArcLenAngle) * bigArcRadiusLen + r;
                 TaperArc.Radius = R;
                 lowerArcStartAng = p1LowerIntersectEnd;
@@ -1180,11 +1174,10 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                 double toolRadius = barrelMill.OverallDiameter.GetValueOrDefault(0.0) / 2.0;
                 double r = barrelMill.ProfileRadius.GetValueOrDefault(0.0);     
                 double r2 = barrelMill.PrimaryCornerRadius.GetValueOrDefault(0.0);   
-                double tool_dia = barrelMill.TipDiameter.GetValueOrDefault(0.0) / 2.0;     
-                double R = barrelMill.ProfileRadius.GetValueOrDefault(0.0); 
+                double tipRadius = barrelMill.TipDiameter.GetValueOrDefault(0.0) / 2.0;     
 
                 double bigArcRadiusLen = r - r2;
-                double legDistance = toolRadius - r2 - tool_dia;
+                double legDistance = toolRadius - r2 - tipRadius;
                 // Abs keeps Sqrt from returning NaN when the leg is longer than the arc-radius
                 // difference. Asin below still gives NaN in that case.
                 double xLen = System.Math.Sqrt(System.Math.Abs(System.Math.Pow(bigArcRadiusLen, 2) - Math.Pow(legDistance, 2)));
@@ -1193,7 +1186,7 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
 
                 double startLowerArc = 3 * HalfPi; // 270 Deg
 
-                LowerArc.CenterX = tool_dia;
+                LowerArc.CenterX = tipRadius;
                 // The centre sits one profile radius above the tip, so the arc starts tangent to
                 // the bottom face at 270 degrees.
                 LowerArc.CenterY = r;
@@ -1204,8 +1197,8 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
 
                 // The corner arc sweeps from where the lower arc ends up to 360 degrees.
                 sumArcLenAngle = (2 * Math.PI) - LowerArc.EndAngle;
-                CornerArc.CenterX = legDistance + tool_dia;
-                CornerArc.CenterY = R - xLen;
+                CornerArc.CenterX = legDistance + tipRadius;
+                CornerArc.CenterY = r - xLen;
                 CornerArc.Radius = r2;
                 CornerArc.StartAngle = LowerArc.EndAngle;
                 CornerArc.HalfwayAngle = LowerArc.EndAngle + sumArcLenAngle / 2;
@@ -1230,10 +1223,10 @@ namespace ToolManager.ToolWizard.ViewModels.ToolPages
                 double r = barrelMill.PrimaryCornerRadius.GetValueOrDefault(0.0);     
                 double R = barrelMill.ProfileRadius.GetValueOrDefault(0.0);  
                 double r2 = barrelMill.UpperRadius.GetValueOrDefault(0.0);     
-                double tool_dia = barrelMill.TipDiameter.GetValueOrDefault(0.0) / 2.0;
+                double tipRadius = barrelMill.TipDiameter.GetValueOrDefault(0.0) / 2.0;
                 double D = barrelMill.BarrelLength.GetValueOrDefault(0.0);  
 
-                LowerArc.CenterX = tool_dia;
+                LowerArc.CenterX = tipRadius;
                 LowerArc.CenterY = r;
                 LowerArc.Radius = r;
                 LowerArc.StartAngle = 3 * HalfPi;
