@@ -196,7 +196,7 @@ namespace ToolManager.Database.Controls
 		/// </summary>
 		private void OnApplicationHelpCommand()
 		{
-			helpBrowser.Show(10725);
+			helpBrowser.Show(ToolManagerHelpTopicIds.CoolantDialog);
 		}
 
 		#endregion
