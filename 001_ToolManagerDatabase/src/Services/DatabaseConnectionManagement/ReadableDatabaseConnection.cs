@@ -85,7 +85,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
                 }
             }
 
-            ExecuteDatabaseAction(Action, DatabaseErrorCategory.EDL, 6000, reload);
+            ExecuteDatabaseAction(Action, DatabaseErrorCategory.EDL, (int)DatabaseEntityErrorCode.Tool, reload);
 
             return tooling;
         }
@@ -130,7 +130,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
                 toolMaterials.AddRange(context.TlMaterials.OfType<TlToolMaterial>());
             }
 
-            ExecuteDatabaseAction(Action, DatabaseErrorCategory.EDL, 7000, reload);
+            ExecuteDatabaseAction(Action, DatabaseErrorCategory.EDL, (int)DatabaseEntityErrorCode.Holder, reload);
 
             return holders;
         }
@@ -172,7 +172,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
                 toolMaterials.AddRange(context.TlMaterials.OfType<TlToolMaterial>());
             }
 
-            ExecuteDatabaseAction(Action, DatabaseErrorCategory.EDL, 7500, reload);
+            ExecuteDatabaseAction(Action, DatabaseErrorCategory.EDL, (int)DatabaseEntityErrorCode.HolderLathe, reload);
 
             return holders;
         }
@@ -234,7 +234,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
                 toolMaterials.AddRange(context.TlMaterials.OfType<TlToolMaterial>());
             }
 
-            ExecuteDatabaseAction(Action, DatabaseErrorCategory.EDL, 20000, reload);
+            ExecuteDatabaseAction(Action, DatabaseErrorCategory.EDL, (int)DatabaseEntityErrorCode.Assembly, reload);
 
             return assembly;
         }
@@ -248,7 +248,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
                 materials.AddRange(context.TlMaterials.OfType<TlWorkMaterial>().ToList());
             }
 
-            ExecuteDatabaseAction(Action, DatabaseErrorCategory.EDL, 8000, reload);
+            ExecuteDatabaseAction(Action, DatabaseErrorCategory.EDL, (int)DatabaseEntityErrorCode.WorkMaterial, reload);
 
             return materials;
         }
@@ -283,7 +283,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
                 }
             }
 
-            ExecuteDatabaseAction(Action, DatabaseErrorCategory.EDL, 10000, reload);
+            ExecuteDatabaseAction(Action, DatabaseErrorCategory.EDL, (int)DatabaseEntityErrorCode.CutParam, reload);
 
             return cutParams;
         }
@@ -301,7 +301,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
                 manufacturers.AddRange(context.TlManufacturers.ToList());
             }
 
-            ExecuteDatabaseAction(Action, DatabaseErrorCategory.EDL, 600, reload);
+            ExecuteDatabaseAction(Action, DatabaseErrorCategory.EDL, (int)DatabaseEntityErrorCode.Manufacturer, reload);
 
             return manufacturers;
         }
@@ -315,7 +315,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
                 toolGrades.AddRange(context.TlToolGrades.ToList());
             }
 
-            ExecuteDatabaseAction(Action, DatabaseErrorCategory.EDL, 800, reload);
+            ExecuteDatabaseAction(Action, DatabaseErrorCategory.EDL, (int)DatabaseEntityErrorCode.ToolGrade, reload);
 
             return toolGrades;
         }
@@ -329,7 +329,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
                 opTypes.AddRange(context.TlOpTypes.ToList());
             }
 
-            ExecuteDatabaseAction(Action, DatabaseErrorCategory.EDL, 9000, reload);
+            ExecuteDatabaseAction(Action, DatabaseErrorCategory.EDL, (int)DatabaseEntityErrorCode.OperationType, reload);
 
             return opTypes;
         }
@@ -343,7 +343,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
                 opGroups.AddRange(context.TlOpGroups.ToList());
             }
 
-            ExecuteDatabaseAction(Action, DatabaseErrorCategory.EDL, 700, reload);
+            ExecuteDatabaseAction(Action, DatabaseErrorCategory.EDL, (int)DatabaseEntityErrorCode.OperationGroup, reload);
 
             return opGroups;
         }
@@ -357,7 +357,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
                 toolMaterials.AddRange(context.TlMaterials.OfType<TlToolMaterial>().ToList());
             }
 
-            ExecuteDatabaseAction(Action, DatabaseErrorCategory.EDL, 500, reload);
+            ExecuteDatabaseAction(Action, DatabaseErrorCategory.EDL, (int)DatabaseEntityErrorCode.ToolMaterial, reload);
 
             return toolMaterials;
         }
@@ -371,7 +371,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
                 coolants.AddRange(context.TlCoolants.ToList());
             }
 
-            ExecuteDatabaseAction(Action, DatabaseErrorCategory.EDL, 900, reload);
+            ExecuteDatabaseAction(Action, DatabaseErrorCategory.EDL, (int)DatabaseEntityErrorCode.ToolCoolant, reload);
 
             return coolants;
         }

@@ -44,7 +44,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, 6000);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, (int)DatabaseEntityErrorCode.Tool);
     }
 
     /// <summary>
@@ -65,7 +65,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, 6000);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, (int)DatabaseEntityErrorCode.Tool);
     }
 
     /// <summary>
@@ -91,7 +91,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDR, 6000);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDR, (int)DatabaseEntityErrorCode.Tool);
     }
 
     /// <summary>
@@ -119,7 +119,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDR, 6000);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDR, (int)DatabaseEntityErrorCode.Tool);
     }
 
     /// <summary>
@@ -128,14 +128,14 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
     /// <param name="entity">The holder.</param>
     public bool Add(TlHolder entity)
     {
-      // Holders share the TlAssemblyItems set with tools and use 7000 as their error number.
+      // Holders share the TlAssemblyItems set with tools and use the Holder error number.
       Action<IDatabaseContext> action = delegate(IDatabaseContext context)
       {
         context.TlAssemblyItems.AddObject(entity);
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, 7000);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, (int)DatabaseEntityErrorCode.Holder);
     }
 
     /// <summary>
@@ -153,7 +153,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, 7000);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, (int)DatabaseEntityErrorCode.Holder);
     }
 
     /// <summary>
@@ -169,7 +169,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDR, 7000);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDR, (int)DatabaseEntityErrorCode.Holder);
     }
 
     /// <summary>
@@ -187,7 +187,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDR, 7000);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDR, (int)DatabaseEntityErrorCode.Holder);
     }
 
     /// <summary>
@@ -196,14 +196,14 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
     /// <param name="entity">The assembly.</param>
     public bool Add(TlAssembly entity)
     {
-      // Assemblies go into their own TlAssemblies set and use 20000 as their error number.
+      // Assemblies go into their own TlAssemblies set and use the Assembly error number.
       Action<IDatabaseContext> action = delegate(IDatabaseContext context)
       {
         context.TlAssemblies.AddObject(entity);
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, 20000);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, (int)DatabaseEntityErrorCode.Assembly);
     }
 
     /// <summary>
@@ -221,7 +221,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, 20000);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, (int)DatabaseEntityErrorCode.Assembly);
     }
 
     /// <summary>
@@ -265,7 +265,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDR, 20000);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDR, (int)DatabaseEntityErrorCode.Assembly);
     }
 
     /// <summary>
@@ -307,7 +307,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDR, 20000);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDR, (int)DatabaseEntityErrorCode.Assembly);
     }
 
     /// <summary>
@@ -323,7 +323,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, 8000);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, (int)DatabaseEntityErrorCode.WorkMaterial);
     }
 
     /// <summary>
@@ -344,7 +344,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, 8000);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, (int)DatabaseEntityErrorCode.WorkMaterial);
     }
 
     /// <summary>
@@ -371,7 +371,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDR, 8000);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDR, (int)DatabaseEntityErrorCode.WorkMaterial);
     }
 
     /// <summary>
@@ -402,7 +402,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDR, 8000);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDR, (int)DatabaseEntityErrorCode.WorkMaterial);
     }
 
     /// <summary>
@@ -417,7 +417,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, 10000);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, (int)DatabaseEntityErrorCode.CutParam);
     }
 
     /// <summary>
@@ -438,7 +438,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, 10000);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, (int)DatabaseEntityErrorCode.CutParam);
     }
 
     /// <summary>
@@ -453,7 +453,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDR, 10000);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDR, (int)DatabaseEntityErrorCode.CutParam);
     }
 
     /// <summary>
@@ -474,7 +474,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDR, 10000);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDR, (int)DatabaseEntityErrorCode.CutParam);
     }
 
     /// <summary>
@@ -498,7 +498,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, 600);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, (int)DatabaseEntityErrorCode.Manufacturer);
     }
 
     /// <summary>
@@ -554,7 +554,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDR, 600);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDR, (int)DatabaseEntityErrorCode.Manufacturer);
     }
 
     /// <summary>
@@ -577,7 +577,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, 800);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, (int)DatabaseEntityErrorCode.ToolGrade);
     }
 
     /// <summary>
@@ -612,7 +612,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDR, 800);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDR, (int)DatabaseEntityErrorCode.ToolGrade);
     }
 
     /// <summary>
@@ -636,7 +636,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, 9000);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, (int)DatabaseEntityErrorCode.OperationType);
     }
 
     /// <summary>
@@ -660,7 +660,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, 700);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, (int)DatabaseEntityErrorCode.OperationGroup);
     }
 
     /// <summary>
@@ -683,7 +683,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, 500);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, (int)DatabaseEntityErrorCode.ToolMaterial);
     }
 
     /// <summary>
@@ -706,7 +706,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
         context.SaveChanges();
       };
 
-      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, 900);
+      return ExecuteDatabaseAction(action, DatabaseErrorCategory.EDA, (int)DatabaseEntityErrorCode.ToolCoolant);
     }
 
     /// <summary>
