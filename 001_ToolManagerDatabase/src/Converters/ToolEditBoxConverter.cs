@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Data;
+using ToolManager.Database.Services;
 using CalculatorLib = GAFControl.Interop.GAFControlHwndHost;
 
 namespace ToolManager.Database.Converters
@@ -23,7 +24,7 @@ namespace ToolManager.Database.Converters
             {
                 // Metric rounds to 5 decimals and imperial to 6, for example 1.2345678 becomes
                 // "1.23457" when metric. Invariant output keeps '.' as the decimal point.
-                result = System.Convert.ToString(Math.Round(doubleValue, IsMetric ? 5 : 6), CultureInfo.InvariantCulture);
+                result = System.Convert.ToString(Math.Round(doubleValue, IsMetric ? ToolManagerConstants.MetricRounding : ToolManagerConstants.InchRounding), CultureInfo.InvariantCulture);
             }
             return result;
         }

@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Data;
+using ToolManager.Database.Services;
 using CalculatorLib = GAFControl.Interop.GAFControlHwndHost;
 
 namespace ToolManager.Database.Converters
@@ -27,7 +28,7 @@ namespace ToolManager.Database.Converters
                 return value[0];
 
             maxDiameter = System.Convert.ToDouble(value[1]);
-            return System.Convert.ToString(Math.Round(System.Convert.ToDouble(value[0]), IsMetric ? 5 : 6), CultureInfo.InvariantCulture);
+            return System.Convert.ToString(Math.Round(System.Convert.ToDouble(value[0]), IsMetric ? ToolManagerConstants.MetricRounding : ToolManagerConstants.InchRounding), CultureInfo.InvariantCulture);
         }
 
         public object[] ConvertBack(object value, Type[] targetType, object parameter, CultureInfo culture)

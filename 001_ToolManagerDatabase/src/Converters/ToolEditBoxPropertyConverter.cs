@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Globalization;
 using System.Windows;
+using ToolManager.Database.Services;
 using CalculatorLib = GAFControl.Interop.GAFControlHwndHost;
 
 namespace ToolManager.Database.Converters
@@ -23,7 +24,7 @@ namespace ToolManager.Database.Converters
         {
             // Every value is converted to a rounded number string regardless of destinationType; a
             // value that cannot be read as a double throws.
-            return System.Convert.ToString(Math.Round(System.Convert.ToDouble(value), IsMetric ? 5 : 6), CultureInfo.InvariantCulture);
+            return System.Convert.ToString(Math.Round(System.Convert.ToDouble(value), IsMetric ? ToolManagerConstants.MetricRounding : ToolManagerConstants.InchRounding), CultureInfo.InvariantCulture);
         }
 
         public override bool CanConvertFrom(System.ComponentModel.ITypeDescriptorContext context, Type sourceType)
