@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using ToolManager.Database.Resources;
+using ToolManager.Database.Services;
 using ToolManager.Database.ToolDatabase;
 
 namespace ToolManager.Database.ValidityChecking
@@ -33,7 +34,7 @@ namespace ToolManager.Database.ValidityChecking
         {
             // A null operand counts as 0, so a missing dimension compares like a zero one. The
             // 0.00005 tolerance means 1.00004 and 1.0 count as equal.
-            return Math.Abs(val1.GetValueOrDefault(0) - val2.GetValueOrDefault(0)) < 0.00005;
+            return Math.Abs(val1.GetValueOrDefault(0) - val2.GetValueOrDefault(0)) < ToolManagerConstants.FloatTolerance;
         }
 
         /// <summary>
@@ -46,7 +47,7 @@ namespace ToolManager.Database.ValidityChecking
         {
             // True only when val2 exceeds val1 by more than the tolerance; 0.99996 is not less
             // than 1.0.
-            return val2.GetValueOrDefault(0) - val1.GetValueOrDefault(0) > 0.00005;
+            return val2.GetValueOrDefault(0) - val1.GetValueOrDefault(0) > ToolManagerConstants.FloatTolerance;
         }
 
         /// <summary>
@@ -59,7 +60,7 @@ namespace ToolManager.Database.ValidityChecking
         {
             // Also true when val1 is above val2 by less than 0.00005, so values within tolerance
             // count as equal.
-            return (val1.GetValueOrDefault(0) - val2.GetValueOrDefault(0)) < 0.00005;
+            return (val1.GetValueOrDefault(0) - val2.GetValueOrDefault(0)) < ToolManagerConstants.FloatTolerance;
         }
 
         /// <summary>
@@ -71,7 +72,7 @@ namespace ToolManager.Database.ValidityChecking
         private static bool IsGreaterThan(double? val1, double? val2)
         {
             // True only when val1 exceeds val2 by more than 0.00005; nulls count as 0.
-            return val1.GetValueOrDefault(0) - val2.GetValueOrDefault(0) > 0.00005;
+            return val1.GetValueOrDefault(0) - val2.GetValueOrDefault(0) > ToolManagerConstants.FloatTolerance;
         }
 
         /// <summary>
@@ -84,7 +85,7 @@ namespace ToolManager.Database.ValidityChecking
         {
             // Despite the name, this is true when val2 - val1 < 0.00005, that is when val1 >= val2
             // within tolerance (1.0 vs 1.00004 gives true).
-            return val2.GetValueOrDefault(0) - val1.GetValueOrDefault(0) < 0.00005;
+            return val2.GetValueOrDefault(0) - val1.GetValueOrDefault(0) < ToolManagerConstants.FloatTolerance;
         }
 
         #endregion PRIVATE STATIC METHODS
@@ -1300,7 +1301,7 @@ namespace ToolManager.Database.ValidityChecking
             double rightAngle;
             // This uses a tighter tolerance (0.000005) than IsEqualTo, so corner radii between the
             // two tolerances take the radius branch.
-            if (Math.Abs(tap.CornerRadius.GetValueOrDefault(0) - 0) < 0.000005)
+            if (Math.Abs(tap.CornerRadius.GetValueOrDefault(0)) < ToolManagerConstants.ToolValidityTol)
             {
                 //This constant must be set to validate the conditions below
                 //Angle from vertical
