@@ -484,19 +484,17 @@ namespace ToolManager.Database.ValidityChecking
             var secCornerRad = mill.UpperRadius.GetValueOrDefault(0);
             var sideAngle = mill.TaperAngle.GetValueOrDefault(0) * (Math.PI / 180); // Convert from deg to rad
             var cutDepth = mill.CuttingDepth.GetValueOrDefault(0);
-            // Despite the names, both this value and the next hold radii, because they are divided
-            // by 2.
-            var shoulderDiameter = mill.ShoulderDiameter.GetValueOrDefault(0) / 2;
-            var tipDiameter = mill.TipDiameter.GetValueOrDefault(0) / 2;
+            var shoulderRadius = mill.ShoulderDiameter.GetValueOrDefault(0) / 2;
+            var tipRadius = mill.TipDiameter.GetValueOrDefault(0) / 2;
 
             //test if shoulder diameter = 0
-            if (IsEqualTo(shoulderDiameter, 0))
+            if (IsEqualTo(shoulderRadius, 0))
             {
                 throw new InvalidToolException(InvalidToolCode.ShoulderDiameterCantBeZero);
             }
 
             // Test if the shoulder is larger than the tool radius
-            if (IsLessThan(toolRadius, shoulderDiameter))
+            if (IsLessThan(toolRadius, shoulderRadius))
             {
                 throw new InvalidToolException(InvalidToolCode.ShoulderDiameterLargerThanToolDiameter);
             }
@@ -528,7 +526,7 @@ namespace ToolManager.Database.ValidityChecking
 
             // Start searching for the profile arc center
             // Start at shoulder
-            Vector shoulderPos = new Vector(tipDiameter, primaryCornerRad);
+            Vector shoulderPos = new Vector(tipRadius, primaryCornerRad);
 
             // Sweep in the normal vector direction to see where we will intersect with the bottom of the profile radius
             Vector interPos = shoulderPos + (primaryCornerRad - secCornerRad) * ProjectN;
@@ -996,46 +994,46 @@ namespace ToolManager.Database.ValidityChecking
         /// <summary>
         /// Validate the tool to be a valid type of dovetail tool
         /// </summary>
-        /// <param name="bore"></param>
-        private static void ValidateDoveTailTool(TlToolEndmill bore)
+        /// <param name="mill"></param>
+        private static void ValidateDoveTailTool(TlToolEndmill mill)
         {
-            double radAngle = (90 - (bore.TaperAngle.GetValueOrDefault(0)))
+            double radAngle = (90 - (mill.TaperAngle.GetValueOrDefault(0)))
                               * (Math.PI / 180);
             double tangent = Math.Tan(radAngle);
 
-            double maxCutDiam = (bore.OverallDiameter.GetValueOrDefault(0) / 2)
-                                - ((bore.CuttingDepth.GetValueOrDefault(0)) / tangent);
+            double maxCutDiam = (mill.OverallDiameter.GetValueOrDefault(0) / 2)
+                                - ((mill.CuttingDepth.GetValueOrDefault(0)) / tangent);
 
             //test that the corner radius is greater than or equal to 0 (not negative)
-            if (IsLessThan(bore.CornerRadius, 0))
+            if (IsLessThan(mill.CornerRadius, 0))
             {
                 throw new InvalidToolException(InvalidToolCode.IllegalCornerRadius);
             }
 
             //tests to see if the corner radius is too thick (larger than the flute length)
-            if (IsGreaterThan(bore.CornerRadius, bore.CuttingDepth))
+            if (IsGreaterThan(mill.CornerRadius, mill.CuttingDepth))
             {
                 throw new InvalidToolException(InvalidToolCode.CornerRadiusOrFluteLengthError);
             }
 
             //test that the corner radius does not exceed the radius of the tool (invalid geometry)
-            if (IsGreaterThan(bore.CornerRadius, bore.OverallDiameter / 2))
+            if (IsGreaterThan(mill.CornerRadius, mill.OverallDiameter / 2))
             {
                 throw new InvalidToolException(InvalidToolCode.CornerRadiusTooLargeForRadius);
             }
 
             //tests that the arbor diam is less than the cutting diameter at the point of max depth of cut
-            if (IsGreaterThan(bore.ArborDiameter, bore.OverallDiameter))
+            if (IsGreaterThan(mill.ArborDiameter, mill.OverallDiameter))
             {
                 throw new InvalidToolException(InvalidToolCode.ArborRadiusExceedsToolRadius);
             }
 
-            if (IsEqualTo(bore.ArborDiameter, bore.OverallDiameter))
+            if (IsEqualTo(mill.ArborDiameter, mill.OverallDiameter))
             {
                 throw new InvalidToolException(InvalidToolCode.ToolDiameterEqualsArborDiameter);
             }
 
-            if (IsLessThanOrEqualTo(maxCutDiam, 0) && IsEqualTo(bore.CornerRadius, 0))
+            if (IsLessThanOrEqualTo(maxCutDiam, 0) && IsEqualTo(mill.CornerRadius, 0))
             {
                 throw new InvalidToolException(InvalidToolCode.TaperAngleOrFluteLengthError);
             }
@@ -1198,7 +1196,7 @@ namespace ToolManager.Database.ValidityChecking
         private static void ValidateEngraveOrChamferMillTool(TlToolEndmill mill)
         {
             // This constant must be set to validate the conditions below
-            double tanAngle = Math.Tan((90 - (double)mill.TaperAngle.GetValueOrDefault(0)) * (Math.PI / 180));
+            double tanAngle = Math.Tan((90 - mill.TaperAngle.GetValueOrDefault(0)) * (Math.PI / 180));
 
             //Confirms the geometry is valid throughout, which isn't possible if conditions 
             //for tip diam, overall diam, and taperLength are not met.
@@ -1235,12 +1233,12 @@ namespace ToolManager.Database.ValidityChecking
             {
                 //This constant must be set to validate the conditions below
                 //Angle from vertical
-                double tanAngle = (sink.OverallDiameter.GetValueOrDefault(0) / 2);
-                rightAngle = ((90 - ((double)sink.TipAngle.GetValueOrDefault(0)) / 2) * (Math.PI / 180));
+                double toolRadius = (sink.OverallDiameter.GetValueOrDefault(0) / 2);
+                rightAngle = ((90 - (sink.TipAngle.GetValueOrDefault(0)) / 2) * (Math.PI / 180));
 
                 //Confirms the geometry is valid throughout, which isn't possible if conditions 
                 //for tip diam, overall diam, and taperLength are not met.
-                double testVal = tanAngle * Math.Tan(rightAngle);
+                double testVal = toolRadius * Math.Tan(rightAngle);
                 if (IsLessThan(testVal, 0) || IsGreaterThan(testVal, sink.ShoulderLength))
                 {
                     throw new InvalidToolException(InvalidToolCode.TipToolDiameterIntersectionError);
@@ -1249,7 +1247,7 @@ namespace ToolManager.Database.ValidityChecking
             else
             {
                 //Angle from vertical
-                rightAngle = ((90 - ((double)sink.TipAngle.GetValueOrDefault(0)) / 2) * (Math.PI / 180));
+                rightAngle = ((90 - (sink.TipAngle.GetValueOrDefault(0)) / 2) * (Math.PI / 180));
 
                 //Confirms the geometry is valid throughout, which isn't possible if conditions 
                 //for tip diam, overall diam, and taperLength are not met.
@@ -1280,12 +1278,12 @@ namespace ToolManager.Database.ValidityChecking
         {
             // The same cone-length rule as the countersink check; this method is the default for
             // every drill subtype other than the countersink.
-            double tanAngle = (drill.OverallDiameter.GetValueOrDefault(0) / 2);
-            double rightAngle = ((90 - ((double)drill.TipAngle.GetValueOrDefault(0)) / 2) * (Math.PI / 180));
+            double toolRadius = (drill.OverallDiameter.GetValueOrDefault(0) / 2);
+            double rightAngle = ((90 - (drill.TipAngle.GetValueOrDefault(0)) / 2) * (Math.PI / 180));
 
             //Confirms the geometry is valid throughout, which isn't possible if conditions 
             //for tip diam, overall diam, and taperLength are not met.
-            double testVal = tanAngle * Math.Tan(rightAngle);
+            double testVal = toolRadius * Math.Tan(rightAngle);
             if (IsLessThan(testVal, 0) || IsGreaterThan(testVal, drill.ShoulderLength))
             {
                 throw new InvalidToolException(InvalidToolCode.TipToolDiameterIntersectionError);
@@ -1305,12 +1303,12 @@ namespace ToolManager.Database.ValidityChecking
             {
                 //This constant must be set to validate the conditions below
                 //Angle from vertical
-                double tanAngle = (tap.OverallDiameter.GetValueOrDefault(0) / 2);
-                rightAngle = ((90 - ((double)tap.TipAngle.GetValueOrDefault(0)) / 2) * (Math.PI / 180));
+                double toolRadius = (tap.OverallDiameter.GetValueOrDefault(0) / 2);
+                rightAngle = ((90 - (tap.TipAngle.GetValueOrDefault(0)) / 2) * (Math.PI / 180));
 
                 //Confirms the geometry is valid throughout, which isn't possible if conditions 
                 //for tip diam, overall diam, and taperLength are not met.
-                double testVal = tanAngle * Math.Tan(rightAngle);
+                double testVal = toolRadius * Math.Tan(rightAngle);
                 if (IsLessThan(testVal, 0) || IsGreaterThan(testVal, tap.ShoulderLength))
                 {
                     throw new InvalidToolException(InvalidToolCode.TipToolDiameterIntersectionError);
@@ -1319,7 +1317,7 @@ namespace ToolManager.Database.ValidityChecking
             else
             {
                 //Angle from vertical
-                rightAngle = ((90 - ((double)tap.TipAngle.GetValueOrDefault(0)) / 2) * (Math.PI / 180));
+                rightAngle = ((90 - (tap.TipAngle.GetValueOrDefault(0)) / 2) * (Math.PI / 180));
 
                 //Confirms the geometry is valid throughout, which isn't possible if conditions 
                 //for tip diam, overall diam, and taperLength are not met.
