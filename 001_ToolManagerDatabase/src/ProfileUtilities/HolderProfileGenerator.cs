@@ -2,6 +2,7 @@ using MachineBuilder.Models;
 using System;
 using System.Linq;
 using ToolManager.Database.ToolDatabase;
+using ToolManager.Enumerations;
 
 namespace ToolManager.Database.ProfileUtilities
 {
@@ -42,7 +43,7 @@ namespace ToolManager.Database.ProfileUtilities
                 // Absolute rise, so a downward segment still adds to the height.
                 var h = Math.Abs(segment.GetEndpoint2().Item2-segment.GetEndpoint1().Item2) * scale;
                 ToolProfile.ProfileSegment profileSegment;
-                if (segment.Type == 2)
+                if (segment.Type == (int)ShapeType.Line)
                 {
                     profileSegment = new ToolProfile.ProfileSegment(
                         (segment.x0 ?? 0) * scale, (segment.y0 ?? 0) * scale,

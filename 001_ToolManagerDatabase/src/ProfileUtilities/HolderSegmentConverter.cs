@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using ToolManager.Database.ToolDatabase;
 using ToolManager.Database.ViewModels;
+using ToolManager.Enumerations;
 
 
 namespace ToolManager.Database.ProfileUtilities
@@ -27,7 +28,7 @@ namespace ToolManager.Database.ProfileUtilities
             {
                 // Lines that rise by no more than 0.00005 are horizontal steps between sections
                 // and yield no section of their own.
-                if (item.Type == 2)
+                if (item.Type == (int)ShapeType.Line)
                 {
                     var deltaY = item.y1 - item.y0;
                     if (deltaY <= 0.00005)
@@ -35,7 +36,7 @@ namespace ToolManager.Database.ProfileUtilities
                         continue;
                     }
                 }
-                if (item.Type == 2)
+                if (item.Type == (int)ShapeType.Line)
                 {
                     var holderSegment = new TlHolderSegmentViewModel
                     {
@@ -46,7 +47,7 @@ namespace ToolManager.Database.ProfileUtilities
                     };
                     holderSegments.Add(holderSegment);
                 }
-                else if(item.Type == 4)
+                else if(item.Type == (int)ShapeType.Arc)
                 {
                     var holderSegment = new TlHolderSegmentViewModel
                     {
@@ -86,7 +87,7 @@ namespace ToolManager.Database.ProfileUtilities
                 {
                     var step = new TlProfileData
                     {
-                        Type = 2,
+                        Type = (int)ShapeType.Line,
                         x0 = (double) topWidth /2,
                         x1 = (double) holderSegment.BottomWidth/2,
                         y0 = y,
@@ -98,7 +99,7 @@ namespace ToolManager.Database.ProfileUtilities
 
                 var profileData = new TlProfileData
                 {
-                    Type = 2,
+                    Type = (int)ShapeType.Line,
                     y0 = y,
                     y1 = y + holderSegment.Height,
                     x1 = (double) holderSegment.TopWidth / 2,
@@ -126,7 +127,7 @@ namespace ToolManager.Database.ProfileUtilities
                     y0 = y,
                     y1 = y,
                     Segment=segment,
-                    Type = 2
+                    Type = (int)ShapeType.Line
                 };
                 profileDatas.Add(step);
             }

@@ -2,6 +2,7 @@ using MachineBuilder.Models;
 using System;
 using System.Linq;
 using ToolManager.Database.ToolDatabase;
+using ToolManager.Enumerations;
 
 namespace ToolManager.Database.ProfileUtilities
 {
@@ -45,7 +46,7 @@ namespace ToolManager.Database.ProfileUtilities
                 // negative h and is skipped.
                 var h = (segment.GetEndpoint2().Item2 - segment.GetEndpoint1().Item2) * scale;
                 MachineBuilder.Models.ToolProfile.ProfileSegment profileSegment;
-                if (segment.Type == 2)
+                if (segment.Type == (int)ShapeType.Line)
                 {
                     profileSegment = new MachineBuilder.Models.ToolProfile.ProfileSegment(
                         (segment.x0 ?? 0) * scale, (segment.y0 ?? 0) * scale,

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using ToolManager.Database.ToolDatabase;
 using ToolManager.Database.ValidityChecking;
+using ToolManager.Enumerations;
 
 namespace ToolManager.Database.ProfileUtilities
 {
@@ -23,7 +24,7 @@ namespace ToolManager.Database.ProfileUtilities
                 .Select(segment =>
                 {
                     MachineBuilder.Models.ToolProfile.ProfileSegment profileSegment;
-                    if (segment.Type != 2)
+                    if (segment.Type != (int)ShapeType.Line)
                     {
                         profileSegment = new MachineBuilder.Models.ToolProfile.ProfileSegment(segment.x0 ?? 0, segment.y0 ?? 0,
                             segment.radius ?? 0, segment.StartAngle ?? 0, segment.SweepAngle ?? 0, segment.Segment);

@@ -6,6 +6,7 @@ using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
 using ToolManager.Database.Options;
 using ToolManager.Database.ToolDatabase;
 using ToolManager.Database.ValidityChecking;
+using ToolManager.Enumerations;
 
 namespace ToolManager.Database.ProfileUtilities
 {
@@ -47,7 +48,7 @@ namespace ToolManager.Database.ProfileUtilities
 		private static IEnumerable<ToolProfile.ProfileSegment> RetrieveProfile(IEnumerable<TlProfileData> profile)
 		{
 			return
-				profile.Select(segment => (segment.Type == 2)
+				profile.Select(segment => (segment.Type == (int)ShapeType.Line)
 				                             ? new ToolProfile.ProfileSegment(segment.x0 ?? 0, segment.y0 ?? 0, segment.x1 ?? 0, segment.y1 ?? 0, segment.Segment)
 				                             : new ToolProfile.ProfileSegment(segment.x0 ?? 0, segment.y0 ?? 0, segment.radius ?? 0, segment.StartAngle ?? 0, segment.SweepAngle ?? 0, segment.Segment))
 					.OrderBy(s => s.SegmentNumber);
