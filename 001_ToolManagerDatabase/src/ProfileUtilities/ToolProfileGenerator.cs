@@ -4,6 +4,7 @@ using System.Linq;
 using MachineBuilder.Models;
 using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
 using ToolManager.Database.Options;
+using ToolManager.Database.Resources;
 using ToolManager.Database.ToolDatabase;
 using ToolManager.Database.ValidityChecking;
 using ToolManager.Enumerations;
@@ -199,7 +200,7 @@ namespace ToolManager.Database.ProfileUtilities
 				// the parametric path of Generate.
 				ToolProfile generatedNormalProfile = Generate(entity);
 
-				if (entity.MCToolType == 0)
+				if (entity.MCToolType == (int)ToolTypeList.CustomTool)
 				{
 					generatedNormalProfile.AddGaugeCylinder((entity.OverallDiameter ?? 0) / 2);
 				}
