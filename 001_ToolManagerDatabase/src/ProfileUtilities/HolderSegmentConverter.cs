@@ -51,9 +51,9 @@ namespace ToolManager.Database.ProfileUtilities
                 {
                     var holderSegment = new TlHolderSegmentViewModel
                     {
-                        Height = Math.Round((double) (item.GetMaxY() - item.GetMinY()), 6),
-                        TopWidth = Math.Round((double) (item.GetEndpoint2().Item1 * 2), 6),
-                        BottomWidth = Math.Round((double)( item.GetEndpoint1().Item1 * 2), 6)
+                        Height = Math.Round(item.GetMaxY() - item.GetMinY(), 6),
+                        TopWidth = Math.Round(item.GetEndpoint2().Item1 * 2, 6),
+                        BottomWidth = Math.Round(item.GetEndpoint1().Item1 * 2, 6)
                     };
                     holderSegments.Add(holderSegment);
                 }
@@ -88,8 +88,8 @@ namespace ToolManager.Database.ProfileUtilities
                     var step = new TlProfileData
                     {
                         Type = (int)ShapeType.Line,
-                        x0 = (double) topWidth /2,
-                        x1 = (double) holderSegment.BottomWidth/2,
+                        x0 = topWidth /2,
+                        x1 = holderSegment.BottomWidth/2,
                         y0 = y,
                         y1 = y,
                         Segment = segment++
@@ -102,8 +102,8 @@ namespace ToolManager.Database.ProfileUtilities
                     Type = (int)ShapeType.Line,
                     y0 = y,
                     y1 = y + holderSegment.Height,
-                    x1 = (double) holderSegment.TopWidth / 2,
-                    x0 = (double) holderSegment.BottomWidth / 2,
+                    x1 = holderSegment.TopWidth / 2,
+                    x0 = holderSegment.BottomWidth / 2,
                     Segment= segment++,
                     radius = 0,
                     StartAngle = 0,
@@ -122,7 +122,7 @@ namespace ToolManager.Database.ProfileUtilities
             {
                 var step = new TlProfileData
                 {
-                    x0 = (double) topWidth /2,
+                    x0 = topWidth /2,
                     x1 = 0,
                     y0 = y,
                     y1 = y,
