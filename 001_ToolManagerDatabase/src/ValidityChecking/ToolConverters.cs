@@ -335,10 +335,8 @@ namespace ToolManager.Database.ValidityChecking
                     switch ((CornerTypeList)(tool.TlRadiusType ?? 0))
                     {
                         case CornerTypeList.CornerChamfer:
-                            // Corner type 0 is written directly rather than by name, so tapered
-                            // tools choosing chamfer or roundover end up with whatever member has
-                            // that value.
-                            tool.TlRadiusType = 0;
+                            // A chamfer or roundover is reset to no corner radius.
+                            tool.TlRadiusType = (int)CornerTypeList.NoCornerRadius;
                             tool.ChamferLength = 0;
                             tool.CornerRadius = 0;
 
@@ -351,7 +349,7 @@ namespace ToolManager.Database.ValidityChecking
                             break;
 
                         case CornerTypeList.CornerRoundover:
-                            tool.TlRadiusType = 0;
+                            tool.TlRadiusType = (int)CornerTypeList.NoCornerRadius;
                             tool.CornerRadius = 0;
                             tool.ChamferLength = 0;
 
@@ -382,11 +380,11 @@ namespace ToolManager.Database.ValidityChecking
 
                 case ToolTypeList.DovetailCutter:
                     // A dovetail cutter accepts only a corner radius or none; every other corner
-                    // type resets the corner type to 0 and clears both sizes.
+                    // type resets the corner type to none and clears both sizes.
                     switch ((CornerTypeList)(tool.TlRadiusType ?? 0))
                     {
                         case CornerTypeList.CornerChamfer:
-                            tool.TlRadiusType = 0;
+                            tool.TlRadiusType = (int)CornerTypeList.NoCornerRadius;
                             tool.CornerRadius = 0;
                             tool.ChamferLength = 0;
 
@@ -399,14 +397,14 @@ namespace ToolManager.Database.ValidityChecking
                             break;
 
                         case CornerTypeList.CornerRoundover:
-                            tool.TlRadiusType = 0;
+                            tool.TlRadiusType = (int)CornerTypeList.NoCornerRadius;
                             tool.CornerRadius = 0;
                             tool.ChamferLength = 0;
 
                             break;
 
                         case CornerTypeList.FullRadius:
-                            tool.TlRadiusType = 0;
+                            tool.TlRadiusType = (int)CornerTypeList.NoCornerRadius;
                             tool.CornerRadius = 0;
                             tool.ChamferLength = 0;
 
