@@ -253,15 +253,15 @@ namespace ToolManager.Database.Services
             }
             catch (Exception e)
             {
-                var nope = new DatabaseError(
+                var error = new DatabaseError(
                     DatabaseErrorCategory.EDF,
-                    99,
+                    (int)DatabaseEntityErrorCode.General_Error,
                     e.InnerException != null ? e.InnerException.Message : e.Message);
 
                 logger.Log(
                     (
                         "Searching Database Error: " + "DB(" + this.databaseName + "): " + "\n" +
-                        nope + "\n" + e.StackTrace),
+                        error + "\n" + e.StackTrace),
                     "DatabaseError", Priority.High);
             }
 
