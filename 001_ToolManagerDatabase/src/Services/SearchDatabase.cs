@@ -506,7 +506,7 @@ namespace ToolManager.Database.Services
 
             // Only catalog holders are candidates, so non-catalog holders are never returned even
             // when their IDs match.
-            var tools = context.TlAssemblyItems.Where(t => t is TlHolder && t.IsCatalogItem == true).ToList();
+            var holders = context.TlAssemblyItems.Where(t => t is TlHolder && t.IsCatalogItem == true).ToList();
             var holderSegments = context.TlProfileDatas.Select(s => s)
                 .GroupBy(segment => segment.ItemID)
                 .ToDictionary(group => group.Key, group => group.ToList());
@@ -517,13 +517,13 @@ namespace ToolManager.Database.Services
             // It is faster to select the full list and remove items from it
             // than it is to query for the inverse of a comparison dynamically.
             foreach (
-                var tool in
-                    tools.Where(t => resultIDs.Contains(t.ID))
+                var holder in
+                    holders.Where(t => resultIDs.Contains(t.ID))
                          .ToList())
             {
-                var element = this.viewModelFactory.GenerateViewModel(tool);
+                var element = this.viewModelFactory.GenerateViewModel(holder);
                 // A holder with no profile rows gets an empty segment list.
-                this.HolderSegments = holderSegments.ContainsKey(tool.ID) ? holderSegments[tool.ID].ToList() : new List<TlProfileData>();
+                this.HolderSegments = holderSegments.ContainsKey(holder.ID) ? holderSegments[holder.ID].ToList() : new List<TlProfileData>();
                 searchItems.Add(element);
             }
 
