@@ -1708,17 +1708,17 @@ namespace ToolManager.Database.Services
                         // The existing library is searched first, then the materials already
                         // queued in this batch. Only an unmatched material is deep-copied and
                         // queued, so three parameters sharing one new material add it only once.
-                        var irt = this.MaterialLibrary.FirstOrDefault(m => compareMaterialViewModels((TlWorkMaterialViewModel)m, cutParam.TlWorkMaterial));
-                        if (irt != null)
+                        var existingMaterial = this.MaterialLibrary.FirstOrDefault(m => compareMaterialViewModels((TlWorkMaterialViewModel)m, cutParam.TlWorkMaterial));
+                        if (existingMaterial != null)
                         {
-                            matID = irt.ID;
+                            matID = existingMaterial.ID;
                         }
                         else
                         {
-                            var wm = materialsToSave.FirstOrDefault(m => compareMaterialModels(m, cutParam.TlWorkMaterial));
-                            if (wm != null)
+                            var pendingMaterial = materialsToSave.FirstOrDefault(m => compareMaterialModels(m, cutParam.TlWorkMaterial));
+                            if (pendingMaterial != null)
                             {
-                                matID = wm.ID;
+                                matID = pendingMaterial.ID;
                             }
                             else
                             {
@@ -2056,10 +2056,10 @@ namespace ToolManager.Database.Services
 
                 if (result && this.LocalConnection.Add(toSave))
                 {
-                    foreach (TlHolderViewModel tlTool in toSave.Select(holder => this.viewModelFactory.GenerateViewModel(holder)))
+                    foreach (TlHolderViewModel holderViewModel in toSave.Select(holder => this.viewModelFactory.GenerateViewModel(holder)))
                     {
-                        tlTool.GenerateProfile();
-                        this.HolderLibrary.Add(tlTool);
+                        holderViewModel.GenerateProfile();
+                        this.HolderLibrary.Add(holderViewModel);
                     }
                 }
 
@@ -2706,8 +2706,8 @@ namespace ToolManager.Database.Services
                 Application.Current.Dispatcher.Invoke(
                     new Action(delegate
                 {
-                    DatabaseConnectionLostEventArgs connection = new DatabaseConnectionLostEventArgs { Caption = ApplicationStrings.DatabaseError, Message = ApplicationStrings.DatabaseConnectionLost };
-                    this.eventAggregator.GetEvent<DatabaseConnectionLostEvent>().Publish(connection);
+                    DatabaseConnectionLostEventArgs args = new DatabaseConnectionLostEventArgs { Caption = ApplicationStrings.DatabaseError, Message = ApplicationStrings.DatabaseConnectionLost };
+                    this.eventAggregator.GetEvent<DatabaseConnectionLostEvent>().Publish(args);
                 }));
             }
         }
