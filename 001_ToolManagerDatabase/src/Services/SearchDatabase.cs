@@ -299,8 +299,7 @@ namespace ToolManager.Database.Services
             {
                 foreach (var assemblyItem in holders)
                 {
-                    var tempItem = assemblyItem;
-                    var holderViewModel = this.viewModelFactory.GenerateViewModel(tempItem) as TlHolderViewModel;
+                    var holderViewModel = this.viewModelFactory.GenerateViewModel(assemblyItem) as TlHolderViewModel;
                     // A holder with no profile rows leaves the previously stored segments
                     // untouched.
                     if (segments.ContainsKey(assemblyItem.ID))

@@ -534,7 +534,7 @@ namespace ToolManager.Database.Services
                 else
                 {
                     // Add to the list of invalid items.
-                    if (!((TlAssemblyItemViewModel)item).IsValid)
+                    if (!item.IsValid)
                     {
                         string errormessage = DatabaseErrorStrings.ErrorLoadingTool + ": " + ((TlToolViewModel)item).ProfileErrorMessage;
                         // The message lists the profile error, the tool number in invariant
@@ -755,7 +755,7 @@ namespace ToolManager.Database.Services
                                     // The matching view model is updated as well, so the grid
                                     // shows the new assembly number without a reload. First()
                                     // throws if the assembly is not in AssemblyLibrary.
-                                    TlAssemblyViewModel item2 = this.AssemblyLibrary.Where(a => { var bt = a; return bt != null && bt.Entity.ID == itemFoundId; }).First();
+                                    TlAssemblyViewModel item2 = this.AssemblyLibrary.Where(a => a != null && a.Entity.ID == itemFoundId).First();
                                     if (item2 != null)
                                     {
                                         item2.ToolNumber = Convert.ToInt16(newNum);
@@ -1830,7 +1830,7 @@ namespace ToolManager.Database.Services
                     (newRow.ModelObject as TlAssemblyViewModel).Entity.TlHolderReference.Load();
                     if (tempRow.Entity.TlHolder != null)
                     {
-                        TlAssemblyItem item = tempRow.Entity.TlHolder as TlAssemblyItem;
+                        TlAssemblyItem item = tempRow.Entity.TlHolder;
                         this.AssemblyHolderLibrary.Add(this.viewModelFactory.GenerateViewModel(item));
                     }
                 }
@@ -1985,7 +1985,7 @@ namespace ToolManager.Database.Services
             {
                 foreach (TlToolViewModel tlTool in toSave.Select(tool => this.viewModelFactory.GenerateViewModel(tool)))
                 {
-                    ((TlToolViewModel)tlTool).GenerateProfile();
+                    tlTool.GenerateProfile();
                     this.ToolLibrary.Add(tlTool);
                 }
             }
@@ -2474,8 +2474,7 @@ namespace ToolManager.Database.Services
             ObservableCollection<TlAssemblyItemViewModel> cachedAssemblyHolder = new ();
             foreach (TlHolder holder in this.LocalConnection.GetHolders(reload))
             {
-                TlHolder tempHolder = holder;
-                TlAssemblyItemViewModel tempItem = this.viewModelFactory.GenerateViewModel(tempHolder);
+                TlAssemblyItemViewModel tempItem = this.viewModelFactory.GenerateViewModel(holder);
                 // A holder with IsCatalogItem null or true goes to HolderLibrary. A holder marked
                 // false belongs to an assembly and goes to AssemblyHolderLibrary, which is why
                 // AddAssembly clears IsCatalogItem on the holders it copies.
@@ -2527,13 +2526,12 @@ namespace ToolManager.Database.Services
             }
 
             ObservableCollection<TlAssemblyViewModel> asseblies = new ();
-            foreach (TlAssembly assemblyItem in this.LocalConnection.GetAssemblies(reload))
+            foreach (TlAssembly assembly in this.LocalConnection.GetAssemblies(reload))
             {
-                TlAssembly assembly = assemblyItem;
                 double offset = 0;
                 if (assembly.TlHolder != null && assembly.TlTool != null)
                 {
-                    TlAssemblyComponent comp = this.GetEndHolderComponent(assemblyItem, assembly.ID, assembly.MainHolder ?? Guid.Empty);
+                    TlAssemblyComponent comp = this.GetEndHolderComponent(assembly, assembly.ID, assembly.MainHolder ?? Guid.Empty);
                     TlToolMill tempTool = assembly.TlTool as TlToolMill;
                     object profile = ProfileGenerator.GenerateToolProfileModel(ref tempTool, assembly.TlTool.TlProfileDatas.Count > 0);
                     if (profile is ToolProfile && comp != null)
