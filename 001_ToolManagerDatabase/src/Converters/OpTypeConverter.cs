@@ -40,9 +40,9 @@ namespace ToolManager.Database.Converters
             Guid result = Guid.Empty;
             // Takes the first exact, case-sensitive name match; without one the result is
             // Guid.Empty.
-            foreach (var mOpGroup in CatalogDataManager.GetOpTypes().Where(item => item.Name.Equals(newVal)))
+            foreach (var mOpType in CatalogDataManager.GetOpTypes().Where(item => item.Name.Equals(newVal)))
             {
-                result = mOpGroup.ID;
+                result = mOpType.ID;
                 break;
             }
             return result;
