@@ -299,10 +299,9 @@ namespace ToolManager.Database.Services
             // the user as an EDO category error and no database object is created.
             if (connectionError != 0)
             {
-                DatabaseError exception = new DatabaseError(DatabaseErrorCategory.EDO, connectionError, "");
-                string Caption = ApplicationStrings.Caption;
+                DatabaseError error = new DatabaseError(DatabaseErrorCategory.EDO, connectionError, "");
 
-                MessageBox.Show(exception.ToString(), Caption);
+                MessageBox.Show(error.ToString(), ApplicationStrings.Caption);
 
                 return false;
             }
@@ -366,10 +365,9 @@ namespace ToolManager.Database.Services
             // returns false.
             if (connectionError != 0)
             {
-                DatabaseError Exception = new DatabaseError(DatabaseErrorCategory.EDO, connectionError, "");
-                string Caption = ApplicationStrings.Caption;
+                DatabaseError error = new DatabaseError(DatabaseErrorCategory.EDO, connectionError, "");
 
-                MessageBox.Show(Exception.ToString(), Caption);
+                MessageBox.Show(error.ToString(), ApplicationStrings.Caption);
                 return false;
             }
 
