@@ -41,9 +41,7 @@ namespace ToolManager.Database.Controls
 
 		public override void ShowDialog(PropertyValue propertyValue, IInputElement commandSource)
 		{
-			ModelPropertyEntryToOwnerActivityConverter test = new ModelPropertyEntryToOwnerActivityConverter();
-			
-			var converted = test.Convert(propertyValue.ParentProperty, typeof(ToolManager.Database.ViewModels.TlToolViewModel), false, null) as ModelItem;
+			var converted = new ModelPropertyEntryToOwnerActivityConverter().Convert(propertyValue.ParentProperty, typeof(ToolManager.Database.ViewModels.TlToolViewModel), false, null) as ModelItem;
 
 			// Anything other than a tool view model as the owner falls to the error message below.
 			if (converted != null && converted.GetCurrentValue() is TlToolViewModel)
