@@ -1043,10 +1043,10 @@ namespace ToolManager.Database.Models
                                 string updateString = " SET ";
 
                                 // Add Column List
-                                SQLiteDataAdapter tableList =
+                                SQLiteDataAdapter columnInfoAdapter =
                                     new SQLiteDataAdapter("pragma table_info(" + tableName + ")", this.connection);
                                 ds.Clear();
-                                tableList.Fill(ds);
+                                columnInfoAdapter.Fill(ds);
                                 for (int colCtr = 0; colCtr < ds.Tables[0].Rows.Count; colCtr++)
                                 {
                                     command += updateString + ds.Tables[0].Rows[colCtr]["name"] + "='||quote(old." + ds.Tables[0].Rows[colCtr]["name"]
@@ -1087,9 +1087,9 @@ namespace ToolManager.Database.Models
                                 updateString = " SET ";
 
                                 // Add Column List
-                                tableList = new SQLiteDataAdapter("pragma table_info(" + tableName + ")", this.connection);
+                                columnInfoAdapter = new SQLiteDataAdapter("pragma table_info(" + tableName + ")", this.connection);
                                 ds.Clear();
-                                tableList.Fill(ds);
+                                columnInfoAdapter.Fill(ds);
                                 for (int colCtr = 0; colCtr < ds.Tables[0].Rows.Count; colCtr++)
                                 {
                                     command += updateString + ds.Tables[0].Rows[colCtr]["name"] + "='||quote(old." + ds.Tables[0].Rows[colCtr]["name"]
@@ -1130,9 +1130,9 @@ namespace ToolManager.Database.Models
                                     updateString = " SET ";
 
                                     // Add Column List
-                                    tableList = new SQLiteDataAdapter("pragma table_info(" + tableName + ")", this.connection);
+                                    columnInfoAdapter = new SQLiteDataAdapter("pragma table_info(" + tableName + ")", this.connection);
                                     ds.Clear();
-                                    tableList.Fill(ds);
+                                    columnInfoAdapter.Fill(ds);
                                     for (int colCtr = 0; colCtr < ds.Tables[0].Rows.Count; colCtr++)
                                     {
                                         command += updateString + ds.Tables[0].Rows[colCtr]["name"] + "='||quote(old." + ds.Tables[0].Rows[colCtr]["name"]
@@ -1155,9 +1155,9 @@ namespace ToolManager.Database.Models
                                     updateString = " SET ";
 
                                     // Add Column List
-                                    tableList = new SQLiteDataAdapter("pragma table_info(" + tableName + ")", this.connection);
+                                    columnInfoAdapter = new SQLiteDataAdapter("pragma table_info(" + tableName + ")", this.connection);
                                     ds.Clear();
-                                    tableList.Fill(ds);
+                                    columnInfoAdapter.Fill(ds);
                                     for (int colCtr = 0; colCtr < ds.Tables[0].Rows.Count; colCtr++)
                                     {
                                         command += updateString + ds.Tables[0].Rows[colCtr]["name"] + "='||quote(old." + ds.Tables[0].Rows[colCtr]["name"]
@@ -1178,9 +1178,9 @@ namespace ToolManager.Database.Models
                                     updateString = " SET ";
 
                                     // Add Column List
-                                    tableList = new SQLiteDataAdapter("pragma table_info(" + tableName + ")", this.connection);
+                                    columnInfoAdapter = new SQLiteDataAdapter("pragma table_info(" + tableName + ")", this.connection);
                                     ds.Clear();
-                                    tableList.Fill(ds);
+                                    columnInfoAdapter.Fill(ds);
                                     for (int colCtr = 0; colCtr < ds.Tables[0].Rows.Count; colCtr++)
                                     {
                                         command +=
@@ -1234,9 +1234,9 @@ namespace ToolManager.Database.Models
                                 command += "  INSERT INTO " + this.undoTableName + " VALUES(NULL,(Select CurrentTransactionID from "
                                            + this.transactionTable;
                                 command += " WHERE User == (Select User from UndoTableType Limit 1) Limit 1),'INSERT INTO " + tableName + "(ID";
-                                SQLiteDataAdapter tableList = new SQLiteDataAdapter("pragma table_info(" + tableName + ")", this.connection);
+                                SQLiteDataAdapter columnInfoAdapter = new SQLiteDataAdapter("pragma table_info(" + tableName + ")", this.connection);
                                 ds.Clear();
-                                tableList.Fill(ds);
+                                columnInfoAdapter.Fill(ds);
                                 for (int colCtr = 0; colCtr < ds.Tables[0].Rows.Count; colCtr++)
                                 {
                                     command += "," + ds.Tables[0].Rows[colCtr]["name"];
@@ -1276,9 +1276,9 @@ namespace ToolManager.Database.Models
                                 command += " INSERT INTO " + this.undoTableName + " VALUES(NULL,(Select CurrentTransactionID from "
                                            + this.transactionTable;
                                 command += " WHERE User == (Select User from UndoTableType Limit 1) Limit 1),'INSERT INTO " + tableName + "(ItemID";
-                                tableList = new SQLiteDataAdapter("pragma table_info(" + tableName + ")", this.connection);
+                                columnInfoAdapter = new SQLiteDataAdapter("pragma table_info(" + tableName + ")", this.connection);
                                 ds.Clear();
-                                tableList.Fill(ds);
+                                columnInfoAdapter.Fill(ds);
                                 for (int colCtr = 0; colCtr < ds.Tables[0].Rows.Count; colCtr++)
                                 {
                                     command += "," + ds.Tables[0].Rows[colCtr]["name"];
@@ -1320,9 +1320,9 @@ namespace ToolManager.Database.Models
                                                + this.transactionTable;
                                     command += " WHERE User == (Select User from UndoTableType Limit 1) Limit 1),'INSERT INTO " + tableName
                                                + "(TlAssemblyID";
-                                    tableList = new SQLiteDataAdapter("pragma table_info(" + tableName + ")", this.connection);
+                                    columnInfoAdapter = new SQLiteDataAdapter("pragma table_info(" + tableName + ")", this.connection);
                                     ds.Clear();
-                                    tableList.Fill(ds);
+                                    columnInfoAdapter.Fill(ds);
                                     for (int colCtr = 1; colCtr < ds.Tables[0].Rows.Count; colCtr++)
                                     {
                                         command += "," + ds.Tables[0].Rows[colCtr]["name"];
@@ -1343,9 +1343,9 @@ namespace ToolManager.Database.Models
                                     command += "  INSERT INTO " + this.undoTableName + " VALUES(NULL,(Select CurrentTransactionID from "
                                                + this.transactionTable;
                                     command += " WHERE User == (Select User from UndoTableType Limit 1) Limit 1),'INSERT INTO " + tableName + "(ID";
-                                    tableList = new SQLiteDataAdapter("pragma table_info(" + tableName + ")", this.connection);
+                                    columnInfoAdapter = new SQLiteDataAdapter("pragma table_info(" + tableName + ")", this.connection);
                                     ds.Clear();
-                                    tableList.Fill(ds);
+                                    columnInfoAdapter.Fill(ds);
                                     for (int colCtr = 0; colCtr < ds.Tables[0].Rows.Count; colCtr++)
                                     {
                                         command += "," + ds.Tables[0].Rows[colCtr]["name"];
@@ -1371,9 +1371,9 @@ namespace ToolManager.Database.Models
                                     command += " WHERE User == (Select User from UndoTableType Limit 1) Limit 1),'INSERT INTO " + tableName + "(ID";
 
                                     // Add Column List
-                                    tableList = new SQLiteDataAdapter("pragma table_info(" + tableName + ")", this.connection);
+                                    columnInfoAdapter = new SQLiteDataAdapter("pragma table_info(" + tableName + ")", this.connection);
                                     ds.Clear();
-                                    tableList.Fill(ds);
+                                    columnInfoAdapter.Fill(ds);
                                     for (int colCtr = 0; colCtr < ds.Tables[0].Rows.Count; colCtr++)
                                     {
                                         command += "," + ds.Tables[0].Rows[colCtr]["name"];
