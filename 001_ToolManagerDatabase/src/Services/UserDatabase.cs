@@ -294,12 +294,10 @@ namespace ToolManager.Database.Services
 
                     searchList = new ObservableCollection<Models.SearchCriterion>[result.Length];
 
-                    var twoDArrayCount = result.Length;
-
                     favoriteSearchIds.Clear();
 
                     //Set up the return list 
-                    for (var i = 0; i < twoDArrayCount; i++)
+                    for (var i = 0; i < result.Length; i++)
                     {
                         #region Setup Dictionary and Search Arrays
 
@@ -393,12 +391,10 @@ namespace ToolManager.Database.Services
 
                     searchList = new ObservableCollection<Models.SearchCriterion>[result.Length];
 
-                    var twoDArrayCount = result.Length;
-
                     defaultSearchIds.Clear();
 
                     //Set up the return list 
-                    for (var i = 0; i < twoDArrayCount; i++)
+                    for (var i = 0; i < result.Length; i++)
                     {
                         #region Setup Dictionary and Search Arrays
 
