@@ -448,17 +448,17 @@ namespace ToolManager.Database.Services
                 var recentSearchId = Guid.Empty;
                 var newRecentSearch = new RecentSearch();
 
-                foreach (var temp in searchList)
+                foreach (var criterion in searchList)
                 {
-                    if (temp.SearchItem.FieldName != string.Empty
-                        && temp.SearchCondition != string.Empty
-                        && temp.SearchValue != string.Empty)
+                    if (criterion.SearchItem.FieldName != string.Empty
+                        && criterion.SearchCondition != string.Empty
+                        && criterion.SearchValue != string.Empty)
                     {
                         // This writes back into the caller's criterion, so the shown value falls
                         // back to the raw search value from here on.
-                        if (string.IsNullOrEmpty(temp.DisplayedSearchValue))
+                        if (string.IsNullOrEmpty(criterion.DisplayedSearchValue))
                         {
-                            temp.DisplayedSearchValue = temp.SearchValue;
+                            criterion.DisplayedSearchValue = criterion.SearchValue;
                         }
 
                         // The name takes its prefix from the first criterion's entity type, for
@@ -466,9 +466,9 @@ namespace ToolManager.Database.Services
                         if (count == 0)
                         {
                             newRecentSearch.ID = Guid.NewGuid();
-                            newRecentSearch.Name = temp.EntityType.ToString() + @": " + temp.SearchItem.FieldName + @" "
-                                                       + temp.SearchCondition + @" " + temp.DisplayedSearchValue;
-                            newRecentSearch.DocumentType = (int)temp.EntityType;
+                            newRecentSearch.Name = criterion.EntityType.ToString() + @": " + criterion.SearchItem.FieldName + @" "
+                                                       + criterion.SearchCondition + @" " + criterion.DisplayedSearchValue;
+                            newRecentSearch.DocumentType = (int)criterion.EntityType;
 
                             newRecentSearch.ModifiedDate = DateTime.Now;
 
@@ -478,18 +478,18 @@ namespace ToolManager.Database.Services
                         }
                         else if (count < 4) //Only add 4 criterion to the Recent Search Name
                         {
-                            newRecentSearch.Name += @", " + temp.SearchItem.FieldName + @" " + temp.SearchCondition + @" "
-                                                    + temp.DisplayedSearchValue;
+                            newRecentSearch.Name += @", " + criterion.SearchItem.FieldName + @" " + criterion.SearchCondition + @" "
+                                                    + criterion.DisplayedSearchValue;
                         }
 
                         var newSearchCriteria = new SearchCriteria
                         {
                             ID = Guid.NewGuid(),
                             SearchID = recentSearchId,
-                            Field = temp.SearchItem.FieldName,
-                            Condition = temp.SearchCondition,
-                            Value = temp.SearchValue,
-                            DataType = temp.SearchItem.DataType.ToString(),
+                            Field = criterion.SearchItem.FieldName,
+                            Condition = criterion.SearchCondition,
+                            Value = criterion.SearchValue,
+                            DataType = criterion.SearchItem.DataType.ToString(),
                         };
 
                         userDatabaseContext.SearchCriterias.AddObject(newSearchCriteria);
@@ -518,11 +518,11 @@ namespace ToolManager.Database.Services
                     var favSearchId = Guid.Empty;
                     var newSavedSearch = new SavedSearch();
 
-                    foreach (var temp in searchList)
+                    foreach (var criterion in searchList)
                     {
-                        if (temp.SearchItem.FieldName != string.Empty
-                            && temp.SearchCondition != string.Empty
-                            && temp.SearchValue != string.Empty)
+                        if (criterion.SearchItem.FieldName != string.Empty
+                            && criterion.SearchCondition != string.Empty
+                            && criterion.SearchValue != string.Empty)
                         {
                             // The first valid criterion creates the search row, and every later
                             // criterion is linked to its ID. If no criterion is valid, nothing is
@@ -531,7 +531,7 @@ namespace ToolManager.Database.Services
                             {
                                 newSavedSearch.ID = Guid.NewGuid();
                                 newSavedSearch.Name = newFavoriteName;
-                                newSavedSearch.DocumentType = (int)temp.EntityType;
+                                newSavedSearch.DocumentType = (int)criterion.EntityType;
                                 newSavedSearch.ModifiedDate = DateTime.Now;
                                 // The new favourite's position is the number of favourites stored
                                 // before it is added. With 3 existing, the new one gets position
@@ -547,10 +547,10 @@ namespace ToolManager.Database.Services
                             {
                                 ID = Guid.NewGuid(),
                                 SearchID = favSearchId,
-                                Field = temp.SearchItem.FieldName,
-                                Condition = temp.SearchCondition,
-                                Value = temp.SearchValue,
-                                DataType = temp.SearchItem.DataType.ToString(),
+                                Field = criterion.SearchItem.FieldName,
+                                Condition = criterion.SearchCondition,
+                                Value = criterion.SearchValue,
+                                DataType = criterion.SearchItem.DataType.ToString(),
                             };
 
                             userDatabaseContext.SearchCriterias.AddObject(newSearchCriteria);
