@@ -171,7 +171,7 @@ namespace ToolManager.Database.Models
             catch (SQLiteException e)
             {
                 this.CloseConnection();
-                return (int)e.ErrorCode;
+                return e.ErrorCode;
             }
             finally
             {
@@ -274,7 +274,7 @@ namespace ToolManager.Database.Models
             }
             catch (SQLiteException e)
             {
-                return (int)e.ErrorCode;
+                return e.ErrorCode;
             }
             finally
             {
@@ -386,7 +386,7 @@ namespace ToolManager.Database.Models
             }
             catch (SQLiteException e)
             {
-                return (int)e.ErrorCode;
+                return e.ErrorCode;
             }
             finally
             {
@@ -417,7 +417,7 @@ namespace ToolManager.Database.Models
             }
             catch (SQLiteException e)
             {
-                return (int)e.ErrorCode;
+                return e.ErrorCode;
             }
             finally
             {

@@ -155,7 +155,7 @@ namespace ToolManager.Database.Services
 			}
 			catch (SQLiteException ex)
 			{
-				return (int)ex.ErrorCode;
+				return ex.ErrorCode;
 			}
 			return returnCode;
 		}

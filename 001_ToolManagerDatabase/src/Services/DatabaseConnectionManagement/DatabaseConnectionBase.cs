@@ -212,12 +212,12 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
             {
                 // The stored code is the SQLite code plus the caller's offset, while the returned
                 // check uses the raw SQLite code.
-                AddDatabaseError(category, errorCodeBase + (int)except.ErrorCode);
+                AddDatabaseError(category, errorCodeBase + except.ErrorCode);
 
                 // Log the exception.
                 loggerFacade.Log($"Database Error: DB({SqlConnection.DataSource}): \n{databaseErrors.Last()?.ToString()}\n{except.StackTrace}", "DatabaseError", Priority.High);
 
-                errorCode = (int)except.ErrorCode;
+                errorCode = except.ErrorCode;
             }
 
             // True if no SQLiteException happened. Other exceptions pass through to the caller.
@@ -233,7 +233,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
             }
             catch (SQLiteException except)
             {
-                return (int)except.ErrorCode;
+                return except.ErrorCode;
             }
             return ret;
         }
@@ -251,7 +251,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
             }
             catch (SQLiteException except)
             {
-                return (int)except.ErrorCode;
+                return except.ErrorCode;
             }
             return ret;
         }

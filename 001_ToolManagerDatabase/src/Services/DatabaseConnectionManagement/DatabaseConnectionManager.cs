@@ -317,7 +317,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
             catch (SQLiteException sqlEx)
             {
                 // Something unexpected occurred while reading the version...should never happen
-                versionResult = (Int32)sqlEx.ErrorCode;
+                versionResult = sqlEx.ErrorCode;
             }
 
             return versionResult;
@@ -492,7 +492,7 @@ namespace ToolManager.Database.Services.DatabaseConnectionManagement
                     // error code. If the old connection was already removed, the map stays without
                     // an entry for this type.
                     connection.Dispose();
-                    return (Int32)sqlEx.ErrorCode;
+                    return sqlEx.ErrorCode;
                 }
             }
         }
