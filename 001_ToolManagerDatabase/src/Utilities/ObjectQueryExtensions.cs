@@ -20,9 +20,7 @@ namespace ToolManager.Database.Utilities
                 // returned unchanged.
                 return source;
             }
-            var queryable = objectQuery.Include(path);
-
-            return queryable; 
+            return objectQuery.Include(path); 
         } 
 
     }

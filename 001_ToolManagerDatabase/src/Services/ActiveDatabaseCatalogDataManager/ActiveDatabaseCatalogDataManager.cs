@@ -28,9 +28,7 @@ namespace ToolManager.Database.Services.ActiveDatabaseCatalogDataManager
                 // enumerate without a null check.
                 if (!IsConnectionOpen()) return new List<TlManufacturer>();
 
-                var list = GetConnection().GetManufacturers(false);
-
-                return list;
+                return GetConnection().GetManufacturers(false);
             }
         }
 
@@ -40,9 +38,7 @@ namespace ToolManager.Database.Services.ActiveDatabaseCatalogDataManager
             {
                 if (!IsConnectionOpen()) return new List<TlToolGrade>();
 
-                var list = GetConnection().GetToolGrades(false);
-
-                return list;
+                return GetConnection().GetToolGrades(false);
             }
         }
 
@@ -54,9 +50,7 @@ namespace ToolManager.Database.Services.ActiveDatabaseCatalogDataManager
 
                 // The loaded work materials are cast to TlMaterial so they share one list type
                 // with ToolMaterials.
-                var list = GetConnection().GetWorkMaterials(false).Cast<TlMaterial>().ToList();
-
-                return list;
+                return GetConnection().GetWorkMaterials(false).Cast<TlMaterial>().ToList();
             }
         }
 
@@ -66,9 +60,7 @@ namespace ToolManager.Database.Services.ActiveDatabaseCatalogDataManager
             {
                 if (!IsConnectionOpen()) return new List<TlOpType>();
 
-                var list = GetConnection().GetOperationTypes(false);
-
-                return list;
+                return GetConnection().GetOperationTypes(false);
             }
         }
 
@@ -78,9 +70,7 @@ namespace ToolManager.Database.Services.ActiveDatabaseCatalogDataManager
             {
                 if (!IsConnectionOpen()) return new List<TlOpGroup>();
 
-                var list = GetConnection().GetOperationGroups(false);
-
-                return list;
+                return GetConnection().GetOperationGroups(false);
             }
         }
 
@@ -90,9 +80,7 @@ namespace ToolManager.Database.Services.ActiveDatabaseCatalogDataManager
             {
                 if (!IsConnectionOpen()) return new List<TlMaterial>();
 
-                var list = GetConnection().GetToolMaterials(false).Cast<TlMaterial>().ToList();
-
-                return list;
+                return GetConnection().GetToolMaterials(false).Cast<TlMaterial>().ToList();
             }
         }
 
@@ -127,8 +115,7 @@ namespace ToolManager.Database.Services.ActiveDatabaseCatalogDataManager
         /// </summary>
         private bool IsConnectionOpen()
         {
-            var connection = GetConnection();
-            return connection != null;
+            return GetConnection() != null;
         }
 
         private IWriteableDatabaseConnection GetConnection()
