@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using ToolManager.Database.ToolDatabase;
 using ToolManager.Database.ViewModels;
+using ToolManager.Enumerations;
 
 
 namespace ToolManager.Database.ProfileUtilities
@@ -27,7 +28,7 @@ namespace ToolManager.Database.ProfileUtilities
             {
                 // Lines that rise by no more than 0.00005 are horizontal steps between sections
                 // and yield no section of their own.
-                if (item.Type == 2)
+                if (item.Type == (int)ShapeType.Line)
                 {
                     var deltaY = item.y1 - item.y0;
                     if (deltaY <= 0.00005)
@@ -35,7 +36,7 @@ namespace ToolManager.Database.ProfileUtilities
                         continue;
                     }
                 }
-                if (item.Type == 2)
+                if (item.Type == (int)ShapeType.Line)
                 {
                     var holderSegment = new TlHolderSegmentViewModel
                     {
@@ -46,13 +47,13 @@ namespace ToolManager.Database.ProfileUtilities
                     };
                     holderSegments.Add(holderSegment);
                 }
-                else if(item.Type == 4)
+                else if(item.Type == (int)ShapeType.Arc)
                 {
                     var holderSegment = new TlHolderSegmentViewModel
                     {
-                        Height = Math.Round((double) (item.GetMaxY() - item.GetMinY()), 6),
-                        TopWidth = Math.Round((double) (item.GetEndpoint2().Item1 * 2), 6),
-                        BottomWidth = Math.Round((double)( item.GetEndpoint1().Item1 * 2), 6)
+                        Height = Math.Round(item.GetMaxY() - item.GetMinY(), 6),
+                        TopWidth = Math.Round(item.GetEndpoint2().Item1 * 2, 6),
+                        BottomWidth = Math.Round(item.GetEndpoint1().Item1 * 2, 6)
                     };
                     holderSegments.Add(holderSegment);
                 }
@@ -86,9 +87,9 @@ namespace ToolManager.Database.ProfileUtilities
                 {
                     var step = new TlProfileData
                     {
-                        Type = 2,
-                        x0 = (double) topWidth /2,
-                        x1 = (double) holderSegment.BottomWidth/2,
+                        Type = (int)ShapeType.Line,
+                        x0 = topWidth /2,
+                        x1 = holderSegment.BottomWidth/2,
                         y0 = y,
                         y1 = y,
                         Segment = segment++
@@ -98,11 +99,11 @@ namespace ToolManager.Database.ProfileUtilities
 
                 var profileData = new TlProfileData
                 {
-                    Type = 2,
+                    Type = (int)ShapeType.Line,
                     y0 = y,
                     y1 = y + holderSegment.Height,
-                    x1 = (double) holderSegment.TopWidth / 2,
-                    x0 = (double) holderSegment.BottomWidth / 2,
+                    x1 = holderSegment.TopWidth / 2,
+                    x0 = holderSegment.BottomWidth / 2,
                     Segment= segment++,
                     radius = 0,
                     StartAngle = 0,
@@ -121,12 +122,12 @@ namespace ToolManager.Database.ProfileUtilities
             {
                 var step = new TlProfileData
                 {
-                    x0 = (double) topWidth /2,
+                    x0 = topWidth /2,
                     x1 = 0,
                     y0 = y,
                     y1 = y,
                     Segment=segment,
-                    Type = 2
+                    Type = (int)ShapeType.Line
                 };
                 profileDatas.Add(step);
             }

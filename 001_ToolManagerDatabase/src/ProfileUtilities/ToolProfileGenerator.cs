@@ -4,8 +4,10 @@ using System.Linq;
 using MachineBuilder.Models;
 using MastercamExtensions.Infrastructure.Services.ApplicationOptions;
 using ToolManager.Database.Options;
+using ToolManager.Database.Resources;
 using ToolManager.Database.ToolDatabase;
 using ToolManager.Database.ValidityChecking;
+using ToolManager.Enumerations;
 
 namespace ToolManager.Database.ProfileUtilities
 {
@@ -47,7 +49,7 @@ namespace ToolManager.Database.ProfileUtilities
 		private static IEnumerable<ToolProfile.ProfileSegment> RetrieveProfile(IEnumerable<TlProfileData> profile)
 		{
 			return
-				profile.Select(segment => (segment.Type == 2)
+				profile.Select(segment => (segment.Type == (int)ShapeType.Line)
 				                             ? new ToolProfile.ProfileSegment(segment.x0 ?? 0, segment.y0 ?? 0, segment.x1 ?? 0, segment.y1 ?? 0, segment.Segment)
 				                             : new ToolProfile.ProfileSegment(segment.x0 ?? 0, segment.y0 ?? 0, segment.radius ?? 0, segment.StartAngle ?? 0, segment.SweepAngle ?? 0, segment.Segment))
 					.OrderBy(s => s.SegmentNumber);
@@ -198,7 +200,7 @@ namespace ToolManager.Database.ProfileUtilities
 				// the parametric path of Generate.
 				ToolProfile generatedNormalProfile = Generate(entity);
 
-				if (entity.MCToolType == 0)
+				if (entity.MCToolType == (int)ToolTypeList.CustomTool)
 				{
 					generatedNormalProfile.AddGaugeCylinder((entity.OverallDiameter ?? 0) / 2);
 				}
