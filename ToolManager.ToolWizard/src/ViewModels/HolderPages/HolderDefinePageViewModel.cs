@@ -142,7 +142,7 @@ namespace ToolManager.ToolWizard.ViewModels.HolderPages
                         {
                             // Metric lengths are rounded to 5 decimals and other lengths to 6,
                             // e.g. 12.3456789 becomes 12.34568 in metric.
-                            var decimalPlaces = HolderSelected.IsMetric ? 5 : 6;
+                            var decimalPlaces = HolderSelected.IsMetric ? ToolManagerConstants.MetricRounding : ToolManagerConstants.InchRounding;
                             toolSolid.SourceDescription = string.Format(HolderDefinePageViewXaml.GafDisplayHolderLength_Text,
                                 Math.Round(HolderSegmentGrid.HolderSegments.Sum(h => h.Height), decimalPlaces));
                         }
