@@ -26,6 +26,8 @@ namespace ToolManager.Tests
             var holder = Assert.IsType<TlHolder>(defaults.GetDefaultHolder(true));
             Assert.True(holder.IsMetric);
             Assert.Equal(10.0, Assert.Single(holder.TlProfileDatas).x0);
+            // An inch live centre is rated for 440 lb, the 200 kg of a metric one.
+            Assert.Equal(440.0, Assert.IsType<TlHolderLatheLiveCenter>(defaults.GetDefaultHolderLatheLiveCenter(false)).MaxWorkpieceWeight);
         }
 
         [Fact]

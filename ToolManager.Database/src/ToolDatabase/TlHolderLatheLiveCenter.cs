@@ -15,7 +15,7 @@ namespace ToolManager.Database.ToolDatabase
             this.PointStyle = 0;
             this.CompressionLength = 0.0;
             // The parameterless constructor uses 440 for the weight whatever the units, while the
-            // metric-aware constructor picks 200 or 500. CreateTlHolderLatheLiveCenter goes
+            // metric-aware constructor picks 200 or 440. CreateTlHolderLatheLiveCenter goes
             // through this constructor, so its entities start at 440.
             this.MaxWorkpieceWeight = 440.0;
             this.MaxRPM = 6000;
@@ -32,9 +32,9 @@ namespace ToolManager.Database.ToolDatabase
         {
             this.PointStyle = 0;
             this.CompressionLength = 0.0;
-            // Metric gets 200 and inch gets 500. Any other default that comes to depend on units
+            // Metric gets 200 and inch gets 440. Any other default that comes to depend on units
             // must also be chosen here.
-            this.MaxWorkpieceWeight = metric ? 200.0 : 500.0;
+            this.MaxWorkpieceWeight = metric ? 200.0 : 440.0;
             this.MaxRPM = 6000;
             this.TaperSize = 2.0;
             this.TaperStyle = (int)LiveCenterTaperStyle.Morse;
