@@ -65,18 +65,18 @@ namespace ToolManager.Database.ViewModels
         }
 
         /// <summary>
-        /// SecondaryRadiusType is set after the secondary radius and chamfer. Its setter then
-        /// reinitializes those two values from CuttingDepth whenever the type changes, which
-        /// replaces the profile values it read earlier.
+        /// SecondaryRadiusType is set before the secondary radius and chamfer. Its setter
+        /// reinitializes those two values from CuttingDepth whenever the type changes, and the
+        /// profile values then replace them and are clamped for the new type.
         /// </summary>
         protected override void DoUpdateValuesFromProfileParams( ToolProfileParams profileParams )
         {
             base.DoUpdateValuesFromProfileParams( profileParams );
             CornerRadius = GetRoundedValue( profileParams.CornerRadius1, true );
+            SecondaryRadiusType = profileParams.CornerType;
             SecondaryCornerRadius = GetRoundedValue( profileParams.CornerRadius2, true );
             TaperAngle = GetRoundedValue( profileParams.Angle1, false );
             TipDiameter = GetRoundedValue( profileParams.SecondaryDiameter, true );
-            SecondaryRadiusType = profileParams.CornerType;
             ChamferLength = GetRoundedValue( profileParams.ChamferLength1, true );
             SecondaryChamferDistance = GetRoundedValue( profileParams.ChamferLength2, true );
         }
