@@ -16,8 +16,8 @@ namespace ToolManager.Database.Services.CatalogDataEditor
     {
       bool dialogResult = false;
 
-      // The view model wraps the caller's item, so the name binding edits that object directly.
-      // Cancelling does not undo the edits already typed into the box.
+      // The view model wraps the caller's item. The name box writes to that object only when
+      // the dialog is accepted, so cancelling leaves it unchanged.
       T catalogData = RunDialog<T>(new CatalogDataEditorViewModel<T>(dataItem));
       if (catalogData != null)
       {

@@ -1,4 +1,5 @@
 using System.Windows;
+using System.Windows.Controls;
 using System.Windows.Input;
 using ActiproSoftware.Windows.Controls.Ribbon;
 
@@ -30,6 +31,8 @@ namespace ToolManager.Database.Services.CatalogDataEditor
     /// <param name="e">The <see cref="System.Windows.RoutedEventArgs"/> instance containing the event data.</param>
     private void OnYesClickedEvent(object sender, RoutedEventArgs e)
     {
+      // The typed name reaches the item only now, so a cancelled dialog leaves it unchanged.
+      ItemName.GetBindingExpression(TextBox.TextProperty).UpdateSource();
       // Close the dialog.
       this.DialogResult = true;
     }
@@ -47,6 +50,7 @@ namespace ToolManager.Database.Services.CatalogDataEditor
       {
         if (ItemName.Text.Length > 0)
         {
+          ItemName.GetBindingExpression(TextBox.TextProperty).UpdateSource();
           // Close the dialog.
           this.DialogResult = true;
           // Marking the key as handled stops Return from reaching other handlers once the dialog
