@@ -85,9 +85,10 @@ namespace ToolManager.ToolWizard.ViewModels.HolderPages
             // access.
             AutoGenerateEntityName();
             LoadAvailableCatalogHolders();
-            // Used to tell a real size change from a repeat notification, and to restore the
-            // previous size if the user declines the replacement.
+            // Used to tell a real type or size change from a repeat notification, and to restore
+            // the previous ones if the user declines the replacement.
             OldUpperConnectionSize = HolderSelected.UpperConnectionSize;
+            OldUpperConnectionType = HolderSelected.UpperConnectionType;
         }
         public TlHolderViewModel HolderSelected
         {
@@ -101,6 +102,8 @@ namespace ToolManager.ToolWizard.ViewModels.HolderPages
         protected IMastercamHolderProfileLoader MastercamHolderProfileLoader { get => MastercamProfileLoader as IMastercamHolderProfileLoader; }
 
         protected string OldUpperConnectionSize { get; private set; }
+
+        protected UpperConnectionTypeList OldUpperConnectionType { get; private set; }
 
         public override void UpdateGraphicsWindow()
         {
@@ -290,28 +293,34 @@ namespace ToolManager.ToolWizard.ViewModels.HolderPages
             if (importHolder.Count > 0)
             {
                 var replace = true;
+                var changed = OldUpperConnectionSize != HolderSelected.UpperConnectionSize ||
+                              OldUpperConnectionType != HolderSelected.UpperConnectionType;
                 // The user is asked only when editing an existing holder with segments and the
-                // size has actually changed; in every other case the catalog profile replaces the
-                // segments without asking.
+                // type or size has actually changed; in every other case the catalog profile
+                // replaces the segments without asking.
                 if (HolderSelected.Entity.TlProfileDatas.Count > 0 &&
                     !IsCreating &&
                     !HolderSegmentGrid.EmptyDatagrid &&
-                    OldUpperConnectionSize != HolderSelected.UpperConnectionSize)
+                    changed)
                 {
                     // Closing the dialog without an answer counts as declining.
                     replace = ToolWizardWarning.ShowDialog(WarningType.PotentialSegmentListDataLoss) ?? false;
                 }
 
-                if (OldUpperConnectionSize != HolderSelected.UpperConnectionSize)
+                if (changed)
                 {
                     if (replace)
                     {
                         AutoGenerateEntityName();
                         ReplaceHolderSegments(importHolder);
                         OldUpperConnectionSize = HolderSelected.UpperConnectionSize;
+                        OldUpperConnectionType = HolderSelected.UpperConnectionType;
                     }
                     else
+                    {
+                        HolderSelected.UpperConnectionType = OldUpperConnectionType;
                         HolderSelected.UpperConnectionSize = OldUpperConnectionSize;
+                    }
                 }
             }
             else
